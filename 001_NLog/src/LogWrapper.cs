@@ -23,9 +23,32 @@ namespace NLog
             Database
         }
 
-        [DllImport("kernel32")]
-        private static extern int GetPrivateProfileString(string section, string key,
-            string def, StringBuilder retVal, int size, string filePath);
+        /// <summary>
+        /// Managed INI read in the shape of kernel32's GetPrivateProfileString, which Mono lacks.
+        /// </summary>
+        private static int GetPrivateProfileString(string section, string key,
+            string def, StringBuilder retVal, int size, string filePath)
+        {
+            string value = def;
+            if (File.Exists(filePath))
+            {
+                string current = null;
+                foreach (string raw in File.ReadAllLines(filePath))
+                {
+                    string line = raw.Trim();
+                    if (line.StartsWith("[") && line.EndsWith("]")) current = line.Substring(1, line.Length - 2).Trim();
+                    else if (line.Contains("=") && string.Equals(current, section, StringComparison.OrdinalIgnoreCase)
+                        && string.Equals(line.Substring(0, line.IndexOf('=')).Trim(), key, StringComparison.OrdinalIgnoreCase))
+                    {
+                        value = line.Substring(line.IndexOf('=') + 1).Trim();
+                        break;
+                    }
+                }
+            }
+            if (value.Length > size - 1) value = value.Substring(0, size - 1);
+            retVal.Clear().Append(value);
+            return value.Length;
+        }
 
         public static string logsDirectoryPath = "";
         private static Logger logger = null;

@@ -57,23 +57,23 @@ namespace TalneRo.BizModel
             mUnit.Add("bar", (decimal)(100000));
             mUnit.Add("mbar", (decimal)(100));
             mUnit.Add("psi", (decimal)(6895));
-            mUnit.Add("torr", (decimal)(7500.61682823000m));
-            mUnit.Add("atm", (decimal)(9.8692000m));
-            mUnit.Add("gf/cm2", ((decimal)(10197.1621000m)));
-            mUnit.Add("inH2O@4°C", (decimal)(4014.6307597556000m));
-            mUnit.Add("inH20@68°F", (decimal)(4021.85799382484000m));
-            mUnit.Add("mmH2O@4°C", ((decimal)(101971.6213000m)));
-            mUnit.Add("mmH2O@20°C", (decimal)(102155.100782000m));
-            mUnit.Add("ftH2O@4°C", (decimal)(334.55256331297000m));
-            mUnit.Add("ftH2O@68°F", (decimal)(335.154529531354000m));
-            mUnit.Add("inHg@0°C", (decimal)(295.299833000m));
-            mUnit.Add("mmHg@0°", (decimal)(295.299833000m));
-            mUnit.Add("mtorr", (decimal)(7500616.82823000m));
-            mUnit.Add("lb/ft2", (decimal)(20885.434000m));
-            mUnit.Add("tsi", (decimal)(0.0647000m));
-            mUnit.Add("psf", (decimal)(20885.4342000m));
-            mUnit.Add("inH20@60°F", (decimal)(4019.87174070196000m));
-            mUnit.Add("ftH20@60°F", (decimal)(334.989311680276000m));
+            // From here on the table holds units per MPa, so each factor is 1 MPa divided by it.
+            mUnit.Add("torr", 1000000m / 7500.61682823000m);
+            mUnit.Add("gf/cm2", 1000000m / 10197.1621000m);
+            mUnit.Add("inh2o@4°c", 1000000m / 4014.6307597556000m);
+            mUnit.Add("inh20@68°f", 1000000m / 4021.85799382484000m);
+            mUnit.Add("mmh2o@4°c", 1000000m / 101971.6213000m);
+            mUnit.Add("mmh2o@20°c", 1000000m / 102155.100782000m);
+            mUnit.Add("fth2o@4°c", 1000000m / 334.55256331297000m);
+            mUnit.Add("fth2o@68°f", 1000000m / 335.154529531354000m);
+            mUnit.Add("inhg@0°c", 1000000m / 295.299833000m);
+            mUnit.Add("mmhg@0°", 1000000m / 295.299833000m);
+            mUnit.Add("mtorr", 1000000m / 7500616.82823000m);
+            mUnit.Add("lb/ft2", 1000000m / 20885.434000m);
+            mUnit.Add("tsi", 1000000m / 0.0647000m);
+            mUnit.Add("psf", 1000000m / 20885.4342000m);
+            mUnit.Add("inh20@60°f", 1000000m / 4019.87174070196000m);
+            mUnit.Add("fth20@60°f", 1000000m / 334.989311680276000m);
             #endregion
         }
 
@@ -264,9 +264,8 @@ namespace TalneRo.BizModel
             }
             try
             {
-                // Goes through a string into decimal. NaN, infinity or values out of decimal range
-                // fail the parse and give 0.
-                decimal value = decimal.Parse(gValue.ToString());
+                // NaN, infinity or values out of decimal range fail the conversion and give 0.
+                decimal value = (decimal)gValue;
 
                 result = (double)(value * ToPA(gCurrentUnit) * ToOther(gTargetUnit));
             }

@@ -444,4 +444,14 @@ namespace TalneRo.BizModel
         /// </summary>
         AsLeft = 20,
     }
+
+    /// <summary>
+    /// 校准执行状态 (T_CalibrationTask AsFoundStatus/AsLeftStatus)
+    /// </summary>
+    public enum TaskExecStatus
+    {
+        NotExec = 0,
+        Failed = 1,
+        Passed = 2,
+    }
 }

@@ -32,11 +32,11 @@ namespace TalneRo.InsideModule
         {
             InitializeComponent();
             // Each Tag holds the message that this button stands for.
-            tsbAddAssertWizard.Tag = new TalneRo.Module.Base.Message.StartPageMessage(TalneRo.Module.Base.Message.StartPageMsgFunction.NewTask);
-            tsbExit.Tag = new TalneRo.Module.Base.Message.StartPageMessage(TalneRo.Module.Base.Message.StartPageMsgFunction.ExitApplication);
-            tsbCreateCal.Tag = new TalneRo.Module.Base.Message.StartPageMessage(TalneRo.Module.Base.Message.StartPageMsgFunction.OpenTask);
+            tsbAddAssertWizard.Tag = new TalneRo.Module.Base.Message.StartPageMessage(TalneRo.Module.Base.Message.StartPageMsgFunction.AddAsset);
+            tsbExit.Tag = new TalneRo.Module.Base.Message.StartPageMessage(TalneRo.Module.Base.Message.StartPageMsgFunction.ExitSystem);
+            tsbCreateCal.Tag = new TalneRo.Module.Base.Message.StartPageMessage(TalneRo.Module.Base.Message.StartPageMsgFunction.NewCalibration);
             tsbCertificate.Tag = new TalneRo.Module.Base.Message.ModuleNavigationMessage("SearchCert", false);
-            tsbSettings.Tag = new TalneRo.Module.Base.Message.StartPageMessage(TalneRo.Module.Base.Message.StartPageMsgFunction.ShowSetting);
+            tsbSettings.Tag = new TalneRo.Module.Base.Message.StartPageMessage(TalneRo.Module.Base.Message.StartPageMsgFunction.Settings);
             // Hidden here; the toolbar is exposed through MergedToolStrip.
             toolStrip1.Visible = false;
             if (System.IO.File.Exists(GlobalParam.LogoFile))
@@ -49,7 +49,7 @@ namespace TalneRo.InsideModule
             {
                 picLogo.Height = 45;
             }
-            if (SoftwareService.DeployVersion == DeployVersionEnum.Normal)
+            if (SoftwareService.DeployVersion == DeployVersionEnum.Demo)
             { 
                 lblDemoVerion.Visible = true;
             }

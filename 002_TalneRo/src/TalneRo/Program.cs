@@ -188,7 +188,7 @@ namespace TalneRo
                     //清理过期的日志文件
                     LogWrapper.ClearExpireDays(30);
                     DeployVersionEnum ver = SoftwareService.GetDeployVersion();
-                    if (ver != DeployVersionEnum.Unknown)
+                    if (ver != DeployVersionEnum.InValid)
                     {
                         //建立当前用户的数据文件夹，如果文件夹已经存在则不进行任何操作
                         TalneRo.InsideModule.Report.TalneRoFolders.CreateUserFolders();
@@ -251,7 +251,7 @@ namespace TalneRo
                             }
                             break;
                         //出错
-                        case DeployVersionEnum.Unknown:
+                        case DeployVersionEnum.InValid:
                             MessageBox.Show(CultureManager.Resources["Program_DeployVersionError"], CultureManager.Resources["Infomation"], MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return;
                     }

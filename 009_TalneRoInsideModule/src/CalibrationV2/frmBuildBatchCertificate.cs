@@ -332,7 +332,7 @@ namespace TalneRo.InsideModule.CalibrationV2
             CertificateDAO dao = new CertificateDAO();
             // The trial limit is checked again at Finish because certificates may have been saved
             // since the first step passed.
-            if (SoftwareService.DeployVersion == DeployVersionEnum.Trial)
+            if (SoftwareService.DeployVersion == DeployVersionEnum.Demo)
             {
                 if (dao.GetCount() >=GlobalParam.Demo_Max_Certificate)
                 {
@@ -468,7 +468,7 @@ namespace TalneRo.InsideModule.CalibrationV2
         private bool ValidGeneralInformation()
         {
             CertificateDAO dao = new CertificateDAO();
-            if (SoftwareService.DeployVersion == DeployVersionEnum.Trial)
+            if (SoftwareService.DeployVersion == DeployVersionEnum.Demo)
             {
                 if (dao.GetCount() >= GlobalParam.Demo_Max_Certificate)
                 {

@@ -137,7 +137,7 @@ namespace TalneRo.Main {
 		/// regardless of the deployment.
 		/// </summary>
 		private void SetUIStatus() {
-      if (SoftwareService.DeployVersion == DeployVersionEnum.Tutorial) {
+      if (SoftwareService.DeployVersion == DeployVersionEnum.Demo) {
         GlobalParam.CurrentLoginUser = CultureManager.Resources["Demo"];
         usersToolStripMenuItem.Visible = toolStripMenuItem2.Visible = changeUserToolStripMenuItem.Visible = false;
        }
@@ -479,17 +479,17 @@ namespace TalneRo.Main {
 					StartPageMessage spMsg = e.ClickedItem.Tag as StartPageMessage;
 					if (spMsg != null) {
 						switch (spMsg.StartPageMsgFunction) {
-							case  StartPageMsgFunction.NewTask:
+							case  StartPageMsgFunction.AddAsset:
 									frmUUTWizard taskWiz = new frmUUTWizard();
 									taskWiz.ShowDialog();
 									break;
-							case StartPageMsgFunction.ExiteSystem:
+							case StartPageMsgFunction.ExitSystem:
 								Close();
 								return;
-							case StartPageMsgFunction.Calibration:
+							case StartPageMsgFunction.NewCalibration:
 								this.CalibrationWizard();
 								break;
-							case StartPageMsgFunction.Setup:
+							case StartPageMsgFunction.Settings:
 								frmSystemSet systemSet = new frmSystemSet();
 								systemSet.ShowDialog();
 								break;
