@@ -158,7 +158,7 @@ namespace NLog
                     logsDirectoryPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\" + company + "\\" + product;
 
                     var debuglogfile = new NLog.Targets.FileTarget();
-                    debuglogfile.FileName = "${localapplicationdata}/" + company + "/" + product + "/Logs/Debug_${shortdate}.log";
+                    debuglogfile.FileName = "${specialfolder:folder=ApplicationData}/" + company + "/" + product + "/Logs/Debug_${shortdate}.log";
                     debuglogfile.Layout = "---------------------------------------------------${newline}"
                     + "LogTime:${longdate}${newline}"
                     + "LogType:${level}${newline}"
@@ -170,7 +170,7 @@ namespace NLog
                     config.AddTarget("DebugLog", debuglogfile);
 
                     var errorlogfile = new NLog.Targets.FileTarget();
-                    errorlogfile.FileName = "${localapplicationdata}/" + company + "/" + product + "/Logs/Error_${shortdate}.log";
+                    errorlogfile.FileName = "${specialfolder:folder=ApplicationData}/" + company + "/" + product + "/Logs/Error_${shortdate}.log";
                     errorlogfile.Layout = "****************************************${newline}"
                     + "LogTime::${longdate}${newline}"
                     + "LogType:${level}${newline}"
