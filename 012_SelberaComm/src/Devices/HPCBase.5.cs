@@ -400,8 +400,9 @@ namespace Selbera.Comm.Devices
             // Scanning for networks runs under a longer policy. The policy is assigned to the
             // instance Policy property rather than passed with the call.
             this.Policy = new iPolicy(5000, 50, 1);
-            AnalyseReturnValueHandler<List<WifiNameAndConnector>> handler = (string content) =>
+            AnalyseReturnValueHandler<List<WifiNameAndConnector>> handler = reply =>
             {
+                string content = reply.Response;
                 // The device returns the network list as XML, which is deserialised straight into
                 // the list type.
                 var result = XmlDataConvert.XmlDeserialize<List<WifiNameAndConnector>>(
@@ -461,8 +462,9 @@ namespace Selbera.Comm.Devices
             if (!result.IsCorrect) return new iResponse<OnOFFLineState>(result.Content, result.ErrorCode);
             resultList.AddRange(result.Content);
             string request = "SYSTem:COMMunicate:SOCKet:WLAN:CONNect?";
-            AnalyseReturnValueHandler<OnOFFLineState> handler = (string content) =>
+            AnalyseReturnValueHandler<OnOFFLineState> handler = reply =>
             {
+                string content = reply.Response;
                 // Only 1 maps to Online. A 0, or any other reply, is reported as Offline.
                 if (content == "1") return OnOFFLineState.Online;
                 else if (content == "0") return OnOFFLineState.Offline;
@@ -523,8 +525,9 @@ namespace Selbera.Comm.Devices
         public iResponse<IPAddress> GetWifiIPAddress()
         {
             string request = "SYSTem:COMMunicate:SOCKet:WLAN:ADDRess?";
-            AnalyseReturnValueHandler<IPAddress> handler = (string content) =>
+            AnalyseReturnValueHandler<IPAddress> handler = reply =>
             {
+                string content = reply.Response;
                 var result = XmlDataConvert.XmlDeserialize<IPAddress>(
                     typeof(IPAddress),
                     content);
@@ -558,8 +561,9 @@ namespace Selbera.Comm.Devices
         {
             string request = "DIAGnostic:CONTROLLer:PUMP:STATe?";
 
-            AnalyseReturnValueHandler<PumpState> handler = (string content) =>
+            AnalyseReturnValueHandler<PumpState> handler = reply =>
             {
+                string content = reply.Response;
                 // The reply text must match a PumpState member name or a numeric value. Any other
                 // text makes Enum.Parse throw inside the handler.
                 return (PumpState)Enum.Parse(typeof(PumpState), content);
@@ -616,8 +620,9 @@ namespace Selbera.Comm.Devices
             {
                 request += count.ToString();
             }
-            AnalyseReturnValueHandler<List<DITaskHeader>> handler = (string content) =>
+            AnalyseReturnValueHandler<List<DITaskHeader>> handler = reply =>
             {
+                string content = reply.Response;
                 var result = XmlDataConvert.XmlDeserialize<List<DITaskHeader>>(
                      typeof(List<DITaskHeader>), 
                      content);
@@ -629,8 +634,9 @@ namespace Selbera.Comm.Devices
         public iResponse<DIInstrument> GetTaskInstrument(Guid instrumentId)
         {
             string request = "TASK:INSTrument? " + instrumentId.ToString();
-            AnalyseReturnValueHandler<DIInstrument> handler = (string content) =>
+            AnalyseReturnValueHandler<DIInstrument> handler = reply =>
             {
+                string content = reply.Response;
                 var result = XmlDataConvert.XmlDeserialize<DIInstrument>(
                      typeof(DIInstrument),
                      content);
@@ -652,8 +658,9 @@ namespace Selbera.Comm.Devices
             // apart.
             string request = "TASK:INSTrument? \"" + deviceName + "\"";
             
-            AnalyseReturnValueHandler<DIInstrument> handler = (string content) =>
+            AnalyseReturnValueHandler<DIInstrument> handler = reply =>
             {
+                string content = reply.Response;
                 var result = XmlDataConvert.XmlDeserialize<DIInstrument>(
                      typeof(DIInstrument),
                      content);
@@ -689,8 +696,9 @@ namespace Selbera.Comm.Devices
             // The argument order is the conditions, then the start index, then the count.
             request += "," + index + ","+ count;
 
-            AnalyseReturnValueHandler<List<DIInstrumentBriefInfo>> handler = (string content) =>
+            AnalyseReturnValueHandler<List<DIInstrumentBriefInfo>> handler = reply =>
             {
+                string content = reply.Response;
                 var result = XmlDataConvert.XmlDeserialize<List<DIInstrumentBriefInfo>>(
                      typeof(List<DIInstrumentBriefInfo>),
                      content);
@@ -730,8 +738,9 @@ namespace Selbera.Comm.Devices
                 request += count.ToString();
             }
 
-            AnalyseReturnValueHandler<List<DITestResultInfoHeader>> handler = (string content) =>
+            AnalyseReturnValueHandler<List<DITestResultInfoHeader>> handler = reply =>
             {
+                string content = reply.Response;
                 var result = XmlDataConvert.XmlDeserialize<List<DITestResultInfoHeader>>(
                      typeof(List<DITestResultInfoHeader>), 
                      content);
@@ -761,8 +770,9 @@ namespace Selbera.Comm.Devices
             request += this.SolutionResultCondition(conditions);
             request += "," + index + "," + count;
 
-            AnalyseReturnValueHandler<List<DIResultBriefInfo>> handler = (string content) =>
+            AnalyseReturnValueHandler<List<DIResultBriefInfo>> handler = reply =>
             {
+                string content = reply.Response;
                 var result = XmlDataConvert.XmlDeserialize<List<DIResultBriefInfo>>(
                      typeof(List<DIResultBriefInfo>), 
                      content);
@@ -786,7 +796,8 @@ namespace Selbera.Comm.Devices
             // The index selects one result within the instrument's result list, so only a single
             // record comes back.
             string request = "TASK:INSTrument:RESult? " + instrumentId.ToString() + "," + index;
-            AnalyseReturnValueHandler<DITestResultInfo> handler = (string content) => {
+            AnalyseReturnValueHandler<DITestResultInfo> handler = reply => {
+                string content = reply.Response;
                 var result = XmlDataConvert.XmlDeserialize<DITestResultInfo>(
                        typeof(DITestResultInfo), 
                        content);
@@ -807,8 +818,9 @@ namespace Selbera.Comm.Devices
             // The GUID's default ToString format is sent unquoted.
             string request = "TASK:RESult? " + resultId;
 
-            AnalyseReturnValueHandler<DITestResultInfo> handler = (string content) =>
+            AnalyseReturnValueHandler<DITestResultInfo> handler = reply =>
             {
+                string content = reply.Response;
                 var result = XmlDataConvert.XmlDeserialize<DITestResultInfo>(
                     typeof(DITestResultInfo),
                     content);
@@ -1014,8 +1026,9 @@ namespace Selbera.Comm.Devices
             else
                 request = "DATALOGGER:CATalog? " + index + "," + count;
 
-            AnalyseReturnValueHandler<List<DataLogger.LoggerSqliteBriefInfo>> handler = (string content) =>
+            AnalyseReturnValueHandler<List<DataLogger.LoggerSqliteBriefInfo>> handler = reply =>
             {
+                string content = reply.Response;
                 var result = XmlDataConvert.XmlDeserialize<List<DataLogger.LoggerSqliteBriefInfo>>(
                     typeof(List<DataLogger.LoggerSqliteBriefInfo>),
                     content);
@@ -1036,8 +1049,9 @@ namespace Selbera.Comm.Devices
             // This returns only the record's descriptive info. The samples themselves come from
             // GetDataLoggerDatas.
             string request = "DATALOGGER:LOGGerinfo? " + guid.ToString();
-            AnalyseReturnValueHandler<DataLogger.LoggerInfo> handler = (string content) =>
+            AnalyseReturnValueHandler<DataLogger.LoggerInfo> handler = reply =>
             {
+                string content = reply.Response;
                 var result = XmlDataConvert.XmlDeserialize<DataLogger.LoggerInfo>(
                        typeof(DataLogger.LoggerInfo),
                        content);
@@ -1077,8 +1091,9 @@ namespace Selbera.Comm.Devices
                 serial = length - timesRequire * 700;
             }
 
-            AnalyseReturnValueHandler<float[]> handler = (string content) =>
+            AnalyseReturnValueHandler<float[]> handler = reply =>
             {
+                string content = reply.Response;
                 var result = XmlDataConvert.XmlDeserialize< float[]>(
                         typeof(float[]),
                         content);

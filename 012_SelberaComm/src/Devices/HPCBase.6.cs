@@ -127,7 +127,7 @@ namespace Selbera.Comm.Devices
             // unquoted arguments.
             cmd = cmd + "\"," + index.ToString() + "," + count.ToString();
 
-            var ana = new AnalyseReturnValueHandler<List<LoggerSqliteBriefInfo>>((stringBack, parameter) =>
+            var ana = Parse<List<LoggerSqliteBriefInfo>>((stringBack, ref parameter) =>
             {
                 var result = stringBack[0].Split(new char[] { ';' });
                 for (int i = 0; i < result.Length; i++)
@@ -139,19 +139,19 @@ namespace Selbera.Comm.Devices
                     // earlier records parsed. Records are separated by ';' and their fields by
                     // ','.
                     if (info.Length < 6) return false;
-                    logger.Type = info[0];
-                    logger.Name = info[1];
-                    logger.Operator = info[2];
-                    logger.Note = info[3];
+                    // Field 0, the record type, has no place in LoggerSqliteBriefInfo.
+                    logger.LoggerName = info[1];
+                    logger.LoggerOperator = info[2];
+                    logger.Notes = info[3];
 
                     DateTime time = DateTime.MinValue;
                     string[] timesplit = info[4].Split(new char[] { '/' });
                     // The date field is split on '/' and only its first three parts are rejoined,
                     // so fewer than three parts throws inside the handler. The time field has its
-                    // single quotes stripped before parsing. When TryParse fails, CreateTime is
+                    // single quotes stripped before parsing. When TryParse fails, StartTime is
                     // left at DateTime.MinValue and the record is still added.
                     DateTime.TryParse(timesplit[0] + "/" + timesplit[1] + "/" + timesplit[2] + " " + info[5].Replace("'", ""), out time);
-                    logger.CreateTime = time;
+                    logger.StartTime = time;
 
                     parameter.Add(logger);
                 }
@@ -185,7 +185,7 @@ namespace Selbera.Comm.Devices
         public iResponse<TestState> GetPumpTestState() {
             string cmd = "DIAGnostic:CONTROLLer:PUMP:STATus?";
 
-            var ana = new AnalyseReturnValueHandler<TestState>((returnValue, _null) =>
+            var ana = Parse<TestState>((returnValue, ref _null) =>
             {
                 if ("InProgress" == returnValue[0]) return true;
                 if ("Complete" == returnValue[0]) return true;
@@ -205,7 +205,7 @@ namespace Selbera.Comm.Devices
         {
             string cmd = "DIAGnostic:CONTROLLer:PUMP:AMPHERE?";
 
-            var ana = new AnalyseReturnValueHandler<double>((returnValue, _null) =>
+            var ana = Parse<double>((returnValue, ref _null) =>
             {
                 double current = 0;
                 if (double.TryParse(returnValue[0], out current))
@@ -645,7 +645,7 @@ namespace Selbera.Comm.Devices
         {
             string cmd = "DIAGnostic:SENSe? "+0;
 
-            var ana = new AnalyseReturnValueHandler<List<string>>((result, _null) =>
+            var ana = Parse<List<string>>((result, ref _null) =>
             {
                 // The reply must have at least nine lines or the parse fails.
                 if (result.Length < 9) return false;
@@ -663,7 +663,7 @@ namespace Selbera.Comm.Devices
         {
             string cmd = "DIAGnostic:SENSe:INFomation? " +0;
 
-            var ana = new AnalyseReturnValueHandler<List<ModuleDetails>>((result, _null) =>
+            var ana = Parse<List<ModuleDetails>>((result, ref _null) =>
             {
                 // Requires at least nine reply lines. Only the first line is parsed, as
                 // ';'-separated "exists,installDate" records.
@@ -754,6 +754,34 @@ namespace Selbera.Comm.Devices
 
         #region private
         /// <summary>
+        /// 解析函数：从应答中读出结果，成功时返回true
+        /// </summary>
+        private delegate bool ReplyParser<T>(string[] returnValue, ref T parameter);
+
+        /// <summary>
+        /// 把解析函数包装成AnalyseReturnValueHandler；解析失败时抛出FormatException，OnExecute据此报告Fault3001
+        /// </summary>
+        private static AnalyseReturnValueHandler<T> Parse<T>(ReplyParser<T> parser)
+        {
+            return result =>
+            {
+                // Collections and records start empty so a parser can fill them in place.
+                T value = typeof(T).IsValueType || typeof(T).GetConstructor(Type.EmptyTypes) == null
+                    ? default(T) : Activator.CreateInstance<T>();
+                if (!parser(result.DataResults.ToArray(), ref value)) throw new FormatException(result.Response);
+                return value;
+            };
+        }
+
+        /// <summary>
+        /// 通过SCPI命令查询压力控制模式
+        /// </summary>
+        private iResponse<PressureControlMode> InnerGetPressureControlMode(string cmd)
+        {
+            return OnExecute<PressureControlMode>(result => (PressureControlMode)AnalyseDataHelper.GetPressureControlMode(result.DataResults[0]), cmd);
+        }
+
+        /// <summary>
         /// 判断版本信息是否属于HPC
         /// </summary>
         /// <param name="versionPrefix">版本信息</param>
@@ -781,7 +809,7 @@ namespace Selbera.Comm.Devices
         {
 
 
-            var ana = new AnalyseReturnValueHandler<int>((stringBack, parameter) =>
+            var ana = Parse<int>((stringBack, ref parameter) =>
             {
                 int _parameter = -1;
                 // Accepts only a plain integer. A reply with a decimal point fails.
@@ -807,7 +835,7 @@ namespace Selbera.Comm.Devices
         /// <returns>返回iVersiong值</returns>
         private iResponse<Selbera.Comm.Data.Common.iVersion> InnerGetiVersion(string cmd)
         {
-            var ana = new AnalyseReturnValueHandler<Selbera.Comm.Data.Common.iVersion>((stringBack, parameter) =>
+            var ana = Parse<Selbera.Comm.Data.Common.iVersion>((stringBack, ref parameter) =>
             {
                 string[] number = stringBack[0].Split(new char[] { '.' });
                 // Needs at least "major.minor.test". Extra dot-separated parts are ignored.
@@ -849,8 +877,8 @@ namespace Selbera.Comm.Devices
         /// <returns>返回一个Pressure表示查询到的压力，返回unity转换失败,value为double.NaN</returns>
         private iResponse<Pressure> InnerGetPressure(string cmd)
         {
-            var ana = new AnalyseReturnValueHandler<Pressure>(
-                (returnValue, parameter) =>
+            var ana = Parse<Pressure>(
+                (returnValue, ref parameter) =>
                 {
                     // Expects "value,unit" on the first line. Empty entries are dropped, so a
                     // doubled comma does not shift the unit.
@@ -879,8 +907,8 @@ namespace Selbera.Comm.Devices
         private iResponse<List<Pressure>> InnerGetMultiPressure(string cmd)
         {
 
-            var ana = new AnalyseReturnValueHandler<List<Pressure>>(
-                (returnValue, parameter) =>
+            var ana = Parse<List<Pressure>>(
+                (returnValue, ref parameter) =>
                 {
                     var data = returnValue[0].Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
                     // Exactly the first six ';' groups are read as "value,unit". Any groups after
@@ -919,7 +947,7 @@ namespace Selbera.Comm.Devices
         /// <returns>返回一个Pressure表示查询到的压力，返回unity转换失败,value为double.NaN</returns>
         private iResponse<Pressure> InnerGetPressurebyUnit(Selbera.Domain.Unit unit, string cmd)
         {
-            var ana = new AnalyseReturnValueHandler<Pressure>((stringBack, parameter) =>
+            var ana = Parse<Pressure>((stringBack, ref parameter) =>
             {
                 double value = double.NaN;
                 if (!iAnalyzer.ICStringToDouble(stringBack[0], out value)) return false;
@@ -962,41 +990,23 @@ namespace Selbera.Comm.Devices
         /// <summary>
         /// 读取压力控制范围
         /// </summary>
-        /// <param name="unitCmd"></param>
-        /// <param name="rangeCmd"></param>
+        /// <param name="lowerCmd">下限查询</param>
+        /// <param name="upperCmd">上限查询</param>
         /// <returns></returns>
-        private iResponse<PressureRange> InnerGetPressureRange(string unitCmd, string rangeCmd)
+        private iResponse<PressureRange> InnerGetPressureRange(string lowerCmd, string upperCmd)
         {
-            var ana = new AnalyseReturnValueHandler<PressureRange>((stringBack, parameter) =>
+            var ana = Parse<PressureRange>((stringBack, ref parameter) =>
             {
-                // The first line holds the unit and the second holds the range. Quotes are
-                // stripped from both.
-                if (string.IsNullOrEmpty(stringBack[0])) return false;
-                string unitString = stringBack[0];
-                Unit unit;
-                if (!PressureUnit.CnvrtHPCUnit(unitString.Replace("'", "").Trim(), out unit)) return false;
-
-                string[] rangeString = stringBack[1].Replace("'", "").Split(new char[] { ',' });
-                if (rangeString.Length < 2) return false;
-
-                double upwardVal = double.NaN;
-                double downwardVal = double.NaN;
-                // The device sends the upper bound first. PressureRange is built from lower to
-                // upper.
-                if (iAnalyzer.ICStringToDouble(rangeString[0], out upwardVal)
-                    && iAnalyzer.ICStringToDouble(rangeString[1], out downwardVal))
-                {
-                    parameter = new PressureRange(new Pressure(downwardVal, unit), new Pressure(upwardVal, unit));
-                    return true;
-                }
-
-                return false;
+                // Each query answers "value,unit": stringBack[0] holds the lower bound and
+                // stringBack[1] the upper bound.
+                Pressure lower, upper;
+                if (!GetPressure(new string[] { stringBack[0] }, out lower)
+                    || !GetPressure(new string[] { stringBack[1] }, out upper)) return false;
+                parameter = new PressureRange(lower, upper);
+                return true;
             });
 
-            // The 2 passes both queries, the unit query first and then the range query. The
-            // handler reads the unit reply from stringBack[0] and the range reply from
-            // stringBack[1].
-            return OnExecute(ana, 2, unitCmd, rangeCmd);
+            return OnExecute(ana, 2, lowerCmd, upperCmd);
         }
 
         /// <summary>
@@ -1024,11 +1034,12 @@ namespace Selbera.Comm.Devices
         /// <returns>返回OpenClose类型的量</returns>
         private iResponse<OpenCloseState> InnerGetOpenCloseState(string cmd)
         {
-            var ana = new AnalyseReturnValueHandler<OpenCloseState>((stringBack, parameter) =>
+            var ana = Parse<OpenCloseState>((stringBack, ref parameter) =>
             {
-                // Without the pressure switch type the reply cannot be parsed, so the read fails.
-                if (PressureType.pressureSwitch == null) return false;
-                return PressureType.pressureSwitch.TryParse_HPCReturn(stringBack[0].Replace("'", ""), out parameter);
+                // The reply is 1 (open) or 0 (closed); anything else fails the read.
+                string state = stringBack[0].Replace("'", "").Trim();
+                parameter = state == "1" ? OpenCloseState.Open : state == "0" ? OpenCloseState.Close : OpenCloseState.Unknow;
+                return parameter != OpenCloseState.Unknow;
             });
 
             return OnExecute(ana, cmd);
@@ -1041,7 +1052,7 @@ namespace Selbera.Comm.Devices
         /// <returns>返回CheckStata类型的量</returns>
         private iResponse<CheckStata> InnerGetCheckState(string cmd)
         {
-            var ana = new AnalyseReturnValueHandler<CheckStata>((stringBack, parameter) =>
+            var ana = Parse<CheckStata>((stringBack, ref parameter) =>
             {
                 // Only the first comma field holds the check state.
                 var temp = stringBack[0].Replace("'", "").Split(new char[] { ',' });

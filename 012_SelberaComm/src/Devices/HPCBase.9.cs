@@ -41,12 +41,6 @@ namespace Selbera.Comm.Devices {
         IMeasureItemChangable_Switch,
         IMeasureValueReadable,
         I24VStateChangable {
-        /// <summary>
-        /// USB identifiers matched when looking for the device; the values are kept as given and
-        /// are not derived here.
-        /// </summary>
-        private static int _vid = 11801;
-        private static int _pid = 760;
 
         #region Command Converters
 

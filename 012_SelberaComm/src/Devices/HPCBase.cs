@@ -25,6 +25,7 @@ using Selbera.Domain.Electricity;
 
 using Selbera.IO.USB;
 using Selbera.IO.IniFile;
+using DateTimeFormat = Selbera.Comm.Core.DateTimeFormat;
 
 
 namespace Selbera.Comm.Devices
@@ -306,6 +307,13 @@ namespace Selbera.Comm.Devices
         #endregion
 
         #region 静态函数与属性。
+        /// <summary>
+        /// USB identifiers matched when looking for the device; the values are kept as given and
+        /// are not derived here.
+        /// </summary>
+        private static int _vid = 11801;
+        private static int _pid = 760;
+
         // VID and PID are static, so changing them affects GetAllOnlineUSBDevices for every
         // instance.
         public static Int32 VID
@@ -358,11 +366,11 @@ namespace Selbera.Comm.Devices
             String[] strs = new String[] { "DIAGnostic:IDN?" };
 
             AnalyseReturnValueHandler<String> handler = new AnalyseReturnValueHandler<String>(
-                delegate(List<iResult> iResultList)
+                delegate(iResult iResultList)
                 {
                     // Only the first result is read. ReturnValue is assumed to hold at least one
                     // item; an empty list would throw in the else branch at Count - 1.
-                    iResult t=iResultList[0];
+                    iResult t=iResultList.Results[0];
                     String result = string.Empty;
 
                     if (t.ReturnValue.Count == 1)
@@ -525,10 +533,10 @@ namespace Selbera.Comm.Devices
             String[] strs = new String[] { "SYSTem:DATE?" };
 
             AnalyseReturnValueHandler<DateTime> handler = new AnalyseReturnValueHandler<DateTime>(
-               delegate(List<iResult> iResultList)
+               delegate(iResult iResultList)
                {
                    DateTimeFormat dateTimeFormat = new DateTimeFormat();
-                   iResult t = iResultList[0];
+                   iResult t = iResultList.Results[0];
                    // The date is parsed with the en-US culture regardless of the host culture, so
                    // month and day names and order do not depend on local settings. Only the first
                    // returned value is used.

@@ -29,7 +29,7 @@ namespace Selbera.Comm.Data.HPC
             get => 
                 this._diff;
             set => 
-                (this._diff = value);
+                this._diff = value;
         }
 
         public Pressure Atmos
@@ -37,7 +37,7 @@ namespace Selbera.Comm.Data.HPC
             get => 
                 this._atmos;
             set => 
-                (this._atmos = value);
+                this._atmos = value;
         }
 
         public DateTime CalDate
@@ -45,7 +45,7 @@ namespace Selbera.Comm.Data.HPC
             get => 
                 this._calDate;
             set => 
-                (this._calDate = value);
+                this._calDate = value;
         }
 
         public static BarometerCalData Empty =>

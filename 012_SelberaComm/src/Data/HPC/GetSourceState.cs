@@ -84,7 +84,7 @@ namespace Selbera.Comm.Data.HPC
             get => 
                 this._Power10VResult;
             set => 
-                (this._Power10VResult = value);
+                this._Power10VResult = value;
         }
 
         public PowerState Power8_8VResult
@@ -92,7 +92,7 @@ namespace Selbera.Comm.Data.HPC
             get => 
                 this._Power8_8VResult;
             set => 
-                (this._Power8_8VResult = value);
+                this._Power8_8VResult = value;
         }
 
         public PowerState Power8VResult
@@ -100,7 +100,7 @@ namespace Selbera.Comm.Data.HPC
             get => 
                 this._Power8VResult;
             set => 
-                (this._Power8VResult = value);
+                this._Power8VResult = value;
         }
 
         public PowerState Power5VResult
@@ -108,7 +108,7 @@ namespace Selbera.Comm.Data.HPC
             get => 
                 this._Power5VResult;
             set => 
-                (this._Power5VResult = value);
+                this._Power5VResult = value;
         }
 
         public PowerState PowerNegative5VResult
@@ -116,7 +116,7 @@ namespace Selbera.Comm.Data.HPC
             get => 
                 this._PowerNegative5VResult;
             set => 
-                (this._PowerNegative5VResult = value);
+                this._PowerNegative5VResult = value;
         }
 
         public PowerState Power3_3VResult
@@ -124,7 +124,7 @@ namespace Selbera.Comm.Data.HPC
             get => 
                 this._Power3_3VResult;
             set => 
-                (this._Power3_3VResult = value);
+                this._Power3_3VResult = value;
         }
 
         public PowerState SourcePowerResult
@@ -132,7 +132,7 @@ namespace Selbera.Comm.Data.HPC
             get => 
                 this._SourcePowerResult;
             set => 
-                (this._SourcePowerResult = value);
+                this._SourcePowerResult = value;
         }
     }
 }

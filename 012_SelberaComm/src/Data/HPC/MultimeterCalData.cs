@@ -35,7 +35,7 @@ namespace Selbera.Comm.Data.HPC
             get => 
                 this._dataType;
             private set => 
-                (this._dataType = value);
+                this._dataType = value;
         }
 
         public CalItem Item
@@ -43,7 +43,7 @@ namespace Selbera.Comm.Data.HPC
             get => 
                 this._item;
             private set => 
-                (this._item = value);
+                this._item = value;
         }
 
         public int CalPointCount
@@ -51,7 +51,7 @@ namespace Selbera.Comm.Data.HPC
             get => 
                 this._calPointCount;
             private set => 
-                (this._calPointCount = value);
+                this._calPointCount = value;
         }
 
         public List<double> CalPoints
@@ -59,7 +59,7 @@ namespace Selbera.Comm.Data.HPC
             get => 
                 this._calPoints;
             private set => 
-                (this._calPoints = value);
+                this._calPoints = value;
         }
 
         public List<double> Actuals
@@ -67,7 +67,7 @@ namespace Selbera.Comm.Data.HPC
             get => 
                 this._actuals;
             set => 
-                (this._actuals = value);
+                this._actuals = value;
         }
 
         public DateTime CalDate
@@ -75,7 +75,7 @@ namespace Selbera.Comm.Data.HPC
             get => 
                 this._calDate;
             set => 
-                (this._calDate = value);
+                this._calDate = value;
         }
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace Selbera.Comm.Data.HPC
             get => 
                 this._SetPoint;
             set => 
-                (this._SetPoint = value);
+                this._SetPoint = value;
         }
 
         public double InValveValue
@@ -22,7 +22,7 @@ namespace Selbera.Comm.Data.HPC
             get => 
                 this._InValveValue;
             set => 
-                (this._InValveValue = value);
+                this._InValveValue = value;
         }
 
         public double OutValveValue
@@ -30,7 +30,7 @@ namespace Selbera.Comm.Data.HPC
             get => 
                 this._OutValveValue;
             set => 
-                (this._OutValveValue = value);
+                this._OutValveValue = value;
         }
     }
 }

@@ -72,6 +72,21 @@ namespace Selbera.Comm.Data.HPC
             }
         }
 
+        /// <summary>
+        /// Unit code to unit, the reverse of UnitCodeDictionary; where several units share a code
+        /// the first listed one is kept.
+        /// </summary>
+        public static Dictionary<int, Unit> UnitHPCIDDictionary
+        {
+            get
+            {
+                Dictionary<int, Unit> units = new Dictionary<int, Unit>();
+                foreach (KeyValuePair<Unit, int> pair in UnitCodeDictionary)
+                    if (!units.ContainsKey(pair.Value)) units.Add(pair.Value, pair.Key);
+                return units;
+            }
+        }
+
         public static Dictionary<Unit, int> UnitCodeDictionary
         {
             get

@@ -19,7 +19,7 @@ namespace Selbera.Comm.Data.HPC
             get => 
                 this._WifiName;
             set => 
-                (this._WifiName = value);
+                this._WifiName = value;
         }
 
         public WIFIConnector WifiConnector
@@ -27,7 +27,7 @@ namespace Selbera.Comm.Data.HPC
             get => 
                 this._wifiConnector;
             set => 
-                (this._wifiConnector = value);
+                this._wifiConnector = value;
         }
 
         /// <summary>

@@ -40,7 +40,7 @@ namespace Selbera.Comm.Devices.DataLogger
             get => 
                 this._SN;
             set => 
-                (this._SN = value);
+                this._SN = value;
         }
 
         [ProtoMember(2)]
@@ -49,7 +49,7 @@ namespace Selbera.Comm.Devices.DataLogger
             get => 
                 this._Lrv;
             set => 
-                (this._Lrv = value);
+                this._Lrv = value;
         }
 
         [ProtoMember(3)]
@@ -58,7 +58,7 @@ namespace Selbera.Comm.Devices.DataLogger
             get => 
                 this._Urv;
             set => 
-                (this._Urv = value);
+                this._Urv = value;
         }
 
         [ProtoMember(4)]
@@ -67,7 +67,7 @@ namespace Selbera.Comm.Devices.DataLogger
             get => 
                 this._ChannelUnit;
             set => 
-                (this._ChannelUnit = value);
+                this._ChannelUnit = value;
         }
 
         [ProtoMember(5)]
@@ -76,7 +76,7 @@ namespace Selbera.Comm.Devices.DataLogger
             get => 
                 this._ChannelName;
             set => 
-                (this._ChannelName = value);
+                this._ChannelName = value;
         }
     }
 }

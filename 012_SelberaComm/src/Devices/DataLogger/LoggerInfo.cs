@@ -42,7 +42,7 @@ namespace Selbera.Comm.Devices.DataLogger
             get => 
                 this._sampleAmount;
             set => 
-                (this._sampleAmount = value);
+                this._sampleAmount = value;
         }
 
         [ProtoMember(2)]
@@ -51,7 +51,7 @@ namespace Selbera.Comm.Devices.DataLogger
             get => 
                 this._interval;
             set => 
-                (this._interval = value);
+                this._interval = value;
         }
 
         [ProtoMember(3)]
@@ -60,7 +60,7 @@ namespace Selbera.Comm.Devices.DataLogger
             get => 
                 this._channelNum;
             set => 
-                (this._channelNum = value);
+                this._channelNum = value;
         }
 
         [ProtoMember(4)]
@@ -69,7 +69,7 @@ namespace Selbera.Comm.Devices.DataLogger
             get => 
                 this._recordTime;
             set => 
-                (this._recordTime = value);
+                this._recordTime = value;
         }
 
         [ProtoMember(5)]
@@ -78,7 +78,7 @@ namespace Selbera.Comm.Devices.DataLogger
             get => 
                 this._channelInfos;
             set => 
-                (this._channelInfos = value);
+                this._channelInfos = value;
         }
     }
 }

@@ -46,7 +46,7 @@ namespace Selbera.Comm.Devices.DataLogger
             get => 
                 this._name;
             set => 
-                (this._name = value);
+                this._name = value;
         }
 
         public string Operator
@@ -54,7 +54,7 @@ namespace Selbera.Comm.Devices.DataLogger
             get => 
                 this._operator;
             set => 
-                (this._operator = value);
+                this._operator = value;
         }
 
         public string Note
@@ -62,7 +62,7 @@ namespace Selbera.Comm.Devices.DataLogger
             get => 
                 this._note;
             set => 
-                (this._note = value);
+                this._note = value;
         }
 
         public string StartTime
@@ -70,7 +70,7 @@ namespace Selbera.Comm.Devices.DataLogger
             get => 
                 this._startTime;
             set => 
-                (this._startTime = value);
+                this._startTime = value;
         }
 
         public string EndTime
@@ -78,7 +78,7 @@ namespace Selbera.Comm.Devices.DataLogger
             get => 
                 this._endTime;
             set => 
-                (this._endTime = value);
+                this._endTime = value;
         }
     }
 }

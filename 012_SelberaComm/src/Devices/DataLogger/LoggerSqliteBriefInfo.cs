@@ -49,7 +49,7 @@ namespace Selbera.Comm.Devices.DataLogger
             get => 
                 this.guid;
             set => 
-                (this.guid = value);
+                this.guid = value;
         }
 
         [ProtoMember(2)]
@@ -58,7 +58,7 @@ namespace Selbera.Comm.Devices.DataLogger
             get => 
                 this.startTime;
             set => 
-                (this.startTime = value);
+                this.startTime = value;
         }
 
         [ProtoMember(3)]
@@ -67,7 +67,7 @@ namespace Selbera.Comm.Devices.DataLogger
             get => 
                 this.loggerName;
             set => 
-                (this.loggerName = value);
+                this.loggerName = value;
         }
 
         [ProtoMember(4)]
@@ -76,7 +76,7 @@ namespace Selbera.Comm.Devices.DataLogger
             get => 
                 this.loggerOperator;
             set => 
-                (this.loggerOperator = value);
+                this.loggerOperator = value;
         }
 
         [ProtoMember(5)]
@@ -85,7 +85,7 @@ namespace Selbera.Comm.Devices.DataLogger
             get => 
                 this.notes;
             set => 
-                (this.notes = value);
+                this.notes = value;
         }
 
         [ProtoMember(6)]
@@ -94,7 +94,7 @@ namespace Selbera.Comm.Devices.DataLogger
             get => 
                 this.setSamples;
             set => 
-                (this.setSamples = value);
+                this.setSamples = value;
         }
 
         [ProtoMember(7)]
@@ -103,7 +103,7 @@ namespace Selbera.Comm.Devices.DataLogger
             get => 
                 this.setInterval;
             set => 
-                (this.setInterval = value);
+                this.setInterval = value;
         }
 
         [ProtoMember(8)]
@@ -112,7 +112,7 @@ namespace Selbera.Comm.Devices.DataLogger
             get => 
                 this.loggerFilePath;
             set => 
-                (this.loggerFilePath = value);
+                this.loggerFilePath = value;
         }
 
         /// <summary>
@@ -124,7 +124,7 @@ namespace Selbera.Comm.Devices.DataLogger
             get => 
                 this.dataLength;
             set => 
-                (this.dataLength = value);
+                this.dataLength = value;
         }
     }
 }
