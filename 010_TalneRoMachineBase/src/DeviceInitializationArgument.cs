@@ -24,6 +24,6 @@ namespace TalneRo.Machine.Base
         /// <summary>
         /// Absolute unless the caller sets another type.
         /// </summary>
-        private PressureSensorType _PressureType = PressureSensorType.Absolute;
+        private PressureSensorType _PressureType = PressureSensorType.A;
     }
 }

@@ -28,7 +28,7 @@ namespace TalneRo.Machine.Base
         }
 
         /// <summary>
-        /// With AssetType.PressureTransmitter, gauges are left out because they cannot measure
+        /// With AssetType.Transmitter, gauges are left out because they cannot measure
         /// electrical signals.
         /// </summary>
         public List<IReference> AutoScanReferences(AssetType assetType)
@@ -64,7 +64,7 @@ namespace TalneRo.Machine.Base
                     if (GlobalParam.TestStatus)
                     {
                         //测试状态时
-                        if (assetType == AssetType.DPG)
+                        if (assetType == AssetType.Gauge)
                         {
                             // For DPG assets, even-numbered ports pose as gauges and odd ones as
                             // calibrators.
@@ -82,7 +82,7 @@ namespace TalneRo.Machine.Base
                     var refer = CreateReferenceInstance(deviceType.ToLower(), ports[i]);
                     if (refer != null)
                     {
-                        if (assetType == AssetType.PressureTransmitter)
+                        if (assetType == AssetType.Transmitter)
                         {
                             if (refer is DigitalPressureGauge || refer is DigitalPressureGaugeM)
                             {
@@ -122,7 +122,7 @@ namespace TalneRo.Machine.Base
                 var refer = CreateReferenceInstance(deviceType.ToLower(), portName);
                 if (refer != null)
                 {
-                    if (assetType == AssetType.PressureTransmitter)
+                    if (assetType == AssetType.Transmitter)
                     {
                         if (refer is DigitalPressureGauge || refer is DigitalPressureGaugeM)
                         {

@@ -10,9 +10,9 @@ namespace TalneRo.Machine.Base
     /// </summary>
     public class DigitalPressureCalibrator : MachineBase, ITransmitterReference, IReference
     {
-        public void Close()
+        public new void Close()
         {
-            
+            base.Close();
         }
 
         #region Private Members
@@ -139,7 +139,7 @@ namespace TalneRo.Machine.Base
             if (TalneRo.Base.GlobalParam.TestStatus) return true;
             // Stored before the type checks, so it changes even when the call then throws.
             _currentMeasureTypeUnit = unit;
-            if (measureType == MeasureType.Switch)
+            if (measureType == MeasureType.S)
             {
                 // The beep is turned on only for switch measurement and not turned off for the
                 // other types.
@@ -148,7 +148,7 @@ namespace TalneRo.Machine.Base
                 // Success means the raw reply contains "OK".
                 return this.SendCMD(cmd).IndexOf("OK") >= 0;
             }
-            else if (measureType == MeasureType.Current)
+            else if (measureType == MeasureType.I)
             {
                 CmdInfo cmd = null;
                 // Current accepts only A or mA; any other unit throws before a command is sent.
@@ -157,7 +157,7 @@ namespace TalneRo.Machine.Base
                 else throw new MachineArgumentInvalidatedException($"{Name} reference don't support {measureType} signal measurement.");
                 return this.SendCMD(cmd).IndexOf("OK") >= 0;
             }
-            else if (measureType == MeasureType.Voltage)
+            else if (measureType == MeasureType.V)
             {
                 CmdInfo cmd = null;
                 // Voltage accepts only V or mV; any other unit throws.

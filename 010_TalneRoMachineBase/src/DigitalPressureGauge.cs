@@ -10,9 +10,9 @@ namespace TalneRo.Machine.Base
     /// </summary>
     public class DigitalPressureGauge : MachineBase, IReference
     {
-        public void Close()
+        public new void Close()
         {
-            
+            base.Close();
         }
 
         public DigitalPressureGauge()

@@ -9,9 +9,9 @@ namespace TalneRo.Machine.Base
     /// </summary>
     public class DigitalPressureGaugeM : MachineBase, IReference
     {
-        public void Close()
+        public new void Close()
         {
-            
+            base.Close();
         }
 
         /// <summary>

@@ -224,8 +224,14 @@ namespace TalneRo.Machine.Base
             
             portName = portName.Trim();
 
-            // Only "COM" followed by an integer is accepted, so " com3 " is stored as "COM3". Any
-            // other input leaves the current port unchanged.
+            // A device path (Linux/Mono port names such as /dev/ttyUSB0) is kept as it is.
+            if (portName.StartsWith("/dev/"))
+            {
+                this._port = portName;
+                return;
+            }
+            // Otherwise only "COM" followed by an integer is accepted, so " com3 " is stored as
+            // "COM3". Any other input leaves the current port unchanged.
             if (!portName.ToUpper().StartsWith("COM"))
                 return;
 
@@ -320,7 +326,7 @@ namespace TalneRo.Machine.Base
         /// 返回设备从缓存中读取到的压力值（低压值_高压值）
         /// </summary>
         /// <returns></returns>
-        public string RangeToString(Selbera.Comm.Devices.iResponse<Selbera.Domain.Mechanics.PressureRange> ira)
+        public string RangeToString(Selbera.Comm.Commander.iResponse<Selbera.Domain.Mechanics.PressureRange> ira)
         {
             // Formats a correct response as "(lower_upper)" followed by the unit. An incorrect
             // response gives an empty string.
@@ -347,6 +353,14 @@ namespace TalneRo.Machine.Base
 
         #endregion
         #region 处理电阻对返回的消息的公共方法
+        /// <summary>
+        /// The single field right after the last cmd.
+        /// </summary>
+        public string ResolveMessage(string value, string cmd)
+        {
+            return ResolveMessage(value, cmd, 0, 1);
+        }
+
         public string ResolveMessage(string value, string cmd, int startIndex, int count)
         {
             string message = string.Empty;

@@ -45,7 +45,7 @@ namespace TalneRo.Machine.Base
         }
 
         #region Member
-        private MeasureTypeUnit _currentMeasureTypeUnit = MeasureTypeUnit.Empty;
+        private MeasureTypeUnit _currentMeasureTypeUnit = MeasureTypeUnit.None;
         private PressureRange[] _RatedRanges = new PressureRange[] { PressureRange.Empty, PressureRange.Empty };
         private PressureRange _SetPointRange = PressureRange.Empty;
         private bool _isDoublePressureRange = false;
@@ -58,8 +58,10 @@ namespace TalneRo.Machine.Base
         }
 
         #region ImachineB Member
-        public void Close()
-        { }
+        public new void Close()
+        {
+            base.Close();
+        }
 
         public string ReadDeviceType()
         {
@@ -117,7 +119,7 @@ namespace TalneRo.Machine.Base
 
         public Pressure ReadPressValue()
         {
-            if (GlobalParam.WorkingModule == ModuleType.PressureModule)
+            if (GlobalParam.WorkingModule == ModuleType.Inner)
                 return ReadInnerModulePressValue();
             else
                 return ReadOutsideModulePressureValue();
@@ -177,7 +179,7 @@ namespace TalneRo.Machine.Base
 
         public bool SetPressureUnit(string unit)
         {
-            if (GlobalParam.WorkingModule == ModuleType.PressureModule)
+            if (GlobalParam.WorkingModule == ModuleType.Inner)
                 return SetInnerModuelPressureUnit(unit);
             else
                 return SetOutsideModulePressureUnit(unit);
@@ -263,7 +265,7 @@ namespace TalneRo.Machine.Base
             // Stored before any command is sent, so it is updated even if the command later fails
             // or an exception is thrown. GetMeasureData uses it as the conversion target.
             _currentMeasureTypeUnit = unit;
-            if (measureType == MeasureType.Switch)
+            if (measureType == MeasureType.S)
             {
                 CmdInfo cmd = new CmdInfo(this.Address, ":R:OHARDVER", 400, 2, ":OHARDVER:");
                 string rtkey = this.SendCMD(cmd);
@@ -278,11 +280,11 @@ namespace TalneRo.Machine.Base
                 // This matches "OK" anywhere in the raw reply, without ResolveMessage.
                 return this.SendCMD(cmd).IndexOf("OK") >= 0;
             }
-            else if (measureType == MeasureType.Voltage)
+            else if (measureType == MeasureType.V)
             {
                 CmdInfo cmd;
-                if (unit == MeasureTypeUnit.Volt ||
-                    unit == MeasureTypeUnit.MillVolt)
+                if (unit == MeasureTypeUnit.V ||
+                    unit == MeasureTypeUnit.mV)
                     cmd = new CmdInfo(this.Address, ":W:MITEM:0", 300, 2, ":F:");
                 else
                     throw new MachineArgumentInvalidatedException(string.Format("{0} reference don't support {1} signal measurement.",
@@ -290,11 +292,11 @@ namespace TalneRo.Machine.Base
 
                 return this.SendCMD(cmd).IndexOf("OK") >= 0;
             }
-            else if (measureType == MeasureType.Current)
+            else if (measureType == MeasureType.I)
             {
                 CmdInfo cmd;
-                if (unit == MeasureTypeUnit.Ampere ||
-                    unit == MeasureTypeUnit.MilliAmpere)
+                if (unit == MeasureTypeUnit.A ||
+                    unit == MeasureTypeUnit.mA)
                     cmd = new CmdInfo(this.Address, ":W:MITEM:1", 300, 2, ":F:");
                 else
                     throw new MachineArgumentInvalidatedException(string.Format("{0} reference don't support {1} signal measurement.",
@@ -403,7 +405,7 @@ namespace TalneRo.Machine.Base
 
             // When the external module is active, its reading replaces the internal pressure taken
             // above.
-            if (!(GlobalParam.WorkingModule == ModuleType.PressureModule))
+            if (!(GlobalParam.WorkingModule == ModuleType.Inner))
             {
                 Pressure p = ReadOutsideModulePressureValue();
                 measureData.P_Value = p.P.ToString();
@@ -676,7 +678,7 @@ namespace TalneRo.Machine.Base
             if (_isDoublePressureRange)
             {
                 double range = 0;
-                if (this.GetPressureType() == PressureSensorType.Gauge)
+                if (this.GetPressureType() == PressureSensorType.G)
                     range = 100;
                 if (pressure.P > range)
                 {
@@ -724,11 +726,11 @@ namespace TalneRo.Machine.Base
                 return true;
 
             int index = -1;
-            if (mode == SlewRateMode.FAST)
+            if (mode == SlewRateMode.High)
                 index = 0;
-            else if (mode == SlewRateMode.MEDIUM)
+            else if (mode == SlewRateMode.Middle)
                 index = 1;
-            else if (mode == SlewRateMode.SLOW)
+            else if (mode == SlewRateMode.Low)
                 index = 2;
             else
                 return false;
@@ -747,7 +749,7 @@ namespace TalneRo.Machine.Base
         {
             if (GlobalParam.TestStatus)
                 return true;
-            if (type == PressureSensorType.Empty)
+            if (type == PressureSensorType.None)
                 return false;
 
             CmdInfo cmd = new CmdInfo(this.Address, ":R:OENABLEABS", 400, 2, ":OENABLEABS:");
@@ -758,7 +760,7 @@ namespace TalneRo.Machine.Base
             // nothing is written.
             if (rtkey == "0")
             {
-                if (type == PressureSensorType.Absolute)
+                if (type == PressureSensorType.A)
                     return true;
                 else
                     return false;
@@ -766,11 +768,11 @@ namespace TalneRo.Machine.Base
             else if (rtkey == "1")
             {
                 int index = -1;
-                if (type == PressureSensorType.Absolute)
+                if (type == PressureSensorType.A)
                 {
                     index = 0;
                 }
-                else if (type == PressureSensorType.Gauge)
+                else if (type == PressureSensorType.G)
                 {
                     index = 1;
                 }
@@ -825,7 +827,7 @@ namespace TalneRo.Machine.Base
                 return new PressureControllerMeasureValue(
                     new Pressure(random.NextDouble(), "MPa"),
                     new Pressure(random.NextDouble(), "MPa"),
-                    null, null, true, PressureControlMode.排气, false, false);
+                    null, null, true, PressureControlMode.Vent, false, false);
             }
 
             // An unreadable unit aborts before the data query, because the target pressure needs
@@ -868,11 +870,11 @@ namespace TalneRo.Machine.Base
                     return PressureControllerMeasureValue.Empty;
 
                 if (values[3] == "0")
-                    measureValue.ControlMode = PressureControlMode.空载;
+                    measureValue.ControlMode = PressureControlMode.Standby_Measure;
                 else if (values[3] == "1")
-                    measureValue.ControlMode = PressureControlMode.排气;
+                    measureValue.ControlMode = PressureControlMode.Vent;
                 else if (values[3] == "2")
-                    measureValue.ControlMode = PressureControlMode.控制;
+                    measureValue.ControlMode = PressureControlMode.Control;
                 else
                     measureValue.ControlMode = (PressureControlMode)(-1);
 
@@ -922,11 +924,11 @@ namespace TalneRo.Machine.Base
                     return PressureControllerMeasureValue.Empty;
 
                 if (values[5] == "0")
-                    measureValue.ControlMode = PressureControlMode.空载;
+                    measureValue.ControlMode = PressureControlMode.Standby_Measure;
                 else if (values[5] == "1")
-                    measureValue.ControlMode = PressureControlMode.排气;
+                    measureValue.ControlMode = PressureControlMode.Vent;
                 else if (values[5] == "2")
-                    measureValue.ControlMode = PressureControlMode.控制;
+                    measureValue.ControlMode = PressureControlMode.Control;
                 else
                     measureValue.ControlMode = (PressureControlMode)(-1);
 
@@ -946,21 +948,21 @@ namespace TalneRo.Machine.Base
         {
             // Test mode reports Empty, so the gauge split point in SetTargetPressure is 0 there.
             if (GlobalParam.TestStatus)
-                return PressureSensorType.Empty;
+                return PressureSensorType.None;
             CmdInfo cmd = new CmdInfo(this.Address, ":R:CPFORMSTAT", 400, 2, ":CPFORMSTAT:");
             string rtkey = this.SendCMD(cmd);
             rtkey = this.ResolveMessage(rtkey, cmd.JudgeValue, 0, 1);
             if (rtkey.Equals("0"))
             {
-                return PressureSensorType.Absolute;
+                return PressureSensorType.A;
             }
             else if (rtkey.Equals("1"))
             {
-                return PressureSensorType.Gauge;
+                return PressureSensorType.G;
             }
             else
             {
-                return PressureSensorType.Empty;
+                return PressureSensorType.None;
             }
         }
 
@@ -988,14 +990,14 @@ namespace TalneRo.Machine.Base
             _isDoublePressureRange = false;
             PressureRange uutRange = argument.UUTPressureRange;
 
-            if (argument.PressureType == PressureSensorType.Gauge)
+            if (argument.PressureType == PressureSensorType.G)
             {
-                if (!this.SetPressureType(PressureSensorType.Gauge))
+                if (!this.SetPressureType(PressureSensorType.G))
                     return false;
             }
             else
             {
-                if (!this.SetPressureType(PressureSensorType.Absolute))
+                if (!this.SetPressureType(PressureSensorType.A))
                     return false;
             }
             // Start from the low range and switch to the high one only if the UUT range does not
@@ -1193,7 +1195,7 @@ namespace TalneRo.Machine.Base
             List<ModuleType> moduleTypeList = new List<ModuleType>();
             // The internal module is always listed. The external one is added only when
             // OEPMENABLED reports "1".
-            moduleTypeList.Add(ModuleType.PressureModule);
+            moduleTypeList.Add(ModuleType.Inner);
             CmdInfo cmd = new CmdInfo(this.Address, ":R:OEPMENABLED", 400, 3, ":OEPMENABLED:");
             string rtkey = this.SendCMD(cmd);
             rtkey = this.ResolveMessage(rtkey, cmd.JudgeValue, 0, 2);
@@ -1202,14 +1204,14 @@ namespace TalneRo.Machine.Base
             // reply.
             if (values[0].Equals("1"))
             {
-                moduleTypeList.Add(ModuleType.PreModule);
+                moduleTypeList.Add(ModuleType.Outside);
             }
             return moduleTypeList;
         }
 
         public List<string> GetOutsideSeletedTypeModuleOnlineInfo(ModuleType type)
         {
-            if (type == ModuleType.PreModule)
+            if (type == ModuleType.Outside)
             {
                 List<string> valuesList = new List<string>();
                 CmdInfo cmd = new CmdInfo(this.Address, ":R:ORANE", 400, 3, ":ORANE:");

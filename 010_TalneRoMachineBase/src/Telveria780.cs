@@ -14,8 +14,9 @@ namespace TalneRo.Machine.Base
         /// <summary>
         /// 关闭仪器
         /// </summary>
-        public void Close()
+        public new void Close()
         {
+            base.Close();
         }
 
         /// <summary>
@@ -149,7 +150,7 @@ namespace TalneRo.Machine.Base
             // configuration. Any other reply yields an empty string.
             if (type.ToUpper().IndexOf("MPC") > -1)
             {
-                return base.MachineConfig.GetDeviceType(Name, type);
+                return MachineConfig.GetDeviceType(Name, type);
             }
             return string.Empty;
         }
@@ -294,12 +295,12 @@ namespace TalneRo.Machine.Base
             // this call throws or the device refuses.
             _currentMeasureTypeUnit = unit;
             CmdInfo cmdInfo;
-            if (measureType == MeasureType.开关)
+            if (measureType == MeasureType.S)
             {
                 cmdInfo = new CmdInfo(Address, "DIAGnostic:MULTimeter:SWITch", 300, 2, "");
                 return this.SendCMD(cmdInfo).IndexOf("OK") >= 0;
             }
-            else if (measureType == MeasureType.电流)
+            else if (measureType == MeasureType.I)
             {
                 if (unit == MeasureTypeUnit.A || unit == MeasureTypeUnit.mA)
                     cmdInfo = new CmdInfo(Address, "DIAGnostic:MULTimeter:MA", 300, 2, "");
@@ -307,7 +308,7 @@ namespace TalneRo.Machine.Base
                     throw new MachineArgumentInvalidatedException(string.Format("{0} reference don't support {1} signal measurement.", Name, measureType));
                 return this.SendCMD(cmdInfo).IndexOf("OK") >= 0;
             }
-            else if (measureType == MeasureType.电压)
+            else if (measureType == MeasureType.V)
             {
                 if (unit == MeasureTypeUnit.V)
                     cmdInfo = new CmdInfo(Address, "DIAGnostic:MULTimeter:VOLTage", 300, 2, "");
@@ -675,11 +676,11 @@ namespace TalneRo.Machine.Base
             // then required on the readback.
             string unit = range.Down.Unit;
 
-            if (mode == SlewRateMode.FastestMode)
+            if (mode == SlewRateMode.High)
                 slewrate = range.Up.P;
-            else if (mode == SlewRateMode.MiddleMode)
+            else if (mode == SlewRateMode.Middle)
                 slewrate = (range.Up.P - range.Down.P) / 2;
-            else if (mode == SlewRateMode.SlowestMode)
+            else if (mode == SlewRateMode.Low)
                 slewrate = range.Down.P;
             else
                 return false;
@@ -751,9 +752,9 @@ namespace TalneRo.Machine.Base
 
             string setValue = string.Empty;
 
-            if (type == PressureSensorType.Gauge)
+            if (type == PressureSensorType.G)
                 setValue = "GAUGE";
-            else if (type == PressureSensorType.Abs)
+            else if (type == PressureSensorType.A)
                 setValue = "ABSOLUTE";
             else
                 return false;
@@ -804,10 +805,10 @@ namespace TalneRo.Machine.Base
             if (GlobalParam.TestStatus)
             {
                 Random rdm = new Random(DateTime.Now.Millisecond);
-                return new PressureControllerMeasureValue(new Pressure(rdm.NextDouble(), "MPa"), new Pressure(rdm.NextDouble(), "MPa"), null, null, true, PressureControlMode.ControlMode, false, false);
+                return new PressureControllerMeasureValue(new Pressure(rdm.NextDouble(), "MPa"), new Pressure(rdm.NextDouble(), "MPa"), null, null, true, PressureControlMode.Control, false, false);
             }
 
-            PressureControllerMeasureValue result_ = new PressureControllerMeasureValue(Pressure.Empty, Pressure.Empty, null, null, false, PressureControlMode.None, false, false);
+            PressureControllerMeasureValue result_ = new PressureControllerMeasureValue(Pressure.Empty, Pressure.Empty, null, null, false, PressureControlMode.UnKnown, false, false);
 
             // The first reply is the controller's pressure unit, which is attached to the target
             // pressure below.
@@ -862,16 +863,16 @@ namespace TalneRo.Machine.Base
             else
                 return PressureControllerMeasureValue.Empty;
 
-            // An unknown mode code does not reject the record; it maps to PressureControlMode.None
+            // An unknown mode code does not reject the record; it maps to PressureControlMode.UnKnown
             // instead.
             if (results1[5] == "0")
-                result_.ControlMode = PressureControlMode.VentMode;
+                result_.ControlMode = PressureControlMode.Vent;
             else if (results1[5] == "1")
-                result_.ControlMode = PressureControlMode.ControlMode;
+                result_.ControlMode = PressureControlMode.Control;
             else if (results1[5] == "2")
-                result_.ControlMode = PressureControlMode.MeasureMode;
+                result_.ControlMode = PressureControlMode.Standby_Measure;
             else
-                result_.ControlMode = PressureControlMode.None;
+                result_.ControlMode = PressureControlMode.UnKnown;
 
             int failure = -1;
             // A fault code that fails to parse, or is zero or negative, leaves IsFault false.
@@ -886,8 +887,8 @@ namespace TalneRo.Machine.Base
         /// 获取压力控制器输出的压力是否为绝压
         /// </summary>
         /// <returns>
-        /// PressureSensorType.Gauge : 压力控制器输出的压力是表压
-        /// PressureSensorType.Abs   : 压力控制器输出的压力是绝压
+        /// PressureSensorType.G : 压力控制器输出的压力是表压
+        /// PressureSensorType.A   : 压力控制器输出的压力是绝压
         /// PressureSensorType.None  : 查询未知错误导致获取失败
         /// </returns>
         public PressureSensorType GetPressureType()
@@ -901,11 +902,11 @@ namespace TalneRo.Machine.Base
             string type = result.ToUpper();
             if (type.Equals("GAUGE"))
             {
-                return PressureSensorType.Gauge;
+                return PressureSensorType.G;
             }
             else if (type.Equals("ABS"))
             {
-                return PressureSensorType.Abs;
+                return PressureSensorType.A;
             }
             return PressureSensorType.None;
         }
@@ -935,15 +936,15 @@ namespace TalneRo.Machine.Base
         {
             if (GlobalParam.TestStatus)
                 return true;
-            if (argument.PressureType == PressureSensorType.Abs)
+            if (argument.PressureType == PressureSensorType.A)
             {
                 // A failure to set the pressure type stops initialization and returns false.
-                if (!(this as IPressureController).SetPressureType(PressureSensorType.Abs))
+                if (!(this as IPressureController).SetPressureType(PressureSensorType.A))
                     return false;
             }
             else
             {
-                if (!(this as IPressureController).SetPressureType(PressureSensorType.Gauge))
+                if (!(this as IPressureController).SetPressureType(PressureSensorType.G))
                     return false;
             }
             return true;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Selbera.Comm.Core;
+using Selbera.Comm.Commander;
 using Selbera.Comm.Devices;
 
 namespace TalneRo.Machine.Base.Reference
@@ -124,7 +125,7 @@ namespace TalneRo.Machine.Base.Reference
         /// </summary>
         public BizModel.Pressure ReadPressValue()
         {
-            if (TalneRo.Base.GlobalParam.WorkingModule == TalneRo.BizModel.ModuleType.IPM)
+            if (TalneRo.Base.GlobalParam.WorkingModule == TalneRo.BizModel.ModuleType.Inner)
             {
                 return ReadInnerModulePressValue();
             }
@@ -140,7 +141,7 @@ namespace TalneRo.Machine.Base.Reference
         /// </summary>
         public bool SetPressureUnit(string unit)
         {
-            if (TalneRo.Base.GlobalParam.WorkingModule == TalneRo.BizModel.ModuleType.IPM)
+            if (TalneRo.Base.GlobalParam.WorkingModule == TalneRo.BizModel.ModuleType.Inner)
             {
                 Selbera.Domain.Unit pressureUnit = Selbera.Domain.Unit.Parse(unit);
                 iResponse response = hpc.SetPressureUnit_IPM(pressureUnit);
@@ -182,18 +183,18 @@ namespace TalneRo.Machine.Base.Reference
         public bool SetMeasureType(BizModel.MeasureType measureType, BizModel.MeasureTypeUnit unit)
         {
             iResponse response;
-            if (measureType == BizModel.MeasureType.Pressure)
+            if (measureType == BizModel.MeasureType.None)
             {
-                getSetType = BizModel.MeasureType.Pressure;
+                getSetType = BizModel.MeasureType.None;
                 response = hpc.SetMeasureItem(Selbera.Comm.Data.HPC.MeasureItem.Pressure);
                 
             }
-            else if (measureType == BizModel.MeasureType.Current)
+            else if (measureType == BizModel.MeasureType.I)
             {
-                if (unit == BizModel.MeasureTypeUnit.Ampere || unit == BizModel.MeasureTypeUnit.MiliAmpere)
+                if (unit == BizModel.MeasureTypeUnit.A || unit == BizModel.MeasureTypeUnit.mA)
                 {
-                    getSetType = BizModel.MeasureType.Current;
-                    response = hpc.SetMeasureItem(Selbera.Comm.Data.HPC.MeasureItem.ElectricalCurrent);
+                    getSetType = BizModel.MeasureType.I;
+                    response = hpc.SetMeasureItem(Selbera.Comm.Data.HPC.MeasureItem.mA);
 
                 }
                 else
@@ -201,23 +202,23 @@ namespace TalneRo.Machine.Base.Reference
                     throw new MachineArgumentInvalidatedException(string.Format("{0} reference don't support {1} signal measurement.", Name, measureType));
                 }
             }
-            else if (measureType == BizModel.MeasureType.Voltage)
+            else if (measureType == BizModel.MeasureType.V)
             {
-                if (unit == BizModel.MeasureTypeUnit.Volt || unit == BizModel.MeasureTypeUnit.MiliVolt)
+                if (unit == BizModel.MeasureTypeUnit.V || unit == BizModel.MeasureTypeUnit.mV)
                 {
-                    getSetType = BizModel.MeasureType.Voltage;
-                    response = hpc.SetMeasureItem(Selbera.Comm.Data.HPC.MeasureItem.ElectricalVoltage);
+                    getSetType = BizModel.MeasureType.V;
+                    response = hpc.SetMeasureItem(Selbera.Comm.Data.HPC.MeasureItem.V);
                 }
                 else
                 {
                     throw new MachineArgumentInvalidatedException(string.Format("{0} reference don't support {1} signal measurement.", Name, measureType));
                 }
             }
-            else if (measureType == BizModel.MeasureType.Switch)
+            else if (measureType == BizModel.MeasureType.S)
             {
                 // Switch is recorded, but no command is sent to the device and the method reports
                 // false.
-                getSetType = BizModel.MeasureType.Switch;
+                getSetType = BizModel.MeasureType.S;
                 return false;
             }
             else
@@ -298,7 +299,7 @@ namespace TalneRo.Machine.Base.Reference
 
             // When an external module is selected, the pressure from the all-data read is replaced
             // by a separate read of that module. A failed read then yields 0 with unit "CantRead".
-            if (TalneRo.Base.GlobalParam.WorkingModule!=TalneRo.BizModel.ModuleType.IPM)
+            if (TalneRo.Base.GlobalParam.WorkingModule!=TalneRo.BizModel.ModuleType.Inner)
             {
                 BizModel.Pressure press = ReadOutsideModulePressureValue();
                 measurevalue.P_Value = press.P.ToString();
@@ -510,7 +511,7 @@ namespace TalneRo.Machine.Base.Reference
         /// </summary>
         public BizModel.Pressure ReadOutsideModulePressureValue()
         {
-            if (TalneRo.Base.GlobalParam.WorkingModule == TalneRo.BizModel.ModuleType.EPM_A)
+            if (TalneRo.Base.GlobalParam.WorkingModule == TalneRo.BizModel.ModuleType.ModuleA)
             {
                 iResponse<Selbera.Domain.Mechanics.Pressure> response = hpc.GetPressure_EPM_A();
                 if (response.IsCorrect == true)
@@ -523,7 +524,7 @@ namespace TalneRo.Machine.Base.Reference
                 }
                 
             }
-            else if (TalneRo.Base.GlobalParam.WorkingModule == TalneRo.BizModel.ModuleType.EPM_B)
+            else if (TalneRo.Base.GlobalParam.WorkingModule == TalneRo.BizModel.ModuleType.ModuleB)
             {
                 iResponse<Selbera.Domain.Mechanics.Pressure> response = hpc.GetPressure_EPM_B();
                 if (response.IsCorrect == true)
@@ -534,7 +535,7 @@ namespace TalneRo.Machine.Base.Reference
                     return new BizModel.Pressure(Convert.ToDouble(value), unit);
                 }
             }
-            else if (TalneRo.Base.GlobalParam.WorkingModule == TalneRo.BizModel.ModuleType.EPM_C)
+            else if (TalneRo.Base.GlobalParam.WorkingModule == TalneRo.BizModel.ModuleType.Outside)
             {
                 throw new NotImplementedException();
             }
@@ -550,17 +551,17 @@ namespace TalneRo.Machine.Base.Reference
         public List<BizModel.ModuleType> GetAllModuleOnline()
         {
             List<BizModel.ModuleType> list = new List<BizModel.ModuleType>();
-            list.Add(BizModel.ModuleType.IPM);
+            list.Add(BizModel.ModuleType.Inner);
             bool EPM_A_OnLine = hpc.IsOnLine_EPM_A().IsCorrect;
             bool EPM_B_OnLine = hpc.IsOnLine_EPM_B().IsCorrect;
 
             if (EPM_A_OnLine)
             {
-                list.Add(BizModel.ModuleType.EPM_A);
+                list.Add(BizModel.ModuleType.ModuleA);
             }
             if (EPM_B_OnLine)
             {
-                list.Add(BizModel.ModuleType.EPM_B);
+                list.Add(BizModel.ModuleType.ModuleB);
             }
 
             return list;
@@ -568,19 +569,19 @@ namespace TalneRo.Machine.Base.Reference
         
         public bool SetOutsideModulePressureUnit(string unit)
         {
-            if (TalneRo.Base.GlobalParam.WorkingModule == TalneRo.BizModel.ModuleType.EPM_A)
+            if (TalneRo.Base.GlobalParam.WorkingModule == TalneRo.BizModel.ModuleType.ModuleA)
             {
                 Selbera.Domain.Unit u = Selbera.Domain.Unit.Parse(unit);
                 iResponse response = hpc.SetPressureUnit_EPM_A(u);
                 return response.IsCorrect;
             }
-            else if (TalneRo.Base.GlobalParam.WorkingModule == TalneRo.BizModel.ModuleType.EPM_B)
+            else if (TalneRo.Base.GlobalParam.WorkingModule == TalneRo.BizModel.ModuleType.ModuleB)
             {
                 Selbera.Domain.Unit u = Selbera.Domain.Unit.Parse(unit);
                 iResponse response = hpc.SetPressureUnit_EPM_B(u);
                 return response.IsCorrect;
             }
-            else if (TalneRo.Base.GlobalParam.WorkingModule == TalneRo.BizModel.ModuleType.EPM_C)
+            else if (TalneRo.Base.GlobalParam.WorkingModule == TalneRo.BizModel.ModuleType.Outside)
             {
                 throw new NotImplementedException();
             }
@@ -598,16 +599,16 @@ namespace TalneRo.Machine.Base.Reference
             List<string> list = new List<string>();
             switch (type)
             {
-                case BizModel.ModuleType.IPM:
+                case BizModel.ModuleType.Inner:
                     break;
-                case BizModel.ModuleType.EPM_A:
+                case BizModel.ModuleType.ModuleA:
                     if (!string.IsNullOrEmpty(RangeToString(hpc.GetPressureRange_EMP_A())))
                     {
                         list.Add(RangeToString(hpc.GetPressureRange_EMP_A()));
                     }
                     list.Add(GetOutsideModuleSN(type));
                     break;
-                case TalneRo.BizModel.ModuleType.EPM_B:
+                case TalneRo.BizModel.ModuleType.ModuleB:
                     if (!string.IsNullOrEmpty(RangeToString(hpc.GetPressureRange_EMP_B())))
                     {
                         list.Add(RangeToString(hpc.GetPressureRange_EMP_B()));
@@ -651,12 +652,10 @@ namespace TalneRo.Machine.Base.Reference
             {
                 case BizModel.MeasureType.None:
                     return Selbera.Comm.Data.HPC.MeasureItem.None;
-                case BizModel.MeasureType.Voltage:
-                    return Selbera.Comm.Data.HPC.MeasureItem.ElectricalVoltage;
-                case BizModel.MeasureType.Current:
-                    return Selbera.Comm.Data.HPC.MeasureItem.ElectricalCurrent;
-                case BizModel.MeasureType.Pressure:
-                    return Selbera.Comm.Data.HPC.MeasureItem.Pressure;
+                case BizModel.MeasureType.V:
+                    return Selbera.Comm.Data.HPC.MeasureItem.V;
+                case BizModel.MeasureType.I:
+                    return Selbera.Comm.Data.HPC.MeasureItem.mA;
                 default:
                     return Selbera.Comm.Data.HPC.MeasureItem.None;
             }
@@ -669,9 +668,9 @@ namespace TalneRo.Machine.Base.Reference
         {
             switch (type)
             {
-                case TalneRo.BizModel.PressureSensorType.Absolute:
+                case TalneRo.BizModel.PressureSensorType.A:
                     return Selbera.Comm.Data.Common.PressureType.Absolute;
-                case TalneRo.BizModel.PressureSensorType.Gauge:
+                case TalneRo.BizModel.PressureSensorType.G:
                     return Selbera.Comm.Data.Common.PressureType.Gauge;
                 default:
                     return Selbera.Comm.Data.Common.PressureType.unknow;
@@ -683,17 +682,17 @@ namespace TalneRo.Machine.Base.Reference
             switch (type)
             {
                 case Selbera.Comm.Data.Common.PressureType.Absolute:
-                    return TalneRo.BizModel.PressureSensorType.Absolute;
+                    return TalneRo.BizModel.PressureSensorType.A;
                 case Selbera.Comm.Data.Common.PressureType.Gauge:
-                    return TalneRo.BizModel.PressureSensorType.Gauge;
+                    return TalneRo.BizModel.PressureSensorType.G;
                 default:
-                    return TalneRo.BizModel.PressureSensorType.unknow;
+                    return TalneRo.BizModel.PressureSensorType.None;
             }
         
         }
      
         /// <summary>
-        /// Any device mode beyond the four known ones maps to Exception.
+        /// Any device mode beyond the four known ones maps to UnKnown.
         /// </summary>
         public BizModel.PressureControlMode PressuerControlModelTurn(Selbera.Comm.Data.Common.PressureControlMode mode)
         {
@@ -702,13 +701,13 @@ namespace TalneRo.Machine.Base.Reference
                 case Selbera.Comm.Data.Common.PressureControlMode.Control:
                     return TalneRo.BizModel.PressureControlMode.Control;
                 case Selbera.Comm.Data.Common.PressureControlMode.Measure:
-                    return TalneRo.BizModel.PressureControlMode.Measure;
+                    return TalneRo.BizModel.PressureControlMode.Standby_Measure;
                 case Selbera.Comm.Data.Common.PressureControlMode.Vent:
                     return TalneRo.BizModel.PressureControlMode.Vent;
                 case Selbera.Comm.Data.Common.PressureControlMode.Idle:
-                    return TalneRo.BizModel.PressureControlMode.Idle;
+                    return TalneRo.BizModel.PressureControlMode.Standby_Measure;
                 default:
-                    return TalneRo.BizModel.PressureControlMode.Exception;
+                    return TalneRo.BizModel.PressureControlMode.UnKnown;
             }
         }
 
@@ -758,11 +757,11 @@ namespace TalneRo.Machine.Base.Reference
         /// </summary>
         public string GetOutsideModuleSN( BizModel.ModuleType type)
         {
-            if (type == TalneRo.BizModel.ModuleType.EPM_A)
+            if (type == TalneRo.BizModel.ModuleType.ModuleA)
             {
                 return hpc.FW_EPM_A.GetSN();
             }
-            else if(type==TalneRo.BizModel.ModuleType.EPM_B)
+            else if(type==TalneRo.BizModel.ModuleType.ModuleB)
             {
                 return hpc.FW_EPM_B.GetSN();
             }
