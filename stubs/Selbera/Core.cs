@@ -9,6 +9,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using StandIn.Serial;
 
 namespace Selbera.Comm.Core
 {
@@ -41,15 +42,14 @@ namespace Selbera.Comm.Core
     [Serializable]
     public class CommClient : ICommClient
     {
-        [NonSerialized] private SerialPort _serial;
+        [NonSerialized] private SerialLink _serial;
         [NonSerialized] private TcpClient _tcp;
-        [NonSerialized] private Stream _stream;
         private readonly StringBuilder _pending = new StringBuilder();
 
         public CommClient(CommSettings settings) { Settings = settings; }
 
         public CommSettings Settings { get; private set; }
-        public bool IsOpen { get { return _stream != null; } }
+        public bool IsOpen { get { return _serial != null || _tcp != null; } }
 
         public bool Open()
         {
@@ -60,14 +60,9 @@ namespace Selbera.Comm.Core
                 {
                     _tcp = new TcpClient();
                     _tcp.Connect(Settings.Address, Settings.Port);
-                    _stream = _tcp.GetStream();
                 }
                 else
-                {
-                    _serial = new SerialPort(Settings.PortName, Settings.BaudRate, Settings.Parity, Settings.DataBits, Settings.StopBits);
-                    _serial.Open();
-                    _stream = _serial.BaseStream;
-                }
+                    _serial = new SerialLink(Settings.PortName, Settings.BaudRate, Settings.Parity, Settings.DataBits, Settings.StopBits);
                 return true;
             }
             catch (Exception)
@@ -79,25 +74,24 @@ namespace Selbera.Comm.Core
 
         public void Close()
         {
-            try { if (_serial != null) _serial.Close(); } catch (Exception) { }
+            try { if (_serial != null) _serial.Dispose(); } catch (Exception) { }
             try { if (_tcp != null) _tcp.Close(); } catch (Exception) { }
             _serial = null;
             _tcp = null;
-            _stream = null;
             _pending.Length = 0;
         }
 
         public void Write(string text)
         {
             byte[] data = Settings.Encoding.GetBytes(text);
-            _stream.Write(data, 0, data.Length);
-            _stream.Flush();
+            if (_serial != null) _serial.Write(data);
+            else _tcp.GetStream().Write(data, 0, data.Length);
         }
 
         public void Discard()
         {
             _pending.Length = 0;
-            if (_serial != null) _serial.DiscardInBuffer();
+            if (_serial != null) _serial.Discard();
         }
 
         public string ReadTo(string endFlag, int timeout)
@@ -118,13 +112,15 @@ namespace Selbera.Comm.Core
                 int n;
                 try
                 {
-                    _stream.ReadTimeout = left;
-                    n = _stream.Read(buffer, 0, buffer.Length);
+                    if (_serial != null) n = _serial.Read(buffer, left);
+                    else
+                    {
+                        _tcp.GetStream().ReadTimeout = left;
+                        n = _tcp.GetStream().Read(buffer, 0, buffer.Length);
+                    }
                 }
-                catch (TimeoutException) { return null; }
                 catch (IOException) { return null; }
-                if (n <= 0) Thread.Sleep(10);
-                else _pending.Append(Settings.Encoding.GetString(buffer, 0, n));
+                _pending.Append(Settings.Encoding.GetString(buffer, 0, n));
             }
         }
     }

@@ -17,7 +17,7 @@ using Selbera.Domain.Mechanics;
 namespace Selbera.Comm.Data.Common
 {
     public enum PressureType { Absolute, Gauge, unknow }
-    public enum PressureControlMode { Control, Measure, Vent, LeakageTest, Unknow }
+    public enum PressureControlMode { Control, Measure, Vent, Idle, LeakageTest, Unknow }
     public enum PressureStableState { Stable, Run }
     public enum OpenCloseState { Open, Close, Lock, Unknow }
     public enum OnOFFLineState { Online, Offline, On, Off, Unknow }
@@ -137,7 +137,7 @@ namespace Selbera.Comm.Data.Common
 
 namespace Selbera.Comm.Data.HPC
 {
-    public enum MeasureItem { mA, V, Switch, PNPSwitch, NPNSwitch }
+    public enum MeasureItem { None, Pressure, mA, V, Switch, PNPSwitch, NPNSwitch }
     public enum SourceItem { mA }
     public enum SourceMode { ORIGINAL, CalAfter }
     public enum PowerState { UnKnown, Normal, Abnormal }
