@@ -20,7 +20,15 @@ namespace Comm.Tests
             string sim = Path_ + "-sim";
             _socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + Path_ + " pty,raw,echo=0,link=" + sim) { UseShellExecute = false });
             for (int i = 0; i < 100 && !(File.Exists(Path_) && File.Exists(sim)); i++) Thread.Sleep(50);
-            DeviceSim.Program.Start(kind, sim);
+            try
+            {
+                DeviceSim.Program.Start(kind, sim);
+            }
+            catch
+            {
+                Dispose();
+                throw;
+            }
         }
 
         /// <summary>The program's end of the pair.</summary>
