@@ -1,7 +1,7 @@
 // Part of the stand-ins (linked into the serial stand-ins and the device stand-in): a serial
 // line by path. A real port opens through System.IO.Ports.SerialPort; a pseudo-terminal (e.g. a
 // socat pair), which Mono's SerialPort refuses because it has no modem lines, opens as a plain
-// file descriptor read with poll().
+// file descriptor read with poll(). Other ports that fail to open stay closed.
 using System;
 using System.IO;
 using System.IO.Ports;
@@ -24,6 +24,18 @@ namespace StandIn.Serial
         [DllImport("libc", SetLastError = true)] private static extern IntPtr read(int fd, byte[] buffer, IntPtr count);
         [DllImport("libc", SetLastError = true)] private static extern IntPtr write(int fd, byte[] buffer, IntPtr count);
         [DllImport("libc")] private static extern int poll([In, Out] PollFd[] fds, uint count, int timeout);
+        [DllImport("libc")] private static extern IntPtr realpath(string path, IntPtr resolved);
+        [DllImport("libc")] private static extern void free(IntPtr pointer);
+
+        /// <summary>True when path (or the link it is) leads to /dev/pts/N.</summary>
+        private static bool IsPseudoTerminal(string path)
+        {
+            IntPtr full = realpath(path, IntPtr.Zero);
+            if (full == IntPtr.Zero) return false;
+            string target = Marshal.PtrToStringAnsi(full);
+            free(full);
+            return target.StartsWith("/dev/pts/");
+        }
 
         public SerialLink(string path, int baudRate, Parity parity, int dataBits, StopBits stopBits)
         {
@@ -32,7 +44,7 @@ namespace StandIn.Serial
                 _serial = new SerialPort(path, baudRate, parity, dataBits, stopBits);
                 _serial.Open();
             }
-            catch (IOException)
+            catch (IOException) when (IsPseudoTerminal(path))
             {
                 _serial = null;
                 _fd = open(path, O_RDWR | O_NOCTTY);
