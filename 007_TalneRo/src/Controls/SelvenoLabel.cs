@@ -150,7 +150,7 @@ namespace TalneRo.Controls
             }
             set
             {
-                base.Enabled = true;
+                base.Enabled = value;
             }
         }
 
@@ -589,12 +589,18 @@ namespace TalneRo.Controls
                     // Coordinates are relative to the whole window, so the rectangles cover the 3D
                     // border area. For a 100×20 label, the outer rectangle spans pixels 0..99 by
                     // 0..19 and the inner one spans 1..98 by 1..18.
-                    Graphics g = Graphics.FromHdc(Win32API.GetWindowDC(this.Handle));
                     this.BackColor = Color.Gainsboro;
-                    g.DrawRectangle(_Pen1, 0, 0, this.Width - 1, this.Height - 1);
-                    g.DrawRectangle(_Pen2, 1, 1, this.Width - 3, this.Height - 3);
-                    g.Dispose();
-                    g = null;
+                    // Without a window DC (off Windows) the frame is skipped, as the other Selveno
+                    // controls do.
+                    try
+                    {
+                        Graphics g = Graphics.FromHdc(Win32API.GetWindowDC(this.Handle));
+                        g.DrawRectangle(_Pen1, 0, 0, this.Width - 1, this.Height - 1);
+                        g.DrawRectangle(_Pen2, 1, 1, this.Width - 3, this.Height - 3);
+                        g.Dispose();
+                        g = null;
+                    }
+                    catch { }
                 }
             }
         }

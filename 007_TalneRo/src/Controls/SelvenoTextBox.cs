@@ -479,7 +479,7 @@ namespace TalneRo.Controls
                         // is on.
                         if (m_InhibitiveValue != this.Text)
                         {
-                            if (!JNTRegex.IsDecimal(Text))
+                            if (!SOLNEVORegex.IsDecimal(Text))
                             {
                                 return "";
                             }
@@ -502,7 +502,7 @@ namespace TalneRo.Controls
                         {
                             if (m_InhibitiveValue != value)
                             {
-                                if (!JNTRegex.IsDecimal(value))
+                                if (!SOLNEVORegex.IsDecimal(value))
                                 {
                                     value = "";
                                     // If Text is already "", assigning "" raises no TextChanged,
@@ -525,7 +525,7 @@ namespace TalneRo.Controls
                             {
                                 if (m_InhibitiveValue != value)
                                 {
-                                    if (!JNTRegex.IsDecimal(value))
+                                    if (!SOLNEVORegex.IsDecimal(value))
                                     {
                                         
                                         return;
@@ -562,7 +562,7 @@ namespace TalneRo.Controls
                         // the placeholder.
                         if (m_InhibitiveValue != this.Text)
                         {
-                            if (!JNTRegex.IsDecimal(Text))
+                            if (!SOLNEVORegex.IsDecimal(Text))
                             {
                                 Text = "";
                             }
@@ -1141,7 +1141,7 @@ namespace TalneRo.Controls
                 {
                     // In numeric mode, an empty Text or a non-decimal Text other than the
                     // InhibitiveValue placeholder counts as empty and shows the error icon.
-                    if (this.Text=="" || (m_InhibitiveValue != this.Text && !JNTRegex.IsDecimal(Text)))
+                    if (this.Text=="" || (m_InhibitiveValue != this.Text && !SOLNEVORegex.IsDecimal(Text)))
                     {
                         if (m_ErrP != null)
                         {
@@ -1353,7 +1353,7 @@ namespace TalneRo.Controls
                 // Tag values such as "selveno12" or "SELVENO 12" reduce to the number after "selveno" is
                 // removed case-insensitively. A null, blank or non-decimal tag gives "-1".
                 Data = Tag.ToString().ToLower().Replace("selveno", "").Trim();
-                if (JNTRegex.IsDecimal(Data.ToString()))
+                if (SOLNEVORegex.IsDecimal(Data.ToString()))
                 {
                     return Data;
                 }
@@ -1367,7 +1367,7 @@ namespace TalneRo.Controls
                 // CTag1 to CTag4 start as empty strings, so when unset they yield "-1" unless the
                 // empty string passes the decimal check.
                 Data = m_tag1.ToLower().Replace("selveno", "").Trim();
-                if (JNTRegex.IsDecimal(Data.ToString()))
+                if (SOLNEVORegex.IsDecimal(Data.ToString()))
                 {
                     return Data;
                 }
@@ -1379,7 +1379,7 @@ namespace TalneRo.Controls
             else if (gTag == EnuControlTags.Tag2)
             {
                 Data = m_tag2.ToLower().Replace("selveno", "").Trim();
-                if (JNTRegex.IsDecimal(Data.ToString()))
+                if (SOLNEVORegex.IsDecimal(Data.ToString()))
                 {
                     return Data;
                 }
@@ -1391,7 +1391,7 @@ namespace TalneRo.Controls
             else if (gTag == EnuControlTags.Tag3)
             {
                 Data = m_tag3.ToLower().Replace("selveno", "").Trim();
-                if (JNTRegex.IsDecimal(Data.ToString()))
+                if (SOLNEVORegex.IsDecimal(Data.ToString()))
                 {
                     return Data;
                 }
@@ -1403,7 +1403,7 @@ namespace TalneRo.Controls
             else if (gTag == EnuControlTags.Tag4)
             {
                 Data = m_tag4.ToLower().Replace("selveno", "").Trim();
-                if (JNTRegex.IsDecimal(Data.ToString()))
+                if (SOLNEVORegex.IsDecimal(Data.ToString()))
                 {
                     return Data;
                 }
