@@ -87,17 +87,22 @@ namespace TalneRo.Controls
             return -1;
         }
 
-        protected override void OnRowHeaderMouseClick(DataGridViewCellMouseEventArgs e)
+        /// <summary>
+        /// A click on the row header of a group's first row collapses or expands the group. Hit
+        /// testing the plain mouse click works on Mono too, which raises no RowHeaderMouseClick.
+        /// </summary>
+        protected override void OnMouseClick(MouseEventArgs e)
         {
-            base.OnRowHeaderMouseClick(e);
-            int g = GroupAt(e.RowIndex);
+            base.OnMouseClick(e);
+            HitTestInfo hit = HitTest(e.X, e.Y);
+            int g = hit.Type == DataGridViewHitTestType.RowHeader ? GroupAt(hit.RowIndex) : -1;
             if (g < 0)
                 return;
             Group group = groups[g];
             group.Collapsed = !group.Collapsed;
             for (int i = 1; i < group.RowCount; i++)
-                Rows[e.RowIndex + i].Visible = !group.Collapsed;
-            InvalidateRow(e.RowIndex);
+                Rows[hit.RowIndex + i].Visible = !group.Collapsed;
+            InvalidateRow(hit.RowIndex);
         }
 
         protected override void OnRowPostPaint(DataGridViewRowPostPaintEventArgs e)

@@ -875,9 +875,8 @@ namespace TalneRo.Controls
         }
 
         /// <summary>
-        /// Enter is turned into a Tab keystroke so focus moves to the next field. Returning false
-        /// lets the Enter key continue through normal processing. Any SendKeys failure is
-        /// swallowed.
+        /// Enter moves focus to the next field, as Tab does. Returning false lets the Enter key
+        /// continue through normal processing. Any failure is swallowed.
         /// </summary>
         protected override bool ProcessDialogKey(Keys keyData)
         {
@@ -885,7 +884,8 @@ namespace TalneRo.Controls
             {
                 try
                 {
-                    System.Windows.Forms.SendKeys.Send("{Tab}");
+                    // A Tab sent with SendKeys moved focus on Windows only; under Mono it stayed.
+                    this.FindForm().SelectNextControl(this, true, true, true, true);
                 }
                 catch
                 {

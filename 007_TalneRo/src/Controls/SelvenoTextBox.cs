@@ -1290,11 +1290,12 @@ namespace TalneRo.Controls
             {
                 try
                 {
-                    System.Windows.Forms.SendKeys.Send("{Tab}");
+                    // Moves focus to the next control in the tab order, as Tab does. A Tab sent
+                    // with SendKeys did this on Windows only; under Mono focus stayed put.
+                    this.FindForm().SelectNextControl(this, true, true, true, true);
                 }
                 catch { }
-                // Returning false lets Enter pass on after the Tab keystroke is queued. SendKeys
-                // moves focus to the next control in the tab order.
+                // Returning false lets Enter pass on after focus has moved.
                 return false;
             }
             else
