@@ -694,9 +694,9 @@ namespace vista_Talnero
           strArray[2] = empty;
           str2 = strArray[0] + strArray[1] + strArray[2];
           str4 = this.cal_center(strArray[0], strArray[1], strArray[2]);
-          // Every identical occurrence of the "a op b" text is replaced. The method then recurses
+          // Only this occurrence of the "a op b" text is replaced. The method then recurses
           // until no *, / or % remains, so the depth grows with the operator count.
-          string str7 = shiki.Replace(str2, str4);
+          string str7 = shiki.Remove(index1 - strArray[0].Length, str2.Length).Insert(index1 - strArray[0].Length, str4);
           shiki = this.cal_select_shiki_mult_div(str7);
         }
         str5 = shiki;
@@ -790,7 +790,7 @@ namespace vista_Talnero
           strArray[2] = empty1;
           str2 = strArray[0] + strArray[1] + strArray[2];
           str3 = this.cal_center(strArray[0], strArray[1], strArray[2]);
-          string str6 = shiki.Replace(str2, str3);
+          string str6 = shiki.Remove(startIndex - strArray[0].Length, str2.Length).Insert(startIndex - strArray[0].Length, str3);
           shiki = this.cal_select_shiki_plus_minus(str6);
         }
         empty2 = shiki;

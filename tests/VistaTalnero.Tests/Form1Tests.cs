@@ -1,0 +1,41 @@
+using System.Reflection;
+using System.Windows.Forms;
+using vista_Talnero;
+using Xunit;
+
+namespace VistaTalnero.Tests
+{
+  public class Form1Tests
+  {
+    private static object Call(Form1 form, string name, params object[] args)
+    {
+      return typeof(Form1).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+    }
+
+    // Enter in the formula box, as typed: the box then shows "formula = answer ".
+    [Theory]
+    [InlineData("2+3*4", "14")]
+    [InlineData("(2+3)*(4-1)", "15")]
+    [InlineData("１２＋３×２", "18")]
+    [InlineData("▲5+3", "-2")]
+    [InlineData("2*3+12*3", "42")]
+    [InlineData("5+5+15+5", "30")]
+    public void EnterShowsTheAnswer(string formula, string answer)
+    {
+      using (Form1 form = new Form1())
+      {
+        TextBox box = (TextBox) typeof(Form1).GetField("textBox1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        box.Text = formula;
+        Call(form, "textBox1_KeyDown", box, new KeyEventArgs(Keys.Return));
+        Assert.Equal(formula + " = " + answer + " ", box.Text);
+      }
+    }
+
+    [Fact]
+    public void CheckRefusesAnUnknownCharacter()
+    {
+      using (Form1 form = new Form1())
+        Assert.Equal(new[] { "out", "a " }, (string[]) Call(form, "check_value", "1+a"));
+    }
+  }
+}
