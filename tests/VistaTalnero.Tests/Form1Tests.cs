@@ -20,6 +20,7 @@ namespace VistaTalnero.Tests
     [InlineData("▲5+3", "-2")]
     [InlineData("2*3+12*3", "42")]
     [InlineData("5+5+15+5", "30")]
+    [InlineData("1234567890*1000", "1,234,567,890,000")]
     public void EnterShowsTheAnswer(string formula, string answer)
     {
       using (Form1 form = new Form1())

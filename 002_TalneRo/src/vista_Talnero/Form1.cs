@@ -452,9 +452,9 @@ namespace vista_Talnero
     }
 
     /// <summary>
-    /// Keeps at most 12 leading characters, plus one for a "." and one for a "-". It truncates
-    /// rather than rounds: "3.14159265358979" becomes "3.14159265358". An empty input returns an
-    /// empty string.
+    /// Keeps at most 12 leading characters, plus one for a "." and one for a "-", but never cuts
+    /// the integer part. It truncates rather than rounds: "3.14159265358979" becomes
+    /// "3.14159265358". An empty input returns an empty string.
     /// </summary>
     private string str_lange(string ansval)
     {
@@ -463,30 +463,18 @@ namespace vista_Talnero
       int length = ansval.Length;
       string strval = "";
       if (num1 == -1)
-      {
-        if (num2 == -1)
-        {
-          if (length > 12)
-            strval = ansval.Substring(0, 12);
-          else
-            strval = ansval;
-        }
-        else if (length > 13)
-          strval = ansval.Substring(0, 13);
-        else
-          strval = ansval;
-      }
+        strval = ansval;
       if (num1 >= 1)
       {
         if (num2 == -1)
         {
           if (length > 13)
-            strval = ansval.Substring(0, 13);
+            strval = ansval.Substring(0, Math.Max(13, num1));
           else
             strval = ansval;
         }
         else if (length > 14)
-          strval = ansval.Substring(0, 14);
+          strval = ansval.Substring(0, Math.Max(14, num1));
         else
           strval = ansval;
       }
