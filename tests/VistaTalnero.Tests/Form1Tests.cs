@@ -12,6 +12,11 @@ namespace VistaTalnero.Tests
       return typeof(Form1).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
     }
 
+    private static TextBox Box(Form1 form)
+    {
+      return (TextBox) typeof(Form1).GetField("textBox1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+    }
+
     // Enter in the formula box, as typed: the box then shows "formula = answer ".
     [Theory]
     [InlineData("2+3*4", "14")]
@@ -25,10 +30,25 @@ namespace VistaTalnero.Tests
     {
       using (Form1 form = new Form1())
       {
-        TextBox box = (TextBox) typeof(Form1).GetField("textBox1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        TextBox box = Box(form);
         box.Text = formula;
         Call(form, "textBox1_KeyDown", box, new KeyEventArgs(Keys.Return));
         Assert.Equal(formula + " = " + answer + " ", box.Text);
+      }
+    }
+
+    // Typing puts separators into the integer run before the caret only, not into a decimal part.
+    [Fact]
+    public void TypingGroupsOnlyTheNumberBeforeTheCaret()
+    {
+      using (Form1 form = new Form1())
+      {
+        TextBox box = Box(form);
+        box.Text = "0.1234+1234";
+        box.SelectionStart = box.Text.Length;
+        Call(form, "textBox1_KeyUp", box, new KeyEventArgs(Keys.D4));
+        Assert.Equal("0.1234+1,234", box.Text);
+        Assert.Equal(box.Text.Length, box.SelectionStart);
       }
     }
 

@@ -514,7 +514,7 @@ namespace vista_Talnero
         if (input.Length > 3 && num1 == 0)
         {
           string replacement = Convert.ToDecimal(input).ToString("#,##0.###############");
-          str = str.Replace(input, replacement);
+          str = str.Substring(0, str.Length - input.Length) + replacement;
           this.textBox1.Text = this.textBox1.Text.Replace(orgval, str);
           // The caret moves by the number of separators added: "1234" becomes "1,234" and the
           // caret moves 1 to the right.
