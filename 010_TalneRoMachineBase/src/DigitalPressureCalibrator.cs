@@ -234,7 +234,7 @@ namespace TalneRo.Machine.Base
             {
                 // "MA" is tested before "V" and "SW"; the unit field decides which value is
                 // filled.
-                if (DATAs[4].IndexOf("MA") >= 0)
+                if (DATAs[4].ToUpper().IndexOf("MA") >= 0)
                 {
                     string value = null;
                     // If the conversion fails the current is left unset rather than reported in

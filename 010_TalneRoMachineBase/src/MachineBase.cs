@@ -225,7 +225,7 @@ namespace TalneRo.Machine.Base
             portName = portName.Trim();
 
             // A device path (Linux/Mono port names such as /dev/ttyUSB0) is kept as it is.
-            if (portName.StartsWith("/dev/"))
+            if (portName.StartsWith("/"))
             {
                 this._port = portName;
                 return;

@@ -696,9 +696,8 @@ namespace TalneRo.Machine.Base
             // unit. If the unit is rejected, no set value is sent.
             if (this.SetPressureUnit(pressure.Unit))
             {
-                // The number is formatted with the current culture's ToString. The protocol
-                // expects the plain digits of pressure.P.
-                CmdInfo cmd = new CmdInfo(this.Address, string.Format(":W:CSV:{0}", pressure.P.ToString()), 400, 2, ":CSV:");
+                // The number goes out in the culture-independent form the protocol expects.
+                CmdInfo cmd = new CmdInfo(this.Address, string.Format(":W:CSV:{0}", DataConverter.DoubleToICString(pressure.P)), 400, 2, ":CSV:");
                 string rtkey = this.SendCMD(cmd);
                 rtkey = this.ResolveMessage(rtkey, cmd.JudgeValue, 0, 1);
                 return rtkey.ToUpper().Contains("OK");

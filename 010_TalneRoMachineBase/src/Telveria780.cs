@@ -609,7 +609,7 @@ namespace TalneRo.Machine.Base
             // The unit is sent in the same line as the set point, so the target value is read by
             // the device in the target's own unit. The echoed set point must then come back in
             // that unit and with exactly the same number.
-            CmdInfo cmdInfo = new CmdInfo(Address, string.Format("DIAGnostic:UNIT:PRESsure {0};:SOURce:PRESsure {1};:SOURce:PRESsure?", pressure.Unit.ToUpper(), pressure.P.ToString()), 400, 3, "");
+            CmdInfo cmdInfo = new CmdInfo(Address, string.Format("DIAGnostic:UNIT:PRESsure {0};:SOURce:PRESsure {1};:SOURce:PRESsure?", pressure.Unit.ToUpper(), DataConverter.DoubleToICString(pressure.P)), 400, 3, "");
 
             string result = this.SendCMD(cmdInfo);
             result = result.Replace("\0", "").Replace("\n", "").Replace("\r", "");

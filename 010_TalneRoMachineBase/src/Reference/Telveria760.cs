@@ -372,7 +372,8 @@ namespace TalneRo.Machine.Base.Reference
         /// <summary>
         /// Two paths. If the requested unit already matches the control range unit, the device is
         /// switched to control mode first and the target is sent without a range check. Otherwise
-        /// the unit is changed first, and the target must lie within the range bounds inclusively;
+        /// the unit is changed first, the device is switched to control mode, and the target must lie
+        /// within the range bounds (read in the new unit) inclusively;
         /// e.g. with bounds 0..700, a target of 700 is sent and 700.1 returns false.
         /// </summary>
         public bool SetTargetPressure(BizModel.Pressure pressure)
@@ -404,8 +405,10 @@ namespace TalneRo.Machine.Base.Reference
                     // IPM or an external one.
                     if (SetPressureUnit(pressure.Unit)) 
                     {
-                        // p1 and p2 hold the numbers read before SetPressureUnit was called.
-                        if (p1 >= pressure.P && pressure.P >= p2)
+                        // The bounds are read again in the new unit.
+                        response = hpc.GetPressureControlRange();
+                        if (response.IsCorrect && response.Result.UpperValue >= pressure.P && pressure.P >= response.Result.LowerValue
+                            && hpc.ChangeToPressureControl().IsCorrect)
                         {
                             double p = pressure.P;
                             string t = pressure.Unit;
