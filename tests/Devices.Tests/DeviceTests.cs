@@ -7,6 +7,8 @@ using TalneRo.Machine.Base;
 using TalneRo.Machine.Base.Reference;
 using Xunit;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Devices.Tests
 {
     public class FrameTests
@@ -33,6 +35,32 @@ namespace Devices.Tests
             Assert.IsType<Telveria761>(make("apc v1.0", "/dev/ttyUSB0"));
             Assert.IsType<Telveria760>(make("hpc760 v1.0", "11801/760/1"));
             Assert.Null(make("other", "/dev/ttyUSB0"));
+        }
+    }
+
+    public class ScanTests
+    {
+        [Fact]
+        public void ScannerFindsSerialAndUsbDevices()
+        {
+            using (SimLink serial = new SimLink("780"))
+            using (SimLink usb = new SimLink("hpc"))
+            {
+                string port = "/dev/ttyUSB97";
+                System.IO.File.Delete(port);
+                System.Diagnostics.Process.Start("ln", "-s " + serial.Path_ + " " + port).WaitForExit();
+                Environment.SetEnvironmentVariable(USBDevice.PortVariable, usb.Path_);
+                try
+                {
+                    var found = new DeviceScanner().AutoScanReferences(AssetType.Gauge);
+                    Assert.Contains(found, r => r is Telveria780);
+                    Assert.Contains(found, r => r is Telveria760);
+                }
+                finally
+                {
+                    System.IO.File.Delete(port);
+                }
+            }
         }
     }
 
