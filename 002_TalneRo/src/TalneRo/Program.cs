@@ -72,7 +72,7 @@ namespace TalneRo
             }
             if (!System.IO.File.Exists(GlobalParam.AppDataRoamingPath + "\\IOSet\\reference.IO"))
             {
-                System.IO.File.Copy(Application.StartupPath + ".\\IOSet\\reference.IO", GlobalParam.AppDataRoamingPath + "\\IOSet\\reference.IO", true);
+                System.IO.File.Copy(Application.StartupPath + "\\IOSet\\reference.IO", GlobalParam.AppDataRoamingPath + "\\IOSet\\reference.IO", true);
             }
             if (!System.IO.Directory.Exists(GlobalParam.AppDataRoamingPath + "\\Templates"))
             {
