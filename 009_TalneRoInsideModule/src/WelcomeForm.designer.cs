@@ -177,7 +177,8 @@ namespace TalneRo.InsideModule
             // 
             // imageList3
             // 
-            this.imageList3.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList3.ImageStream")));
+            // Mono reads no ImageListStreamer resource: the list is loaded from an image strip instead.
+            this.imageList3.Images.AddStrip((System.Drawing.Image)resources.GetObject("imageList3.ImageStrip"));
             this.imageList3.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList3.Images.SetKeyName(0, "Asset.png");
             this.imageList3.Images.SetKeyName(1, "Calibration.png");
@@ -259,7 +260,8 @@ namespace TalneRo.InsideModule
             // 
             // imageList1
             // 
-            this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+            // Mono reads no ImageListStreamer resource: the list is loaded from an image strip instead.
+            this.imageList1.Images.AddStrip((System.Drawing.Image)resources.GetObject("imageList1.ImageStrip"));
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList1.Images.SetKeyName(0, "ZZB.png");
             this.imageList1.Images.SetKeyName(1, "BSQ.png");
@@ -291,7 +293,8 @@ namespace TalneRo.InsideModule
             // 
             // imageList2
             // 
-            this.imageList2.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList2.ImageStream")));
+            // Mono reads no ImageListStreamer resource: the list is loaded from an image strip instead.
+            this.imageList2.Images.AddStrip((System.Drawing.Image)resources.GetObject("imageList2.ImageStrip"));
             this.imageList2.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList2.Images.SetKeyName(0, "clock.png");
             // 
