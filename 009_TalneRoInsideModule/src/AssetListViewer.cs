@@ -136,38 +136,38 @@ namespace TalneRo.InsideModule
                 string accuracy = string.Empty;
                 // With an asset present, Model and both default profiles are dereferenced without
                 // null checks.
-                if (asset.Model.AccuracyType == AccuracyType.FS)
+                if (asset.Model.AccuracyType == AccuracyType.FullSpanPercent)
                 {
                     accuracy = DataConverter.ToString(asset.Model.Accuracy) + "%FS";
                 }
-                else if (asset.Model.AccuracyType == AccuracyType.ASME)
+                else if (asset.Model.AccuracyType == AccuracyType.Grade)
                 {
                     switch (asset.Model.AccuracyGradeASME)
                     {
-                        case AccuracyGradeASME.Grade_4A:
+                        case AccuracyGradeASME.A4:
                             // The full-scale word in the localized grade text is replaced by "%FS"
                             // so that the suffix matches the FS branch.
                             accuracy = CultureManager.Resources["AccuracyType_Grade_4A-0.1% of span"].Replace(CultureManager.Resources["AccuracyType_FS"], "%FS");
                             break;
-                        case AccuracyGradeASME.Grade_3A:
+                        case AccuracyGradeASME.A3:
                             accuracy = CultureManager.Resources["AccuracyType_Grade_3A-0.25% of span"].Replace(CultureManager.Resources["AccuracyType_FS"], "%FS");
                             break;
-                        case AccuracyGradeASME.Grade_2A:
+                        case AccuracyGradeASME.A2:
                             accuracy = CultureManager.Resources["AccuracyType_Grade_2A-0.5% of span"].Replace(CultureManager.Resources["AccuracyType_FS"], "%FS");
                             break;
-                        case AccuracyGradeASME.Grade_1A:
+                        case AccuracyGradeASME.A1:
                             accuracy = CultureManager.Resources["AccuracyType_Grade_1A-1% of span"].Replace(CultureManager.Resources["AccuracyType_FS"], "%FS");
                             break;
-                        case AccuracyGradeASME.Grade_A:
+                        case AccuracyGradeASME.A:
                             accuracy = CultureManager.Resources["AccuracyType_Grade_A-2/1/2% of span"].Replace(CultureManager.Resources["AccuracyType_FS"], "%FS");
                             break;
-                        case AccuracyGradeASME.Grade_B:
+                        case AccuracyGradeASME.B:
                             accuracy = CultureManager.Resources["AccuracyType_Grade_B-3/2/3% of span"].Replace(CultureManager.Resources["AccuracyType_FS"], "%FS");
                             break;
-                        case AccuracyGradeASME.Grade_C:
+                        case AccuracyGradeASME.C:
                             accuracy = CultureManager.Resources["AccuracyType_Grade_C-4/3/4% of span"].Replace(CultureManager.Resources["AccuracyType_FS"], "%FS");
                             break;
-                        case AccuracyGradeASME.Grade_D:
+                        case AccuracyGradeASME.D:
                             accuracy = CultureManager.Resources["AccuracyType_Grade_D-5% of span"].Replace(CultureManager.Resources["AccuracyType_FS"], "%FS");
                             break;
                     }

@@ -117,39 +117,39 @@ namespace TalneRo.InsideModule
                 string accuracy = string.Empty;
                 // An accuracy type other than FS, ASME or Custom, or an ASME grade not listed
                 // below, leaves the accuracy cell empty.
-                if (asset.Model.AccuracyType == AccuracyType.FS)
+                if (asset.Model.AccuracyType == AccuracyType.FullSpanPercent)
                 {
                     accuracy = DataConverter.ToString(asset.Model.Accuracy) + "%FS";
                 }
-                else if (asset.Model.AccuracyType == AccuracyType.ASME)
+                else if (asset.Model.AccuracyType == AccuracyType.Grade)
                 {
                     switch (asset.Model.AccuracyGradeASME)
                     {
-                        case AccuracyGradeASME.Grade_4A:
+                        case AccuracyGradeASME.A4:
                             // The grade text comes from resources, and the localized full-scale
                             // word inside it is replaced by "%FS" so that every language shows the
                             // same suffix.
                             accuracy = CultureManager.Resources["AccuracyType_Grade_4A-0.1% of span"].Replace(CultureManager.Resources["AccuracyType_FS"], "%FS");
                             break;
-                        case AccuracyGradeASME.Grade_3A:
+                        case AccuracyGradeASME.A3:
                             accuracy = CultureManager.Resources["AccuracyType_Grade_3A-0.25% of span"].Replace(CultureManager.Resources["AccuracyType_FS"], "%FS");
                             break;
-                        case AccuracyGradeASME.Grade_2A:
+                        case AccuracyGradeASME.A2:
                             accuracy = CultureManager.Resources["AccuracyType_Grade_2A-0.5% of span"].Replace(CultureManager.Resources["AccuracyType_FS"], "%FS");
                             break;
-                        case AccuracyGradeASME.Grade_1A:
+                        case AccuracyGradeASME.A1:
                             accuracy = CultureManager.Resources["AccuracyType_Grade_1A-1% of span"].Replace(CultureManager.Resources["AccuracyType_FS"], "%FS");
                             break;
-                        case AccuracyGradeASME.Grade_A:
+                        case AccuracyGradeASME.A:
                             accuracy = CultureManager.Resources["AccuracyType_Grade_A-2/1/2% of span"].Replace(CultureManager.Resources["AccuracyType_FS"], "%FS");
                             break;
-                        case AccuracyGradeASME.Grade_B:
+                        case AccuracyGradeASME.B:
                             accuracy = CultureManager.Resources["AccuracyType_Grade_B-3/2/3% of span"].Replace(CultureManager.Resources["AccuracyType_FS"], "%FS");
                             break;
-                        case AccuracyGradeASME.Grade_C:
+                        case AccuracyGradeASME.C:
                             accuracy = CultureManager.Resources["AccuracyType_Grade_C-4/3/4% of span"].Replace(CultureManager.Resources["AccuracyType_FS"], "%FS");
                             break;
-                        case AccuracyGradeASME.Grade_D:
+                        case AccuracyGradeASME.D:
                             accuracy = CultureManager.Resources["AccuracyType_Grade_D-5% of span"].Replace(CultureManager.Resources["AccuracyType_FS"], "%FS");
                             break;
                     }
@@ -220,7 +220,7 @@ namespace TalneRo.InsideModule
             {
                 // The status is either Pass or NotPass, depending on IsPass(), and is shown
                 // through its localized enum description.
-                valueList = new List<string>() { EnumHelper.GetEnumDescriptionWithResx(typeof(CalibrationTaskStatus), task.AsFoundData.IsPass()?CalibrationTaskStatus.Pass.ToString():CalibrationTaskStatus.NotPass.ToString()),
+                valueList = new List<string>() { EnumHelper.GetEnumDescriptionWithResx(typeof(CalibrationTaskStatus), task.AsFoundData.IsPass()?CalibrationTaskStatus.Passed.ToString():CalibrationTaskStatus.NoPassed.ToString()),
             task.AsFoundData.CalProfile != null?task.AsFoundData.CalProfile.Name:"",
             task.AsFoundData.ExecuteDate.ToString(GlobalParam.DateTimeFormat),
             task.AsFoundData.Operator,
@@ -245,7 +245,7 @@ namespace TalneRo.InsideModule
             else
             {
                 // Unlike the as-found branch, the profile here is read without a null check.
-                valueList = new List<string>() { EnumHelper.GetEnumDescriptionWithResx(typeof(CalibrationTaskStatus), task.AsLeftData.IsPass()?CalibrationTaskStatus.Pass.ToString():CalibrationTaskStatus.NotPass.ToString()),
+                valueList = new List<string>() { EnumHelper.GetEnumDescriptionWithResx(typeof(CalibrationTaskStatus), task.AsLeftData.IsPass()?CalibrationTaskStatus.Passed.ToString():CalibrationTaskStatus.NoPassed.ToString()),
                 task.AsLeftData.CalProfile.Name,
                 task.AsLeftData.ExecuteDate.ToString(GlobalParam.DateTimeFormat),
                 task.AsLeftData.Operator,

@@ -49,15 +49,15 @@ namespace TalneRo.InsideModule
             lvCalData.Groups.Clear();
             if (calData == null)
                 return;
-            if (calData.Asset.AssetType == AssetType.压力校验仪)
+            if (calData.Asset.AssetType == AssetType.Gauge)
             {
                 ShowGaugeData(lvCalData, calData);
             }
-            else if (calData.Asset.AssetType == AssetType.压力变送器)
+            else if (calData.Asset.AssetType == AssetType.Transmitter)
             {
                 ShowTransmitterData(lvCalData, calData);
             }
-            else if (calData.Asset.AssetType == AssetType.压力开关)
+            else if (calData.Asset.AssetType == AssetType.Switch)
             {
                 ShowSwitchData(lvCalData, calData);
             }
@@ -150,7 +150,7 @@ namespace TalneRo.InsideModule
 
             XmitModel model = calData.Asset.Model as XmitModel;
             colList = new List<string>() {"",CultureManager.Resources["SV"], CultureManager.Resources["ReferenceValue"],
-                CultureManager.Resources["Calculated"], CultureManager.Resources["ReferenceValue"], CultureManager.Resources["Tolerance"], CultureManager.Resources["Deviation"],
+                CultureManager.Resources["Calculated"], CultureManager.Resources["GaugeValue"], CultureManager.Resources["Tolerance"], CultureManager.Resources["Deviation"],
                 CultureManager.Resources["DataError"], CultureManager.Resources["PassOrFalse"] };
             colWidthList = TransmitterColumnWidths;
 

@@ -139,9 +139,7 @@ namespace TalneRo.InsideModule.Management
                 {
                     weekDayBegin = 6;
                 }
-                // Built from DateTime.Now, so begin and end keep the current time of day, unlike
-                // the month and year ranges, which start at midnight.
-                DateTime begin = DateTime.Now.AddDays(-weekDayBegin);
+                DateTime begin = DateTime.Now.Date.AddDays(-weekDayBegin);
                 DateTime end = begin.AddDays(6);
                 dtStartDueDate.Value = begin;
                 dtEndDueDate.Value = end;
