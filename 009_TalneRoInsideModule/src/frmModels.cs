@@ -107,6 +107,8 @@ namespace TalneRo.InsideModule
             // The toolbar is hidden in normal mode. MergedToolStrip hands it to the host instead.
             this.toolStrip1.Visible = false;
             this.listBox.DoubleClick += new EventHandler(listBox_DoubleClick);
+            // The list holds T_ModelsRow objects; it shows their names.
+            this.listBox.DisplayMember = "Name";
         }
         
         /// <summary>
@@ -155,7 +157,7 @@ namespace TalneRo.InsideModule
             cboXmitOutputUnit.Items.AddRange(UnitDAO.Instance.GetXmitUnits().ToArray());
             cboTransferFunction.Items.AddRange(EnumHelper.GetEnumAllDescriptionsByResxName(typeof(TransferFunction)));
 
-            cboAccuracyGrade.Text = EnumHelper.GetEnumDescriptionWithResx(typeof(AccuracyGradeASME), AccuracyGradeASME.Normal.ToString());
+            cboAccuracyGrade.Text = EnumHelper.GetEnumDescriptionWithResx(typeof(AccuracyGradeASME), AccuracyGradeASME.A.ToString());
         }
 
         /// <summary>
@@ -293,18 +295,18 @@ namespace TalneRo.InsideModule
 
             // Transceivers need the same extra field as gauges. Transmitters also need the output
             // range, the output unit and the transfer function.
-            if (assetType == TalneRo.BizModel.AssetType.PressureGauge)
+            if (assetType == TalneRo.BizModel.AssetType.Gauge)
                 controlList.AddRange(pressureControls);
             else if (assetType == TalneRo.BizModel.AssetType.Transmitter)
                 controlList.AddRange(transmitterControls);
-            else if (assetType == TalneRo.BizModel.AssetType.PressureTxceiver)
+            else if (assetType == TalneRo.BizModel.AssetType.Switch)
                 controlList.AddRange(pressureControls);
 
             TalneRo.BizModel.AccuracyType accuracytype = (TalneRo.BizModel.AccuracyType)EnumHelper.GetValueByResxDescription(typeof(TalneRo.BizModel.AccuracyType), cboAccuracyType.Text);
 
             // Plain accuracy needs a value and custom accuracy needs a list from the editor. A
             // grade always has a value from its combo.
-            if (accuracytype == AccuracyType.Accuracy)
+            if (accuracytype == AccuracyType.FullSpanPercent)
             {
                 if (txtAccuracy.Text.Trim().Equals(""))
                 {
@@ -312,7 +314,7 @@ namespace TalneRo.InsideModule
                     valid = false;
                 }
             }
-            else if(accuracytype == AccuracyType.CustomAccuracy)
+            else if(accuracytype == AccuracyType.Custom)
             {
                 if (btnCustom.Tag == null)
                 {
@@ -372,7 +374,7 @@ namespace TalneRo.InsideModule
                 }
             } 
 
-            if (assetType == TalneRo.BizModel.AssetType.PressureGauge)
+            if (assetType == TalneRo.BizModel.AssetType.Gauge)
             { 
                 //Check resolution < high - low of range.
                 double resolu = double.Parse(txtResolution.Text);
@@ -410,6 +412,12 @@ namespace TalneRo.InsideModule
             else
             {
                 modelid = TalneRoGuid.NewGuid();
+            }
+            // A name already used by another model of the same asset type is refused.
+            if (valid && new ModelDAO().IsRepeatedModel(modelid, cboAssetType.Text, txtName.Text.Trim()))
+            {
+                errorProvider1.SetError(txtName, CultureManager.Resources["Valid_Name_Error"]);
+                valid = false;
             }
 
             // Profiles are checked only once everything above has passed, because dblMin and
@@ -459,21 +467,21 @@ namespace TalneRo.InsideModule
 
             // Each accuracy type shows its own input and hides the others, as in
             // cboAccuracyType_SelectedIndexChanged.
-            if (model.AccuracyType == AccuracyType.Accuracy)
+            if (model.AccuracyType == AccuracyType.FullSpanPercent)
             {
                 cboAccuracyGrade.Visible = false;
                 btnCustom.Visible = false;
                 txtAccuracy.Visible = true ;
                 txtAccuracy.Text = DataConverter.ToString(model.Accuracy);
             }
-            else if (model.AccuracyType == AccuracyType.AccuracyGrade)
+            else if (model.AccuracyType == AccuracyType.Grade)
             {
                 cboAccuracyGrade.Visible = true;
                 btnCustom.Visible = false;
                 txtAccuracy.Visible = false;
                 cboAccuracyGrade.Text = EnumHelper.GetEnumDescriptionWithResx(typeof(AccuracyGradeASME), model.AccuracyGradeASME.ToString());
             }
-            else if (model.AccuracyType == AccuracyType.CustomAccuracy)
+            else if (model.AccuracyType == AccuracyType.Custom)
             {
                 cboAccuracyGrade.Visible = false;
                 btnCustom.Visible = true;
@@ -540,24 +548,24 @@ namespace TalneRo.InsideModule
             TalneRo.BizModel.AssetType assetType = (TalneRo.BizModel.AssetType)EnumHelper.GetValueByResxDescription(typeof(TalneRo.BizModel.AssetType), cboAssetType.Text);
             row.Name = txtName.Text;
             row.AssetType = (int)assetType;
-            row.PressureLow = Convert.ToDouble(txtPressureMin.Text);
-            row.PressureHigh = Convert.ToDouble(txtPressureMax.Text);
+            row.PressureLow = Convert.ToSingle(txtPressureMin.Text);
+            row.PressureHigh = Convert.ToSingle(txtPressureMax.Text);
             row.PressureUnitID = (cboPressureUnits.SelectedItem as PressureUnit).ID;
             row.Resolution = Convert.ToDouble(txtResolution.Text);
             TalneRo.BizModel.AccuracyType accuracytype = (TalneRo.BizModel.AccuracyType)EnumHelper.GetValueByResxDescription(typeof(TalneRo.BizModel.AccuracyType), cboAccuracyType.Text);
             row.AccuracyType = (int)accuracytype;
 
-            if (accuracytype == AccuracyType.Accuracy)
+            if (accuracytype == AccuracyType.FullSpanPercent)
             {
                 row.Accuracy = Convert.ToDouble(txtAccuracy.Text);
             }
-            else if (accuracytype == AccuracyType.AccuracyGrade)
+            else if (accuracytype == AccuracyType.Grade)
             {
                 TalneRo.BizModel.AccuracyGradeASME accurgrade = (TalneRo.BizModel.AccuracyGradeASME)EnumHelper.GetValueByResxDescription(typeof(TalneRo.BizModel.AccuracyGradeASME), cboAccuracyGrade.Text);
                 // For a grade, the enum's numeric value is stored in the Accuracy column.
                 row.Accuracy = Convert.ToDouble(accurgrade);
             }
-            else if (accuracytype == AccuracyType.CustomAccuracy) 
+            else if (accuracytype == AccuracyType.Custom) 
             {
                 // Custom accuracy stores 0 in the model row. Its points are saved through
                 // AccuracyDAO under the model ID, and on edit the old set is deleted before the
@@ -597,8 +605,8 @@ namespace TalneRo.InsideModule
             // keeps whatever those columns already held.
             if (assetType == TalneRo.BizModel.AssetType.Transmitter)
             {
-                row.XmitOutputLow = Convert.ToDouble(txtXmitOutputLow.Text);
-                row.XmitOutputHigh = Convert.ToDouble(txtXmitOutputHigh.Text);
+                row.XmitOutputLow = Convert.ToSingle(txtXmitOutputLow.Text);
+                row.XmitOutputHigh = Convert.ToSingle(txtXmitOutputHigh.Text);
                 row.XmitOutputUnitID = (cboXmitOutputUnit.SelectedItem as XmitOutputUnit).ID;
                 row.TransferFunction = (int)(TransferFunction)EnumHelper.GetValueByResxDescription(typeof(TransferFunction), cboTransferFunction.Text);
             }
@@ -737,7 +745,7 @@ namespace TalneRo.InsideModule
             }
 
             TalneRo.BizModel.AssetType assetType = (TalneRo.BizModel.AssetType)EnumHelper.GetValueByResxDescription(typeof(TalneRo.BizModel.AssetType), cboAssetType.Text);
-            if (assetType == TalneRo.BizModel.AssetType.PressureGauge || assetType == TalneRo.BizModel.AssetType.PressureTxceiver)
+            if (assetType == TalneRo.BizModel.AssetType.Gauge || assetType == TalneRo.BizModel.AssetType.Switch)
                 lblResolution.Text = cboPressureUnits.Text;
             else if (assetType == TalneRo.BizModel.AssetType.Transmitter)
             {
@@ -917,7 +925,7 @@ namespace TalneRo.InsideModule
                     // own delete.
                     TalneRo.BizModel.AccuracyType accuracytype = (TalneRo.BizModel.AccuracyType)EnumHelper.GetValueByResxDescription(typeof(TalneRo.BizModel.AccuracyType), cboAccuracyType.Text);
                     TalneRo.DataAccess.AccuracyDAO accuracyao = new TalneRo.DataAccess.AccuracyDAO();
-                    if (accuracytype == AccuracyType.CustomAccuracy)
+                    if (accuracytype == AccuracyType.Custom)
                     {
                         if (!accuracyao.Delete(selModel.ModelID))
                         {
@@ -945,7 +953,7 @@ namespace TalneRo.InsideModule
             // Resolution is shown again first, because the previous asset type may have hidden it.
             txtResolution.Enabled = true;
             lblResolution.Visible = lblResolutionLabel.Visible = txtResolution.Visible = true;
-            if (assetType == TalneRo.BizModel.AssetType.PressureGauge)
+            if (assetType == TalneRo.BizModel.AssetType.Gauge)
             {
                 cboAccuracyType.Enabled = true;
                 gboxTransmitter.Visible = false;
@@ -956,7 +964,7 @@ namespace TalneRo.InsideModule
                 cboAccuracyType.Enabled = true;
                 gboxTransmitter.Visible = true;
             }
-            else if (assetType == TalneRo.BizModel.AssetType.PressureTxceiver)
+            else if (assetType == TalneRo.BizModel.AssetType.Switch)
             {
                 gboxTransmitter.Visible = false;
                 // A transceiver always uses the first accuracy type, and the user cannot change
@@ -975,7 +983,6 @@ namespace TalneRo.InsideModule
 
         private void frmModels_Load(object sender, EventArgs e)
         {
-            this.searchTextbox1.SearchTextChanged += new EventHandler(searchTextbox1_SearchTextChanged);
             // With a preselected model in select mode, the list opens on that model. Otherwise it
             // opens on the first row.
             if(!_SelectMode || SelectedModel == null)
@@ -1109,19 +1116,19 @@ namespace TalneRo.InsideModule
         {
             TalneRo.BizModel.AccuracyType accuracytype = (TalneRo.BizModel.AccuracyType)EnumHelper.GetValueByResxDescription(typeof(TalneRo.BizModel.AccuracyType), cboAccuracyType.Text);
             
-            if (accuracytype == AccuracyType.Accuracy)
+            if (accuracytype == AccuracyType.FullSpanPercent)
             {
                 this.txtAccuracy.Visible = this.label7.Visible = true;
                 this.cboAccuracyGrade.Visible = false;
                 this.btnCustom.Visible = false;
             }
-            else if (accuracytype == AccuracyType.AccuracyGrade)
+            else if (accuracytype == AccuracyType.Grade)
             {
                 this.cboAccuracyGrade.Visible = true;
                 this.txtAccuracy.Visible = this.label7.Visible = false;
                 this.btnCustom.Visible = false;
             }
-            else if (accuracytype == AccuracyType.CustomAccuracy)
+            else if (accuracytype == AccuracyType.Custom)
             {
                 this.btnCustom.Visible = true;
                 this.txtAccuracy.Visible = this.label7.Visible = this.cboAccuracyGrade.Visible = false ;

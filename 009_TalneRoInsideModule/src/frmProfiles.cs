@@ -57,6 +57,8 @@ namespace TalneRo.InsideModule
             // MergedToolStrip.
             toolStrip1.Visible = false;
             listBox.DoubleClick += new EventHandler(listBox_DoubleClick);
+            // The list holds T_ProfilesRow objects; it shows their names.
+            listBox.DisplayMember = "Name";
         }
 
         private bool _SelectMode = false;
@@ -263,7 +265,7 @@ namespace TalneRo.InsideModule
             // must match one of the descriptions loaded in InitControl.
             AssetType assetTypeEnum = (AssetType)EnumHelper.GetValueByResxDescription(typeof(AssetType), cboAssetType.Text);
 
-            if (assetTypeEnum == AssetType.PS)
+            if (assetTypeEnum == AssetType.Switch)
             {
                 // Commits the cell still being typed in, so the loop reads the new value and not
                 // the previous one.
@@ -387,6 +389,12 @@ namespace TalneRo.InsideModule
             {
                 guid = TalneRoGuid.NewGuid();
             }
+            // A name already used by another profile is refused.
+            if (isPass && new ProfileDAO().IsRepeatedProfile(guid, txtName.Text.Trim()))
+            {
+                this.errorProvider1.SetError(this.txtName, CultureManager.Resources["Valid_Name_Error"]);
+                isPass = false;
+            }
 
             return isPass;
         }
@@ -404,7 +412,7 @@ namespace TalneRo.InsideModule
             txtPressureMax.Text = DataConverter.ToString(profileObj.PressureMax);
             cboPressureUnits.Text = UnitDAO.Instance.GetPressureUnit(p.PressureUnitID).FullName;
 
-            if (profileObj.AssetType == AssetType.PS)
+            if (profileObj.AssetType == AssetType.Switch)
             {
                 // Setting nSwitchPoints runs RefreshSwitchPointsList, which sizes the switch grid
                 // before it is filled.
@@ -588,7 +596,7 @@ namespace TalneRo.InsideModule
 
             AssetType assetTypeEnum = (AssetType)EnumHelper.GetValueByResxDescription(typeof(AssetType), cboAssetType.Text);
 
-            if (assetTypeEnum == AssetType.PS)
+            if (assetTypeEnum == AssetType.Switch)
             {
                 // -1 fills the columns that do not apply to a pressure switch. Only the switch
                 // point count and cycle count are kept, with the points in CustomPointsData.
@@ -1012,7 +1020,7 @@ namespace TalneRo.InsideModule
         private void cboAssertType_SelectedIndexChanged(object sender, EventArgs e)
         {
             AssetType at = (AssetType)EnumHelper.GetValueByResxDescription(typeof(AssetType), cboAssetType.Text);
-            if (at == AssetType.PS)
+            if (at == AssetType.Switch)
             {
                 gboxSetPoints.Visible = false;
                 gboxSwitchSetPoints.Visible = true;
@@ -1031,7 +1039,6 @@ namespace TalneRo.InsideModule
         private void frmProfiles_Load(object sender, EventArgs e)
         {
 
-            searchTextbox1.SearchTextChanged += new EventHandler(searchTextbox1_SearchTextChanged);
             // Load begins with the default selection, or with no id when no profile is given.
             if (!_SelectMode || SelectedProfile == null)
             {
