@@ -1,0 +1,231 @@
+// Stand-in for the third-party WizardBase control (served by no registry): a step container with
+// a header (Title/Subtitle) and Back/Next/Cancel/Help buttons. Next on the last step acts as Finish.
+using System;
+using System.Collections.ObjectModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace WizardBase
+{
+    public class WizardClickEventArgs : EventArgs
+    {
+        public bool Cancel { get; set; }
+    }
+
+    public class WizardNextButtonClickEventArgs : WizardClickEventArgs
+    {
+    }
+
+    public delegate void WizardClickEventHandler(WizardControl sender, WizardClickEventArgs args);
+    public delegate void WizardNextButtonClickEventHandler(WizardControl sender, WizardNextButtonClickEventArgs args);
+
+    public class WizardStep : Control
+    {
+        private string title = string.Empty;
+        private string subtitle = string.Empty;
+
+        public WizardStep()
+        {
+            TitleFont = new Font("Arial", 12F, FontStyle.Bold);
+            SubtitleFont = new Font("Arial", 9F);
+        }
+
+        public string Title { get { return title; } set { title = value ?? string.Empty; OnHeaderChanged(); } }
+        public string Subtitle { get { return subtitle; } set { subtitle = value ?? string.Empty; OnHeaderChanged(); } }
+        public Font TitleFont { get; set; }
+        public Font SubtitleFont { get; set; }
+        public Image BindingImage { get; set; }
+        public Image Icon { get; set; }
+
+        internal event EventHandler HeaderChanged;
+
+        private void OnHeaderChanged()
+        {
+            if (HeaderChanged != null) HeaderChanged(this, EventArgs.Empty);
+        }
+    }
+
+    public class IntermediateStep : WizardStep { }
+    public class StartStep : WizardStep { }
+    public class FinishStep : WizardStep { }
+
+    public class WizardStepCollection : Collection<WizardStep>
+    {
+        private readonly WizardControl owner;
+
+        internal WizardStepCollection(WizardControl owner)
+        {
+            this.owner = owner;
+        }
+
+        protected override void InsertItem(int index, WizardStep item)
+        {
+            base.InsertItem(index, item);
+            owner.StepAdded(item);
+        }
+    }
+
+    public class WizardControl : Control
+    {
+        private const int HeaderHeight = 56;
+        private const int ButtonBarHeight = 44;
+
+        private readonly Panel header = new Panel();
+        private readonly Label lblTitle = new Label();
+        private readonly Label lblSubtitle = new Label();
+        private readonly Panel body = new Panel();
+        private readonly Panel buttonBar = new Panel();
+        private readonly Button btnBack = new Button();
+        private readonly Button btnNext = new Button();
+        private readonly Button btnCancel = new Button();
+        private readonly Button btnHelp = new Button();
+        private readonly WizardStepCollection steps;
+        private int currentStepIndex = -1;
+        private string nextButtonText = "Next >";
+        private string finishButtonText = "Finish";
+        private readonly System.Collections.Generic.List<Button> hidden = new System.Collections.Generic.List<Button>();
+
+        public event WizardNextButtonClickEventHandler NextButtonClick;
+        public event WizardClickEventHandler BackButtonClick;
+        public event EventHandler FinishButtonClick;
+        public event EventHandler CancelButtonClick;
+        public event EventHandler HelpButtonClick;
+
+        public WizardControl()
+        {
+            steps = new WizardStepCollection(this);
+
+            header.Dock = DockStyle.Top;
+            header.Height = HeaderHeight;
+            header.BackColor = Color.White;
+            lblTitle.SetBounds(12, 6, 700, 24);
+            lblSubtitle.SetBounds(24, 30, 700, 22);
+            header.Controls.Add(lblTitle);
+            header.Controls.Add(lblSubtitle);
+
+            buttonBar.Dock = DockStyle.Bottom;
+            buttonBar.Height = ButtonBarHeight;
+            foreach (Button b in new[] { btnHelp, btnBack, btnNext, btnCancel })
+            {
+                b.Size = new Size(85, 26);
+                b.Anchor = AnchorStyles.Right | AnchorStyles.Top;
+                buttonBar.Controls.Add(b);
+            }
+            btnHelp.Text = "Help";
+            btnBack.Text = "< Back";
+            btnCancel.Text = "Cancel";
+            btnBack.Click += delegate { Back(); };
+            btnNext.Click += delegate { Next(); };
+            btnCancel.Click += delegate { if (CancelButtonClick != null) CancelButtonClick(this, EventArgs.Empty); };
+            btnHelp.Click += delegate { if (HelpButtonClick != null) HelpButtonClick(this, EventArgs.Empty); };
+            buttonBar.Resize += delegate { LayoutButtons(); };
+
+            body.Dock = DockStyle.Fill;
+            Controls.Add(body);
+            Controls.Add(buttonBar);
+            Controls.Add(header);
+            LayoutButtons();
+            UpdateButtons();
+        }
+
+        public WizardStepCollection WizardSteps { get { return steps; } }
+
+        public int CurrentStepIndex
+        {
+            get { return currentStepIndex; }
+            set
+            {
+                if (value < 0 || value >= steps.Count) return;
+                currentStepIndex = value;
+                ShowStep();
+            }
+        }
+
+        public bool BackButtonEnabled { get { return btnBack.Enabled; } set { btnBack.Enabled = value; } }
+        public bool NextButtonEnabled { get { return btnNext.Enabled; } set { btnNext.Enabled = value; } }
+        public bool CancelButtonEnabled { get { return btnCancel.Enabled; } set { btnCancel.Enabled = value; } }
+        public bool HelpButtonEnabled { get { return btnHelp.Enabled; } set { btnHelp.Enabled = value; } }
+        public bool BackButtonVisible { get { return !hidden.Contains(btnBack); } set { SetButtonVisible(btnBack, value); } }
+        public bool NextButtonVisible { get { return !hidden.Contains(btnNext); } set { SetButtonVisible(btnNext, value); } }
+        public bool CancelButtonVisible { get { return !hidden.Contains(btnCancel); } set { SetButtonVisible(btnCancel, value); } }
+        public bool HelpButtonVisible { get { return !hidden.Contains(btnHelp); } set { SetButtonVisible(btnHelp, value); } }
+        public string BackButtonText { get { return btnBack.Text; } set { btnBack.Text = value; } }
+        public string CancelButtonText { get { return btnCancel.Text; } set { btnCancel.Text = value; } }
+        public string NextButtonText { get { return nextButtonText; } set { nextButtonText = value; UpdateButtons(); } }
+        public string FinishButtonText { get { return finishButtonText; } set { finishButtonText = value; UpdateButtons(); } }
+
+        private bool IsLastStep { get { return currentStepIndex == steps.Count - 1; } }
+
+        /// <summary>Next button: raises NextButtonClick and moves on; on the last step raises FinishButtonClick.</summary>
+        public void Next()
+        {
+            if (IsLastStep)
+            {
+                if (FinishButtonClick != null) FinishButtonClick(this, EventArgs.Empty);
+                return;
+            }
+            WizardNextButtonClickEventArgs args = new WizardNextButtonClickEventArgs();
+            if (NextButtonClick != null) NextButtonClick(this, args);
+            if (!args.Cancel) CurrentStepIndex = currentStepIndex + 1;
+        }
+
+        /// <summary>Back button: raises BackButtonClick and steps back unless cancelled.</summary>
+        public void Back()
+        {
+            WizardClickEventArgs args = new WizardClickEventArgs();
+            if (BackButtonClick != null) BackButtonClick(this, args);
+            if (!args.Cancel) CurrentStepIndex = currentStepIndex - 1;
+        }
+
+        internal void StepAdded(WizardStep step)
+        {
+            step.Dock = DockStyle.Fill;
+            step.Visible = false;
+            step.HeaderChanged += delegate { if (currentStepIndex >= 0 && steps[currentStepIndex] == step) ShowHeader(step); };
+            body.Controls.Add(step);
+            if (currentStepIndex < 0) CurrentStepIndex = 0;
+            else UpdateButtons();
+        }
+
+        private void ShowStep()
+        {
+            for (int i = 0; i < steps.Count; i++)
+                steps[i].Visible = i == currentStepIndex;
+            ShowHeader(steps[currentStepIndex]);
+            UpdateButtons();
+        }
+
+        private void ShowHeader(WizardStep step)
+        {
+            lblTitle.Font = step.TitleFont;
+            lblTitle.Text = step.Title;
+            lblSubtitle.Font = step.SubtitleFont;
+            lblSubtitle.Text = step.Subtitle;
+        }
+
+        private void UpdateButtons()
+        {
+            btnNext.Text = IsLastStep ? finishButtonText : nextButtonText;
+        }
+
+        private void SetButtonVisible(Button b, bool visible)
+        {
+            hidden.Remove(b);
+            if (!visible) hidden.Add(b);
+            b.Visible = visible;
+            LayoutButtons();
+        }
+
+        private void LayoutButtons()
+        {
+            int x = buttonBar.Width - 10;
+            foreach (Button b in new[] { btnCancel, btnNext, btnBack, btnHelp })
+            {
+                if (hidden.Contains(b)) continue;
+                x -= b.Width;
+                b.Location = new Point(x, 9);
+                x -= 6;
+            }
+        }
+    }
+}
