@@ -471,7 +471,7 @@ namespace TalneRo.InsideModule.CalibrationV2
                     {
                         // For a range error, answering Yes keeps calibrating at this point. Any
                         // other controller error, or No, vents, stops reading and closes the form.
-                        if (pcspe.ExceptionType == PressureControllerSetPressureException.ControlExceptionType.RangeException)
+                        if (pcspe.ExceptionType == PressureControllerSetPressureException.ControlExceptionType.BeyondSetPointRange)
                         {
                             DialogResult dialogResult = MessageBox.Show(CultureManager.Resources["CalibrationWizard_InvalidRangeError"],
                                 CultureManager.Resources["Infomation"], MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
@@ -578,7 +578,7 @@ namespace TalneRo.InsideModule.CalibrationV2
                             }
                             catch (PressureControllerSetPressureException pcspe)
                             {
-                                if (pcspe.ExceptionType == PressureControllerSetPressureException.ControlExceptionType.RangeException)
+                                if (pcspe.ExceptionType == PressureControllerSetPressureException.ControlExceptionType.BeyondSetPointRange)
                                 {
                                     DialogResult dialogResult = MessageBox.Show(CultureManager.Resources["CalibrationWizard_InvalidRangeError"],
                                         CultureManager.Resources["Infomation"], MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);

@@ -391,7 +391,7 @@ namespace TalneRo.InsideModule.CalibrationV2
                     }
                     catch (PressureControllerSetPressureException ex)
                     {
-                        if (ex.ExceptionType == PressureControllerSetPressureException.ControlExceptionType.OverRange)
+                        if (ex.ExceptionType == PressureControllerSetPressureException.ControlExceptionType.BeyondSetPointRange)
                         {
                             // Yes keeps going at this point despite the over-range. No vents,
                             // stops polling and closes the form with Cancel.
@@ -485,7 +485,7 @@ namespace TalneRo.InsideModule.CalibrationV2
                     }
                     catch (PressureControllerSetPressureException ex)
                     {
-                        if (ex.ExceptionType == PressureControllerSetPressureException.ControlExceptionType.OverRange)
+                        if (ex.ExceptionType == PressureControllerSetPressureException.ControlExceptionType.BeyondSetPointRange)
                         {
                             if (MessageBox.Show(CultureManager.Resources["CalibrationWizard_InvalidRangeError"], CultureManager.Resources["Infomation"], MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.No)
                             {

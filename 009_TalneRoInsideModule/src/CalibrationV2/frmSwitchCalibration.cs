@@ -18,7 +18,7 @@ namespace TalneRo.InsideModule.CalibrationV2
 {
     public partial class frmSwitchCalibration : Form
     {
-        private PressureRange referenceRange = null;
+        private PressureRange referenceRange;
         private bool _ReferenceThreadRunningFlag = false;
         private bool _ReferenceThreadStoppedFlag = true;
         private NewPressureSwitchCalibrationData calibrationData;
@@ -52,11 +52,11 @@ namespace TalneRo.InsideModule.CalibrationV2
             // exists, otherwise as-found.
             if (newCalibrationTask.AsLeftData == null)
             {
-                this.intermediateStep1.Title = CultureManager.Resources["AsFoundCal"];
+                this.intermediateStep2.Title = CultureManager.Resources["AsFoundCal"];
             }
             else
             {
-                this.intermediateStep1.Title = CultureManager.Resources["AsLeftCal"];
+                this.intermediateStep2.Title = CultureManager.Resources["AsLeftCal"];
             }
         }
         #endregion
@@ -77,7 +77,7 @@ namespace TalneRo.InsideModule.CalibrationV2
             lblSwitchRange.Text = string.Format("({0}~{1}){2}", newCalibrationTask.Asset.Model.PressureMin, newCalibrationTask.Asset.Model.PressureMax,
                 newCalibrationTask.Asset.Model.PressureUnit.FullName);
             ioReference.SetPressureUnit(newCalibrationTask.Asset.Model.PressureUnit.SimpliedName);
-            if (!ioReference.SetMeasureType(MeasureType.SWITCH, MeasureTypeUnit.SWITCH))
+            if (!ioReference.SetMeasureType(MeasureType.S, MeasureTypeUnit.None))
                 MessageBox.Show(CultureManager.Resources["Calibration_SetMeasureTypeErrorPrompt"], CultureManager.Resources["Infomation"], MessageBoxButtons.OK, MessageBoxIcon.Information);
 
             // The UUT results use the same number of decimals as the reference, derived from the
@@ -319,10 +319,14 @@ namespace TalneRo.InsideModule.CalibrationV2
         {
             // The value comes from the displayed text, rounded to _SetDecimals. It is therefore
             // the same figure the operator sees, not the unrounded reading.
-            double referenceValue = DataConverter.RoundDouble(txtReference.Text, _SetDecimals);
+            // "N/A" or an empty box holds no reading, so there is nothing to store.
+            double referenceValue;
+            if (!double.TryParse(txtReference.Text.Trim(), out referenceValue))
+                return;
+            referenceValue = DataConverter.RoundDouble(referenceValue, _SetDecimals);
             if (switchStatusChanged)
             {
-                if (calibrationData.TestData[calibrationPointIndex][calibrationCycleIndex].Type == SwitchPointType.SET.ToString())
+                if (calibrationData.TestData[calibrationPointIndex][calibrationCycleIndex].Type == SwitchPointType.High.ToString())
                 {
                     if (originalSwitchStatus == sValue)
                     {
@@ -337,7 +341,7 @@ namespace TalneRo.InsideModule.CalibrationV2
                         dgvCalibrationData.Rows[5].Cells[0].Value = CultureManager.Resources["Switch_Row_Reset"] + "  (" + originalSwitchStatus + " to " + sValue + ")";
                     }
                 }
-                else if (calibrationData.TestData[calibrationPointIndex][calibrationCycleIndex].Type == SwitchPointType.RESET.ToString())
+                else if (calibrationData.TestData[calibrationPointIndex][calibrationCycleIndex].Type == SwitchPointType.Low.ToString())
                 {
                     if (originalSwitchStatus == sValue)
                     {
@@ -440,17 +444,17 @@ namespace TalneRo.InsideModule.CalibrationV2
         /// </summary>
         public void NextPoint()
         {
-            statusRecord = true;
-            promptResetOriginalStatus = false;
-            originalSwitchStatus = "";
-            dgvCalibrationData.Rows[4].Cells[0].Value = CultureManager.Resources["Switch_Row_Set"];
-            dgvCalibrationData.Rows[5].Cells[0].Value = CultureManager.Resources["Switch_Row_Reset"];
             if (calibrationPointIndex >= 0 && VerifyCurrentSetPointData() == false)
             {
                 MessageBox.Show(CultureManager.Resources["Calibration_DoesnotChangeSetPoint"], CultureManager.Resources["Infomation"],
                  MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
+            statusRecord = true;
+            promptResetOriginalStatus = false;
+            originalSwitchStatus = "";
+            dgvCalibrationData.Rows[4].Cells[0].Value = CultureManager.Resources["Switch_Row_Set"];
+            dgvCalibrationData.Rows[5].Cells[0].Value = CultureManager.Resources["Switch_Row_Reset"];
             calibrationPointIndex++;
             SetDataGridViewColunm();
             // A point whose cycles are all already valid is only displayed. NextCycle is not
@@ -616,12 +620,19 @@ namespace TalneRo.InsideModule.CalibrationV2
         /// <param name="e"></param>
         private void frmSwitchCalibration_Load(object sender, EventArgs e)
         {
+            // A reference that cannot read switch states (a plain digital gauge) cannot run this form.
+            if (ioReference == null)
+            {
+                MessageBox.Show(CultureManager.Resources["Calibration_SetMeasureTypeErrorPrompt"], CultureManager.Resources["Infomation"], MessageBoxButtons.OK, MessageBoxIcon.Information);
+                this.DialogResult = DialogResult.Cancel;
+                return;
+            }
             StartCalibration();
         }
 
         private void SetLanguage()
         {
-            this.Text = CultureManager.Resources["GaugeCalibration"];
+            this.Text = CultureManager.Resources["SwitchCalibrationWizard"];
             this.wizardControl1.FinishButtonText = CultureManager.Resources["FinishButtonText"];
             this.wizardControl1.CancelButtonText = CultureManager.Resources["CancelButtonText"];
             this.intermediateStep2.Title = CultureManager.Resources["ExecuteCalibration"];

@@ -93,28 +93,28 @@ namespace TalneRo.InsideModule.Report
             data.Add("PressureUnit", new NPOIValue(model.PressureUnit.FullName));
             string accuracy = string.Empty;
 
-            if (model.AccuracyType == AccuracyType.Linearity)
+            if (model.AccuracyType == AccuracyType.FullSpanPercent)
             {
                 accuracy = string.Format("{0}% FS", model.Accuracy);
             }
-            else if (model.AccuracyType == AccuracyType.ASME)
+            else if (model.AccuracyType == AccuracyType.Grade)
             {
                 // Grades not listed here leave accuracy empty, and the cell is written blank.
                 switch (model.AccuracyGradeASME)
                 {
-                    case AccuracyGradeASME._4A:
+                    case AccuracyGradeASME.A4:
                         // The localized grade text carries the localized word for full scale. That
                         // word is replaced with "%FS", so the certificate shows the same token in
                         // every language.
                         accuracy = CultureManager.Resources["AccuracyType_Grade_4A-0.1% of span"].Replace(CultureManager.Resources["AccuracyType_FS"], "%FS");
                         break;
-                    case AccuracyGradeASME._3A:
+                    case AccuracyGradeASME.A3:
                         accuracy = CultureManager.Resources["AccuracyType_Grade_3A-0.25% of span"].Replace(CultureManager.Resources["AccuracyType_FS"], "%FS");
                         break;
-                    case AccuracyGradeASME._2A:
+                    case AccuracyGradeASME.A2:
                         accuracy = CultureManager.Resources["AccuracyType_Grade_2A-0.5% of span"].Replace(CultureManager.Resources["AccuracyType_FS"], "%FS");
                         break;
-                    case AccuracyGradeASME._1A:
+                    case AccuracyGradeASME.A1:
                         accuracy = CultureManager.Resources["AccuracyType_Grade_1A-1% of span"].Replace(CultureManager.Resources["AccuracyType_FS"], "%FS");
                         break;
                     case AccuracyGradeASME.A:
@@ -131,7 +131,7 @@ namespace TalneRo.InsideModule.Report
                         break;
                 }
             }
-            else if (model.AccuracyType == AccuracyType.Others)
+            else if (model.AccuracyType == AccuracyType.Custom)
             {
                 // Each segment is written as "(min~max)unit:reading/range%;  ", and the segments
                 // are joined in list order. For example, (0~10)bar:0.1/0.05%; is followed by the
@@ -366,7 +366,7 @@ namespace TalneRo.InsideModule.Report
             if (cert.AsFoundData != null)
             {
                 afCount = cert.AsFoundData.GetCycles();
-                if (cert.Asset.AssetType == AssetType.PressureSwitch)
+                if (cert.Asset.AssetType == AssetType.Switch)
                 {
                     afCount = (cert.AsFoundData as NewPressureSwitchCalibrationData).TestData.Count;
                 }
@@ -374,7 +374,7 @@ namespace TalneRo.InsideModule.Report
             if (cert.AsLeftData != null)
             {
                 alCount = cert.AsLeftData.GetCycles();
-                if (cert.Asset.AssetType == AssetType.PressureSwitch)
+                if (cert.Asset.AssetType == AssetType.Switch)
                 {
                     alCount = (cert.AsLeftData as NewPressureSwitchCalibrationData).TestData.Count;
                 }
@@ -400,7 +400,7 @@ namespace TalneRo.InsideModule.Report
                     // "1/1".
                     if (cycleCounts[i] > 1)
                     {
-                        if (cert.Asset.AssetType == AssetType.PressureSwitch)
+                        if (cert.Asset.AssetType == AssetType.Switch)
                         {
                             // For a switch the label goes into the "SV" field, for example AF2SV,
                             // instead of the "Cycle" field.
@@ -411,7 +411,7 @@ namespace TalneRo.InsideModule.Report
                     }
                     else
                     {
-                        if (cert.Asset.AssetType == AssetType.PressureSwitch)
+                        if (cert.Asset.AssetType == AssetType.Switch)
                         {
                             data.Add(string.Format("{0}{1}SV", sheetPrefixs[i], cycleIndex), new NPOIValue(""));
                         }
@@ -419,7 +419,7 @@ namespace TalneRo.InsideModule.Report
                             data.Add(string.Format("{0}{1}Cycle", sheetPrefixs[i], cycleIndex), new NPOIValue(""));
                     }
                 }
-                if (cert.Asset.AssetType == AssetType.PressureSwitch)
+                if (cert.Asset.AssetType == AssetType.Switch)
                 {
                     // The switch template has five SV blocks per sheet. A block whose SV key was
                     // never added has no data, so its rows, from the label row through 14 rows
