@@ -121,8 +121,7 @@ namespace TalneRo.DataAccess
             bool bResult = true;
             SQLiteTransaction m_Transaction = null;
 
-            // The using block disposes the shared connection object when the copy ends.
-            using (SQLiteConnection cnn = TalneRoSQLiteDatabase.Instance.Connection)
+            SQLiteConnection cnn = TalneRoSQLiteDatabase.Instance.Connection;
             {
                 try
                 {
@@ -220,7 +219,7 @@ namespace TalneRo.DataAccess
             bool bResult = true;
 
             SQLiteTransaction m_Transaction = null;
-            using (SQLiteConnection cnn = TalneRoSQLiteDatabase.Instance.Connection)
+            SQLiteConnection cnn = TalneRoSQLiteDatabase.Instance.Connection;
             {
                 try
                 {
@@ -313,22 +312,22 @@ namespace TalneRo.DataAccess
         {
             DataTable dt=null;
             bool isHaveDefault = false;
-            if (searchMode == AssetSearchMode.Manufacturer)
+            if (searchMode == AssetSearchMode.ByManufacturer)
             {
                 dt = GetClassDataByManufacturer();
                 isHaveDefault = true;
             }
-            else  if(searchMode == AssetSearchMode.Customer)
+            else  if(searchMode == AssetSearchMode.ByCustomer)
             {
                 dt = GetClassDataByCustomer();
                 isHaveDefault = true;
             }
-            else if(searchMode==AssetSearchMode.Location)
+            else if(searchMode==AssetSearchMode.ByLocation)
             {
                 dt = GetClassDataByLocation();
                 isHaveDefault = true;
             }
-            else if (searchMode == AssetSearchMode.Status)
+            else if (searchMode == AssetSearchMode.AssetStatus)
             {
                 dt = GetClassDataByStatus();
                 //转换显示名称
@@ -498,7 +497,7 @@ namespace TalneRo.DataAccess
             // mode leaves CommandText ending in "AND", and the query fails.
             string sql = "SELECT * FROM T_ASSET WHERE 1=1 AND ";
             SQLiteCommand cmd = new SQLiteCommand("", TalneRoSQLiteDatabase.Instance.Connection);
-            if (_SearchMode == AssetSearchMode.Status)
+            if (_SearchMode == AssetSearchMode.AssetStatus)
             {
                 cmd.CommandText = string.Format("{0} GaugeStatus=@ID", sql);
                 // Status IDs are bound as integers so they compare against the integer GaugeStatus
@@ -507,15 +506,15 @@ namespace TalneRo.DataAccess
             }
             else
             {
-                if (_SearchMode == AssetSearchMode.Manufacturer)
+                if (_SearchMode == AssetSearchMode.ByManufacturer)
                 {
                     cmd.CommandText = string.Format("{0} ManufacturerID=@ID", sql);
                 }
-                else if (_SearchMode == AssetSearchMode.Customer)
+                else if (_SearchMode == AssetSearchMode.ByCustomer)
                 {
                     cmd.CommandText = string.Format("{0} CustomerID=@ID", sql);
                 }
-                else if (_SearchMode == AssetSearchMode.Location)
+                else if (_SearchMode == AssetSearchMode.ByLocation)
                 {
                     cmd.CommandText = string.Format("{0} LocationID=@ID", sql);
                 }
@@ -707,7 +706,7 @@ namespace TalneRo.DataAccess
 
        /// <summary>
        /// Assets due between startDueDate and the end of endDueDate, leaving out those with status
-       /// Delete or UnUse. A negative assetType means any type. Readable columns are added to the
+       /// Scrapped or Forbidden. A negative assetType means any type. Readable columns are added to the
        /// result.
        /// </summary>
        public DataTable GetSchedule(DateTime startDueDate, DateTime endDueDate, int assetType, string customerID, string locationID)
@@ -721,8 +720,8 @@ namespace TalneRo.DataAccess
             // midnight and compared with <.
             cmd.Parameters.Add(new SQLiteParameter("@StartDueDate", startDueDate));
             cmd.Parameters.Add(new SQLiteParameter("@EndDueDate", endDueDate.Date.AddDays(1)));
-            cmd.Parameters.Add(new SQLiteParameter("@GaugeStatus1", (int)AssetStatus.Delete));
-            cmd.Parameters.Add(new SQLiteParameter("@GaugeStatus2", (int)AssetStatus.UnUse));
+            cmd.Parameters.Add(new SQLiteParameter("@GaugeStatus1", (int)AssetStatus.Scrapped));
+            cmd.Parameters.Add(new SQLiteParameter("@GaugeStatus2", (int)AssetStatus.Forbidden));
             if (assetType >= 0)
             {
                 cmd.CommandText += " And a.AssetType=@AssetType";
@@ -884,7 +883,7 @@ namespace TalneRo.DataAccess
         }
 
         /// <summary>
-        /// Builds the accuracy text for a model. Fullscale gives "&lt;value&gt;% FS". ANSI treats
+        /// Builds the accuracy text for a model. FullSpanPercent gives "&lt;value&gt;% FS". Grade treats
         /// the value as an ASME grade. Custom lists one "(min~max)unit:reading/span%; " entry per
         /// tolerance row. Any other type gives an empty string.
         /// </summary>
@@ -894,47 +893,47 @@ namespace TalneRo.DataAccess
             AccuracyType atype = (AccuracyType)accuracyType;
             string strAccuracy = string.Empty;
 
-            if (atype == AccuracyType.Fullscale)
+            if (atype == AccuracyType.FullSpanPercent)
             {
                 strAccuracy = string.Format("{0}% FS", accuracyValue);
             }
-            else if (atype == AccuracyType.ANSI)
+            else if (atype == AccuracyType.Grade)
             {
                 // The value is truncated to an int to pick the grade. A value that matches no
                 // grade leaves the text empty.
                 switch ((AccuracyGradeASME)(int)accuracyValue)
                 {
-                    case AccuracyGradeASME.Grade_4A:
+                    case AccuracyGradeASME.A4:
                         // The localized "FS" word inside the grade text is replaced with "%FS", so
                         // every language shows the same abbreviation.
                         strAccuracy = CultureManager.Resources["AccuracyType_Grade_4A-0.1% of span"].Replace(CultureManager.Resources["AccuracyType_FS"], "%FS");
                         break;
 
-                    case AccuracyGradeASME.Grade_3A:
+                    case AccuracyGradeASME.A3:
                         strAccuracy = CultureManager.Resources["AccuracyType_Grade_3A-0.25% of span"].Replace(CultureManager.Resources["AccuracyType_FS"], "%FS");
                         break;
 
-                    case AccuracyGradeASME.Grade_2A:
+                    case AccuracyGradeASME.A2:
                         strAccuracy = CultureManager.Resources["AccuracyType_Grade_2A-0.5% of span"].Replace(CultureManager.Resources["AccuracyType_FS"], "%FS");
                         break;
 
-                    case AccuracyGradeASME.Grade_1A:
+                    case AccuracyGradeASME.A1:
                         strAccuracy = CultureManager.Resources["AccuracyType_Grade_1A-1% of span"].Replace(CultureManager.Resources["AccuracyType_FS"], "%FS");
                         break;
 
-                    case AccuracyGradeASME.Grade_A:
+                    case AccuracyGradeASME.A:
                         strAccuracy = CultureManager.Resources["AccuracyType_Grade_A-2/1/2% of span"].Replace(CultureManager.Resources["AccuracyType_FS"], "%FS");
                         break;
 
-                    case AccuracyGradeASME.Grade_B:
+                    case AccuracyGradeASME.B:
                         strAccuracy = CultureManager.Resources["AccuracyType_Grade_B-3/2/3% of span"].Replace(CultureManager.Resources["AccuracyType_FS"], "%FS");
                         break;
 
-                    case AccuracyGradeASME.Grade_C:
+                    case AccuracyGradeASME.C:
                         strAccuracy = CultureManager.Resources["AccuracyType_Grade_C-4/3/4% of span"].Replace(CultureManager.Resources["AccuracyType_FS"], "%FS");
                         break;
 
-                    case AccuracyGradeASME.Grade_D:
+                    case AccuracyGradeASME.D:
                         strAccuracy = CultureManager.Resources["AccuracyType_Grade_D-5% of span"].Replace(CultureManager.Resources["AccuracyType_FS"], "%FS");
                         break;
                 }
@@ -967,8 +966,8 @@ namespace TalneRo.DataAccess
             SQLiteCommand cmd = new SQLiteCommand(strQuery.ToString(), TalneRoSQLiteDatabase.Instance.Connection);
             cmd.Parameters.Add(new SQLiteParameter("@StartDueDate", startDueDate));
             cmd.Parameters.Add(new SQLiteParameter("@EndDueDate", endDueDate.Date.AddDays(1)));
-            cmd.Parameters.Add(new SQLiteParameter("@GaugeStatus1", (int)AssetStatus.Delete));
-            cmd.Parameters.Add(new SQLiteParameter("@GaugeStatus2", (int)AssetStatus.UnUse));
+            cmd.Parameters.Add(new SQLiteParameter("@GaugeStatus1", (int)AssetStatus.Scrapped));
+            cmd.Parameters.Add(new SQLiteParameter("@GaugeStatus2", (int)AssetStatus.Forbidden));
             if (assetType >= 0)
             {
                 cmd.CommandText += " And a.AssetType=@AssetType";
@@ -1007,7 +1006,7 @@ namespace TalneRo.DataAccess
             strQuery.Append(" WHERE  1=1 ");
 
             SQLiteCommand cmd = new SQLiteCommand(strQuery.ToString(), TalneRoSQLiteDatabase.Instance.Connection);
-            if (_SearchMode == AssetSearchMode.Status)
+            if (_SearchMode == AssetSearchMode.AssetStatus)
             {
                 cmd.CommandText += " And a.GaugeStatus=@ID";
                 cmd.Parameters.Add(new SQLiteParameter("@ID", int.Parse(classifyID)));
@@ -1017,17 +1016,17 @@ namespace TalneRo.DataAccess
             }
             else
             {
-                if (_SearchMode == AssetSearchMode.Manufacturer)
+                if (_SearchMode == AssetSearchMode.ByManufacturer)
                 {
                     cmd.CommandText += " And a.ManufacturerID=@ID";
                     filter += CultureManager.Resources["AssetMgr_GeneralInfo_Manufacturer"] + "=" + classifyName;
                 }
-                else if (_SearchMode == AssetSearchMode.Customer)
+                else if (_SearchMode == AssetSearchMode.ByCustomer)
                 {
                     cmd.CommandText += " And a.CustomerID=@ID";
                     filter += CultureManager.Resources["AssetMgr_GeneralInfo_Customer"] + "=" + classifyName;
                 }
-                else if (_SearchMode == AssetSearchMode.Location)
+                else if (_SearchMode == AssetSearchMode.ByLocation)
                 {
                     cmd.CommandText += " And a.LocationID=@ID";
                     filter += CultureManager.Resources["AssetMgr_GeneralInfo_Location"] + "=" + classifyName;

@@ -105,7 +105,7 @@ namespace TalneRo.DataAccess
             // The expiry date uses the interval from the asset's model, and the same unit rules as
             // ComputeDueDate.
             certRow.ExpireDate = TaskDAO.ComputeDueDate(calDate, task.Asset.Model.CalibrationInterval, task.Asset.Model.CalibrationIntervalType);
-            certRow.CertStatus = (short)((int)CertificateStatus.Normal);
+            certRow.CertStatus = (short)((int)CertStatus.InService);
             certRow.Remark = "";
             certRow.CreateUser = GlobalParam.CurrentLoginUser;
             certTable.AddT_CertificateRow(certRow);

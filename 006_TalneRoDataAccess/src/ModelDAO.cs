@@ -70,13 +70,13 @@ namespace TalneRo.DataAccess
                 modelRow.AsFoundProfileID = model.AsFoundProfile.ProfileID;
             if (model.AsLeftProfile != null)
                 modelRow.AsLeftProfileID = model.AsLeftProfile.ProfileID;
-            // Resolution is stored only for Gauge, Transducer and Xmit models; for any other asset
+            // Resolution is stored only for Gauge and Transmitter models; for any other asset
             // type the stored value is left as it was.
-            if (model.AssetType == AssetType.Gauge || model.AssetType == AssetType.Transducer)
+            if (model.AssetType == AssetType.Gauge)
             {
                 modelRow.Resolution = model.Resolution;
             }
-            else if (model.AssetType == AssetType.Xmit)
+            else if (model.AssetType == AssetType.Transmitter)
             {
                 modelRow.Resolution = model.Resolution;
                 // An Xmit model that is not an XmitModel instance would throw a
@@ -220,9 +220,9 @@ namespace TalneRo.DataAccess
             Model model = new Model(row.ModelID, row.Name, row.AssetType, row.PressureLow, row.PressureHigh, UnitDAO.Instance.GetPressureUnit(row.PressureUnitID),
                 row.Resolution,row.AccuracyType, row.Accuracy, row.CalibrationInterval, row.CalibrationIntervalUnitID, profileDao.GetProfile(row.AsFoundProfileID), profileDao.GetProfile(row.AsLeftProfileID),
                 row.IsCertTemplatePathNull() ? "" : row.CertTemplatePath, row.CreateDate, row.UpdateDate, row.LastUpdateUser);
-            if (model.AccuracyType == AccuracyType.Reference)
+            if (model.AccuracyType == AccuracyType.Grade)
             {
-                // For a Reference accuracy type, the Accuracy value holds the ASME grade as a
+                // For a Grade accuracy type, the Accuracy value holds the ASME grade as a
                 // number, and the cast truncates it.
                 model.AccuracyGradeASME = (AccuracyGradeASME)((int)model.Accuracy);
             }
@@ -231,7 +231,7 @@ namespace TalneRo.DataAccess
                 AccuracyDAO accuracyDao = new AccuracyDAO();
                 model.SegmentAccuracys = accuracyDao.GetCustomAccuracy(model.ModelID);
             }
-            if (model.AssetType == AssetType.Xmit)
+            if (model.AssetType == AssetType.Transmitter)
             {
                 // Transmitter models are rebuilt as XmitModel, with the base fields copied over
                 // from the model built above.

@@ -120,7 +120,7 @@ namespace TalneRo.DataAccess
             row.CustomFlag = profile.IsCustomProfile ? 1 : 0;
 
             //序列化方式保存定制的点数据流
-            if (profile.AssetType == AssetType.MCU)
+            if (profile.AssetType == AssetType.Switch)
             {
                 // When the points list is null, CustomPointsData keeps whatever the existing row
                 // already held; it is never cleared.

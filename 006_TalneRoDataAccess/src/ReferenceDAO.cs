@@ -141,7 +141,7 @@ namespace TalneRo.DataAccess
         }
         /// <summary>
         /// Returns references due within the range, counting the whole end day, and leaves out
-        /// discarded and lost ones.
+        /// scrapped and forbidden ones.
         /// </summary>
         public System.Data.DataTable GetSchedule(DateTime startDueDate, DateTime endDueDate)
         {
@@ -162,8 +162,8 @@ namespace TalneRo.DataAccess
             // Upper bound is exclusive and moved to midnight after the end date, so everything due
             // on that day is included: an end of 10 March gives DueDate < 11 March 00:00.
             cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@EndDueDate", endDueDate.Date.AddDays(1)));
-            cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@MeterStatus1", (int)AssetStatus.Discarded));
-            cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@MeterStatus2", (int)AssetStatus.Lost));
+            cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@MeterStatus1", (int)AssetStatus.Scrapped));
+            cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@MeterStatus2", (int)AssetStatus.Forbidden));
             System.Data.DataTable dt = new System.Data.DataTable();
             System.Data.SQLite.SQLiteDataAdapter sda = new System.Data.SQLite.SQLiteDataAdapter(cmd);
             sda.Fill(dt);

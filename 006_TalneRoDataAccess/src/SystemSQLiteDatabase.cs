@@ -32,8 +32,8 @@ namespace TalneRo.DataAccess
             get
             {
                 // The file is always system.db3 in the Data folder under the roaming app-data
-                // path.
-                return string.Format("data source={0}", GlobalParam.AppDataRoamingPath + "\\Data\\system.db3");
+                // path; native SQLite needs the platform's separators.
+                return string.Format("data source={0}", (GlobalParam.AppDataRoamingPath + "\\Data\\system.db3").Replace('\\', System.IO.Path.DirectorySeparatorChar));
             }
         }
         /// <summary>

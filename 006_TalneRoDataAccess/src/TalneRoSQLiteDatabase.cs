@@ -24,8 +24,8 @@ namespace TalneRo.DataAccess
             get 
             {
                 // The database file lives under the Data folder of the roaming application data
-                // path.
-                return string.Format("data source={0}",Base.GlobalParam.AppDataRoamingPath + @"\Data\p-Cal.db3");
+                // path; native SQLite needs the platform's separators.
+                return string.Format("data source={0}",(Base.GlobalParam.AppDataRoamingPath + @"\Data\p-Cal.db3").Replace('\\', System.IO.Path.DirectorySeparatorChar));
             }
         }
 

@@ -43,7 +43,7 @@ namespace TalneRo.DataAccess
             SQLiteTransaction trans = null;
             bool toCommit = true;
 
-            using (SQLiteConnection conn = TalneRoSQLiteDatabase.Instance.Connection)
+            SQLiteConnection conn = TalneRoSQLiteDatabase.Instance.Connection;
             {
                 try
                 {
@@ -440,7 +440,7 @@ namespace TalneRo.DataAccess
             // Only the asset most recently updated under this parent is checked, and its first
             // task counts as unfinished only while its as-left status is still UnTested. Any other
             // status, or no task at all, gives null.
-            if (dt.Count == 0 || dt[0].AsLeftStatus != (int)CalibrationTaskStatus.UnTested)
+            if (dt.Count == 0 || dt[0].AsLeftStatus != (int)CalibrationTaskStatus.None)
             {
                 return null;
             }
@@ -498,15 +498,15 @@ namespace TalneRo.DataAccess
         /// </summary>
         public static DateTime ComputeDueDate(DateTime calibrationDate, int interval, CalibrationIntervalType intervalType)
         {
-            if (intervalType == CalibrationIntervalType.Week)
+            if (intervalType == CalibrationIntervalType.Weeks)
             {
                 return calibrationDate.AddDays(interval * 7);
             }
-            else if (intervalType == CalibrationIntervalType.Month)
+            else if (intervalType == CalibrationIntervalType.Months)
             {
                 return calibrationDate.AddMonths(interval);
             }
-            else if (intervalType == CalibrationIntervalType.Year)
+            else if (intervalType == CalibrationIntervalType.Years)
             {
                 return calibrationDate.AddYears(interval);
             }

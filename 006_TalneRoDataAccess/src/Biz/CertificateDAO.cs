@@ -71,7 +71,7 @@ namespace TalneRo.DataAccess.Biz
           {
               SQLiteTransaction transaction = null;
               bool isOk = true;
-              using (SQLiteConnection conn = TalneRoSQLiteDatabase.Instance.Connection)
+              SQLiteConnection conn = TalneRoSQLiteDatabase.Instance.Connection;
               {
                   try
                   {

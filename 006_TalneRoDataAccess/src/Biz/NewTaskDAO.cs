@@ -45,9 +45,7 @@ namespace TalneRo.DataAccess.Biz
             // check for null first.
             SQLiteTransaction trans = null;
             bool success = true;
-            // The using block disposes the shared connection object that Instance hands out, once
-            // the batch has finished.
-            using (SQLiteConnection conn = TalneRoSQLiteDatabase.Instance.Connection)
+            SQLiteConnection conn = TalneRoSQLiteDatabase.Instance.Connection;
             {
                 try
                 {
@@ -236,7 +234,7 @@ namespace TalneRo.DataAccess.Biz
         {
             SQLiteTransaction trans = null;
             bool success = true;
-            using (SQLiteConnection conn = TalneRoSQLiteDatabase.Instance.Connection)
+            SQLiteConnection conn = TalneRoSQLiteDatabase.Instance.Connection;
             {
                 try
                 {
