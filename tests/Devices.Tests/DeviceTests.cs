@@ -11,8 +11,30 @@ using Xunit;
 
 namespace Devices.Tests
 {
+    /// <summary>Points the program's roaming folder at a copy of the built databases (BandRate is read there).</summary>
+    static class TestData
+    {
+        static TestData()
+        {
+            string root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "TalneRoDevices" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(root, "Data"));
+            foreach (string db in new[] { "p-Cal.db3", "system.db3" })
+                System.IO.File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", db), System.IO.Path.Combine(root, "Data", db));
+            TalneRo.Base.GlobalParam.AppDataRoamingPath = root;
+        }
+
+        public static void Use()
+        {
+        }
+    }
+
     public class FrameTests
     {
+        public FrameTests()
+        {
+            TestData.Use();
+        }
+
         [Fact]
         public void FrameCarriesAddressAndReplyFieldsFollowTheLastTag()
         {
@@ -40,6 +62,11 @@ namespace Devices.Tests
 
     public class ScanTests
     {
+        public ScanTests()
+        {
+            TestData.Use();
+        }
+
         [Fact]
         public void ScannerFindsSerialAndUsbDevices()
         {
@@ -67,6 +94,11 @@ namespace Devices.Tests
     /// <summary>Each device class against the device stand-in on a pseudo-terminal.</summary>
     public class DeviceTests
     {
+        public DeviceTests()
+        {
+            TestData.Use();
+        }
+
         private static T OnSim<T>(SimLink link, T device) where T : MachineBase
         {
             device.SetMachinePort(link.Path_);
