@@ -29,7 +29,7 @@ namespace TalneRo.InsideModule.Report
             string filter = "";
 
             AssetDAO dao = new AssetDAO();
-            DataTable dt = dao.GetExportDataBySearchMode(searchmode, classifyID, assetType, classifyName, assetTypeName, out filter);
+            DataTable dt = dao.GetExportDataBySearchMode(searchmode, classifyID, assetType, classifyName, assetTypeName, ref filter);
             Export(dt, filter);
         }
 		internal static void Export(string assetType,string name,string assetNo,string status,Model model,Manufacturer manufacturer,
@@ -38,7 +38,7 @@ namespace TalneRo.InsideModule.Report
 			string filter = "";
 
             AssetDAO dao = new AssetDAO();
-            DataTable dt = dao.GetExportData(assetType, name, assetNo, status, model, manufacturer, customer, location, assetStatusName, seekDateType, startDate, endDate, uutID, out filter);
+            DataTable dt = dao.GetExportData(assetType, name, assetNo, status, model, manufacturer, customer, location, assetStatusName, seekDateType, startDate, endDate, uutID, ref filter);
 			Export(dt, filter);
 		}
 		/// <summary>
