@@ -126,6 +126,7 @@ namespace TalneRo.InsideModule.Maintainance
         protected void SetField(int i, Control control)
         {
             control.Bounds = fields[i].Bounds;
+            control.Name = fields[i].Name;
             pnlContent.Controls.Remove(fields[i]);
             pnlContent.Controls.Add(control);
             fields[i] = control;
