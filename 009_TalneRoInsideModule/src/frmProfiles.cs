@@ -937,9 +937,9 @@ namespace TalneRo.InsideModule
             gboxPoints.Enabled = gboxCycles.Enabled = chkOverRange.Enabled = rbtnDefaultMode.Checked;
             if (rbtnDefaultMode.Checked)
             {
-                // The preview always passes one cycle each way, whatever the cycle boxes hold.
+                // As in nud_Leave, a direction is previewed when its cycle box is above 0.
                 List<List<double>> points = Profile.GetSetPoints(double.Parse(txtPressureMin.Text), double.Parse(txtPressureMax.Text), chkOverRange.Checked,
-                                                                    (int)nudUpPoints.Value, (int)nudDownPoints.Value, 1, 1);
+                                                                    (int)nudUpPoints.Value, (int)nudDownPoints.Value, nudUpCycles.Value > 0 ? 1 : 0, nudDownCycles.Value > 0 ? 1 : 0);
                 ShowSetPoints(points);
             }
             else
