@@ -452,9 +452,9 @@ namespace vista_Talnero
     }
 
     /// <summary>
-    /// Keeps at most 12 leading characters, plus one for a "." and one for a "-". It truncates
-    /// rather than rounds: "3.14159265358979" becomes "3.14159265358". An empty input returns an
-    /// empty string.
+    /// Keeps at most 12 leading characters, plus one for a "." and one for a "-", but never cuts
+    /// the integer part. It truncates rather than rounds: "3.14159265358979" becomes
+    /// "3.14159265358". An empty input returns an empty string.
     /// </summary>
     private string str_lange(string ansval)
     {
@@ -463,30 +463,18 @@ namespace vista_Talnero
       int length = ansval.Length;
       string strval = "";
       if (num1 == -1)
-      {
-        if (num2 == -1)
-        {
-          if (length > 12)
-            strval = ansval.Substring(0, 12);
-          else
-            strval = ansval;
-        }
-        else if (length > 13)
-          strval = ansval.Substring(0, 13);
-        else
-          strval = ansval;
-      }
+        strval = ansval;
       if (num1 >= 1)
       {
         if (num2 == -1)
         {
           if (length > 13)
-            strval = ansval.Substring(0, 13);
+            strval = ansval.Substring(0, Math.Max(13, num1));
           else
             strval = ansval;
         }
         else if (length > 14)
-          strval = ansval.Substring(0, 14);
+          strval = ansval.Substring(0, Math.Max(14, num1));
         else
           strval = ansval;
       }
@@ -526,7 +514,7 @@ namespace vista_Talnero
         if (input.Length > 3 && num1 == 0)
         {
           string replacement = Convert.ToDecimal(input).ToString("#,##0.###############");
-          str = str.Replace(input, replacement);
+          str = str.Substring(0, str.Length - input.Length) + replacement;
           this.textBox1.Text = this.textBox1.Text.Replace(orgval, str);
           // The caret moves by the number of separators added: "1234" becomes "1,234" and the
           // caret moves 1 to the right.
@@ -694,9 +682,9 @@ namespace vista_Talnero
           strArray[2] = empty;
           str2 = strArray[0] + strArray[1] + strArray[2];
           str4 = this.cal_center(strArray[0], strArray[1], strArray[2]);
-          // Every identical occurrence of the "a op b" text is replaced. The method then recurses
+          // Only this occurrence of the "a op b" text is replaced. The method then recurses
           // until no *, / or % remains, so the depth grows with the operator count.
-          string str7 = shiki.Replace(str2, str4);
+          string str7 = shiki.Remove(index1 - strArray[0].Length, str2.Length).Insert(index1 - strArray[0].Length, str4);
           shiki = this.cal_select_shiki_mult_div(str7);
         }
         str5 = shiki;
@@ -790,7 +778,7 @@ namespace vista_Talnero
           strArray[2] = empty1;
           str2 = strArray[0] + strArray[1] + strArray[2];
           str3 = this.cal_center(strArray[0], strArray[1], strArray[2]);
-          string str6 = shiki.Replace(str2, str3);
+          string str6 = shiki.Remove(startIndex - strArray[0].Length, str2.Length).Insert(startIndex - strArray[0].Length, str3);
           shiki = this.cal_select_shiki_plus_minus(str6);
         }
         empty2 = shiki;
