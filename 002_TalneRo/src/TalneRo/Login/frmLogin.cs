@@ -47,7 +47,7 @@ namespace TalneRo
         /// </summary>
         public bool AutoLogin()
         {
-            TalneRoDataSet.T_UsersDataTable users = new UserDAO().GetUsers();
+            TalneRoDataSet.T_UsersDataTable users = new UserDAO().GetAllUsers();
             if (users.Count != 1 || !string.IsNullOrEmpty(users[0].Password)) return false;
             return Login(users[0].UserName, "");
         }
@@ -57,8 +57,9 @@ namespace TalneRo
         /// </summary>
         public bool Login(string userName, string password)
         {
-            TalneRoDataSet.T_UsersRow user = new UserDAO().GetUser(userName);
-            if (user == null || (user.Password ?? "") != password) return false;
+            UserDAO dao = new UserDAO();
+            if (!dao.IsValidUser(userName, password)) return false;
+            TalneRoDataSet.T_UsersRow user = dao.GetUser(userName);
             GlobalParam.CurrentLoginUser = user.UserName;
             GlobalParam.IsAdministrator = user.IsAdmin > 0;
             return true;
