@@ -23,7 +23,7 @@ namespace TalneRo.InsideModule.CalibrationV2
     public class frmBuildBatchCertificate : Form
     {
         /// <summary>
-        /// Set only by the single-task constructor. GetCertNo and btnCalibrationData_Click read it.
+        /// Set only by the single-task constructor. btnCalibrationData_Click reads it.
         /// </summary>
         private NewCalibrationTask _task = null;
         private List<NewCalibrationTask> _TaskList = null;
@@ -199,7 +199,7 @@ namespace TalneRo.InsideModule.CalibrationV2
             // setting leaves the box empty.
             if (double.TryParse(SystemSetDAO.Instance["Temperature"], out value))
                 this.txtALTemperature.Text = value.ToString();
-            this.txtALAtomsphericPressure.Text = SystemSetDAO.Instance["AtmosphericPressureUnit"];
+            this.txtALAtomsphericPressure.Text = SystemSetDAO.Instance["AtmosphericPressure"];
 
             // Reads defaults from the first task only; the whole batch shares one environment and
             // one reference set. References are merged by serial number, and the first occurrence
@@ -300,7 +300,7 @@ namespace TalneRo.InsideModule.CalibrationV2
         /// Builds a number from the system settings as prefix + zero-padded number + suffix.
         /// Example: counter 42, length 7, prefix "C", empty suffix gives "C0000042"; increment 2
         /// gives "C0000044". PadLeft never shortens, so a number longer than certLength prints in
-        /// full. When DistinguishAssetType is "1", "-" plus the asset type of _task is appended.
+        /// full. When DistinguishAssetType is "1", "-" plus the batch's asset type is appended.
         /// </summary>
         private string GetCertNo(int increment)
         {
@@ -322,7 +322,7 @@ namespace TalneRo.InsideModule.CalibrationV2
             if (!useDistinguishAssetType)
                 certNo = string.Format("{0}{1}{2}", certPrefix, nextCertificateNo.ToString().PadLeft(certLength, '0'), certSuffix);
             else
-                certNo = string.Format("{0}{1}{2}-{3}", certPrefix, nextCertificateNo.ToString().PadLeft(certLength, '0'), certSuffix, _task.Asset.AssetType.ToString());
+                certNo = string.Format("{0}{1}{2}-{3}", certPrefix, nextCertificateNo.ToString().PadLeft(certLength, '0'), certSuffix, _TaskList[0].Asset.AssetType.ToString());
 
             return certNo;
         }

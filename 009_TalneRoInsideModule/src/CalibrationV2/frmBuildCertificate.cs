@@ -96,7 +96,7 @@ namespace TalneRo.InsideModule.CalibrationV2
             // The temperature box is filled only when the stored setting parses as a number.
             if (double.TryParse(SystemSetDAO.Instance["Temperature"], out temperature)) 
                 txtALTemperature.Text = temperature.ToString();
-            txtALAtomsphericPressure.Text = SystemSetDAO.Instance["AtmosphericPressureUnit"];
+            txtALAtomsphericPressure.Text = SystemSetDAO.Instance["AtmosphericPressure"];
 
             lblUUTType.Text = EnumHelper.GetEnumDescriptionWithResx(typeof(AssetType), _task.Asset.AssetType.ToString());
             lblUUTNo.Text = _task.Asset.AssetNo;
@@ -146,9 +146,9 @@ namespace TalneRo.InsideModule.CalibrationV2
             {
                 txtAsLeftExerTimes.Text = _task.AsLeftData.myExerciseCount.ToString();
                 lblAsLeftResult.Text = GetCalibrationResult(_task.AsLeftData.IsPass());
-                txtALTemperature.Text = _task.AsFoundData.Temperature.ToString();
-                txtALHumidity.Text = _task.AsFoundData.Humidity.ToString();
-                txtALAtomsphericPressure.Text = _task.AsFoundData.AtmosphericPressure.ToString();
+                txtALTemperature.Text = _task.AsLeftData.Temperature.ToString();
+                txtALHumidity.Text = _task.AsLeftData.Humidity.ToString();
+                txtALAtomsphericPressure.Text = _task.AsLeftData.AtmosphericPressure.ToString();
                 // When both data sets exist, the as-left decimal count replaces the as-found one.
                 referenceDecimalDigits = _task.AsLeftData.RefDecimals;
                 foreach (Reference tempReference in _task.AsLeftData.CalReferences)

@@ -465,7 +465,7 @@ namespace TalneRo.InsideModule.CalibrationV2
                 {
                     try
                     {
-                        (ioReference as IPressureController).SetTargetPressure(new Pressure(double.Parse(this.txtSV.Text), _Model.PressureUnit.FullName));
+                        (ioReference as IPressureController).SetTargetPressure(new Pressure(double.Parse(this.txtSV.Text), _Model.PressureUnit.SimpliedName));
                     }
                     catch (PressureControllerSetPressureException pcspe)
                     {
@@ -574,7 +574,7 @@ namespace TalneRo.InsideModule.CalibrationV2
                         {
                             try
                             {
-                                (ioReference as IPressureController).SetTargetPressure(new Pressure(double.Parse(this.txtSV.Text), _Model.PressureUnit.FullName));
+                                (ioReference as IPressureController).SetTargetPressure(new Pressure(double.Parse(this.txtSV.Text), _Model.PressureUnit.SimpliedName));
                             }
                             catch (PressureControllerSetPressureException pcspe)
                             {
@@ -846,10 +846,12 @@ namespace TalneRo.InsideModule.CalibrationV2
             if (ioReference != null)
                 StopReferenceThread();
 
-            // Decimals and operator are written to the first gauge's data only.
-            calibrationDataList[0].RefDecimals = _STDDecimals;
-            calibrationDataList[0].UUTDecimals = _UUTDecimals;
-            calibrationDataList[0].Operator = GlobalParam.CurrentLoginUser;
+            foreach (NewGaugeCalibrationData data in calibrationDataList)
+            {
+                data.RefDecimals = _STDDecimals;
+                data.UUTDecimals = _UUTDecimals;
+                data.Operator = GlobalParam.CurrentLoginUser;
+            }
 
             NewTaskDAO dao = new NewTaskDAO();
             if (!dao.Update(_TaskList))
