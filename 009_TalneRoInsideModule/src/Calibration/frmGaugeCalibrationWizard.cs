@@ -161,7 +161,7 @@ namespace TalneRo.InsideModule.Calibration
             // The as-found pass runs only while that subtask is still Pending. Setting the
             // property also shows or hides the as-found action group.
             this.IsAsFoundCal = true;
-            if (this.task.AsFoundTask.TaskStatus != CalibrationTaskStatus.Pending)
+            if (this.task.AsFoundTask.TaskStatus != CalibrationTaskStatus.None)
             {
                 this.IsAsFoundCal = false;
             }
@@ -243,7 +243,7 @@ namespace TalneRo.InsideModule.Calibration
                 args.Cancel = true;
                 // Restores Pending in memory so that the InitCalibrationTask logic still sees the
                 // as-found pass as open.
-                task.AsFoundTask.TaskStatus = CalibrationTaskStatus.Pending;
+                task.AsFoundTask.TaskStatus = CalibrationTaskStatus.None;
                 return;
             }
             // AsFoundTask is no longer Pending at this point, so this call switches the form to
@@ -295,7 +295,7 @@ namespace TalneRo.InsideModule.Calibration
                 this.BeginInvoke(new ThreadStart(delegate
                 {
                     dgvReferences.Rows.Clear();
-                    ioCommList = (new DeviceScanner()).AutoScanReferences(AssetType.Reference);
+                    ioCommList = (new DeviceScanner()).AutoScanReferences(AssetType.Gauge);
 
                     if (ioCommList.Count == 0)
                     {
@@ -969,7 +969,7 @@ namespace TalneRo.InsideModule.Calibration
             subTask.ExecuteDate = DateTime.Now;
             subTask.TaskStatus = calibrationData.IsPass() ? 
                 CalibrationTaskStatus.Passed : 
-                CalibrationTaskStatus.Failed;
+                CalibrationTaskStatus.NoPassed;
             //-------------------------------------------
             TaskDAO dao = new TaskDAO();
             bool result = dao.Update(subTask);

@@ -143,7 +143,7 @@ namespace TalneRo.InsideModule.Calibration
             // means it already ran or was skipped, so this form does the as-left run.
             IsAsFoundCal = true;
             // 如果AsFound的状态不为0则认为AsFound不是第一次被执行。
-            if (task.AsFoundTask.TaskStatus != CalibrationTaskStatus.Waiting)
+            if (task.AsFoundTask.TaskStatus != CalibrationTaskStatus.None)
             {
                 IsAsFoundCal = false;
             }
@@ -212,7 +212,7 @@ namespace TalneRo.InsideModule.Calibration
             {
                 MessageBox.Show(CultureManager.Resources["Prompt_Savefail"], CultureManager.Resources["Infomation"], MessageBoxButtons.OK, MessageBoxIcon.Error);
                 args.Cancel = true;
-                task.AsFoundTask.TaskStatus = CalibrationTaskStatus.Waiting;
+                task.AsFoundTask.TaskStatus = CalibrationTaskStatus.None;
             }
             else
             {
@@ -262,7 +262,7 @@ namespace TalneRo.InsideModule.Calibration
                 {
                     dgvReferences.Rows.Clear();
                     DeviceScanner scanner = new DeviceScanner();
-                    ioCommList = scanner.AutoScanReferences(AssetType.EnterpriseSM);
+                    ioCommList = scanner.AutoScanReferences(AssetType.Switch);
                     if (ioCommList.Count == 0)
                     {
                         lblDetectInfo1.Text = CultureManager.Resources["CalibrationWizard_Detecting_DetectFailed"];
@@ -416,7 +416,7 @@ namespace TalneRo.InsideModule.Calibration
             ioReference.SetPressureUnit(task.Asset.Model.PressureUnit.SimpliedName);
             this._SetDecimals = PressureCalculator.GetRoundDecimals(referenceRange, task.Asset.Model.PressureUnit.FullName);
             // UUT values are shown with one digit more than the asset's resolution.
-            this._UUTDecimals = task.Asset.Model.Resolution.GetDataDigits() + 1;
+            this._UUTDecimals = DataConverter.GetDataDigits(task.Asset.Model.Resolution) + 1;
 
             List<SwitchCalibrationPoints> disspoints = profile.SwitchCalibrationPoints;
             //New a calibration data.
@@ -608,7 +608,7 @@ namespace TalneRo.InsideModule.Calibration
             {
                 // Nothing is recorded unless the poll saw a state transition. Both indexes must
                 // already point at a started point and cycle; at -1 the collection lookup throws.
-                if (calibrationData._SwitchSetPointDataCollection[calibrationPointIndex][calibrationCycleIndex].Type == SwitchPointType.Sp.ToString())
+                if (calibrationData._SwitchSetPointDataCollection[calibrationPointIndex][calibrationCycleIndex].Type == SwitchPointType.High.ToString())
                 {
                     // Set and reset are told apart by comparing the new switch state with the
                     // state captured at the first poll after NextPoint. For an Sp point, returning
@@ -628,7 +628,7 @@ namespace TalneRo.InsideModule.Calibration
                         dgvCalibrationData.Rows[5].Cells[0].Value = CultureManager.Resources["Switch_Row_Reset"] + " -(" + originalSwitchStatus + " to " + sValue + ")";
                     }
                 }
-                else if (calibrationData._SwitchSetPointDataCollection[calibrationPointIndex][calibrationCycleIndex].Type == SwitchPointType.Rt.ToString())
+                else if (calibrationData._SwitchSetPointDataCollection[calibrationPointIndex][calibrationCycleIndex].Type == SwitchPointType.Low.ToString())
                 {
                     if (originalSwitchStatus == sValue) // reset
                     {
@@ -891,7 +891,7 @@ namespace TalneRo.InsideModule.Calibration
                     }
                 }
             }
-            subTask.TaskStatus = passed ? CalibrationTaskStatus.Passed : CalibrationTaskStatus.Failed;
+            subTask.TaskStatus = passed ? CalibrationTaskStatus.Passed : CalibrationTaskStatus.NoPassed;
 
             TaskDAO taskDAO = new TaskDAO();
             bool updateCal = taskDAO.Update(subTask);
@@ -972,7 +972,7 @@ namespace TalneRo.InsideModule.Calibration
 
                         /// Initial Reference
                         ioReference = ioCommList[dgvReferences.SelectedRows[0].Index] as ITransmitterReference;
-                        if (!ioReference.SetMeasureType(MeasureType.Switch, MeasureTypeUnit.Invalid))
+                        if (!ioReference.SetMeasureType(MeasureType.S, MeasureTypeUnit.None))
                         {
                             MessageBox.Show(CultureManager.Resources["Calibration_SetMeasureTypeErrorPrompt"], CultureManager.Resources["Infomation"], MessageBoxButtons.OK, MessageBoxIcon.Information);
                             args.Cancel = true;

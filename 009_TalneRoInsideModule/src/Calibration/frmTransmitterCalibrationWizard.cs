@@ -132,7 +132,7 @@ namespace TalneRo.InsideModule.Calibration {
 			profile = null;
 			// Any status other than NOT_RUN means the as-found pass is done or skipped, so this
 			// run is the as-left pass.
-			if(task.AsFoundTask.TaskStatus != CalibrationTaskStatus.NOT_RUN) {
+			if(task.AsFoundTask.TaskStatus != CalibrationTaskStatus.None) {
 				IsAsFoundCal = false;
 			}
             model = task.Asset.Model as XmitModel;
@@ -207,13 +207,13 @@ namespace TalneRo.InsideModule.Calibration {
 			task.AsFoundTask.CalibrationData = null;
             task.AsFoundTask.TaskProfile = profile;
             task.AsFoundTask.TaskReference = null;
-			task.AsFoundTask.TaskStatus = CalibrationTaskStatus.SKIP;
+			task.AsFoundTask.TaskStatus = CalibrationTaskStatus.Skipped;
 			if(!taskDAO.Update(task.AsFoundTask)) {
 				MessageBox.Show(CultureManager.Resources["Prompt_Savefail"], CultureManager.Resources["Infomation"], MessageBoxButtons.OK, MessageBoxIcon.Error);
 				args.Cancel = true;
 				// The status is restored so the form keeps treating this as a pending as-found
 				// pass.
-				task.AsFoundTask.TaskStatus = CalibrationTaskStatus.NOT_RUN;
+				task.AsFoundTask.TaskStatus = CalibrationTaskStatus.None;
 				return;
 			}
 			else {
@@ -258,7 +258,7 @@ namespace TalneRo.InsideModule.Calibration {
 					dgvReferences.Rows.Clear();
 
 					DeviceScanner scanner = new DeviceScanner();
-					ioCommList = scanner.AutoScanReferences(AssetType.XMT);
+					ioCommList = scanner.AutoScanReferences(AssetType.Transmitter);
 					if(ioCommList.Count == 0)
 					{
 						lblDetectInfo1.Text = CultureManager.Resources["CalibrationWizard_Detecting_DetectFailed"];
@@ -952,8 +952,8 @@ namespace TalneRo.InsideModule.Calibration {
                 subTask.ExecuteDate = DateTime.Now;
                 // The overall status is PASS or FAIL according to calibrationData.IsPass().
                 subTask.TaskStatus = calibrationData.IsPass()
-                    ? CalibrationTaskStatus.PASS
-                    : CalibrationTaskStatus.FAIL;
+                    ? CalibrationTaskStatus.Passed
+                    : CalibrationTaskStatus.NoPassed;
                 #endregion
 
                 #region 持久化结果
@@ -1048,7 +1048,7 @@ namespace TalneRo.InsideModule.Calibration {
                                 ioReference = ioCommList[dgvReferences.SelectedRows[0].Index] as ITransmitterReference;
                                 // An output type of N cannot be measured. The step stays where it
                                 // is without showing a message.
-                                if(model.XmitOutputUnit.MeasureType == MeasureType.N || model.XmitOutputUnit.Value == MeasureTypeUnit.N)
+                                if(model.XmitOutputUnit.MeasureType == MeasureType.None || model.XmitOutputUnit.Value == MeasureTypeUnit.None)
                                 {
                                     args.Cancel = true;
                                     return;
