@@ -126,8 +126,7 @@ namespace TalneRo.DataAccess
                 try
                 {
                     m_Transaction = cnn.BeginTransaction();
-                    // The adapter is bound to this transaction, and that binding stays on the
-                    // adapter after the method returns.
+                    // The adapter is bound to this transaction until the finally block.
                     adapter.Transaction = m_Transaction;
 
                     TalneRoDataSet.T_AssetDataTable dataTable = new TalneRoDataSet.T_AssetDataTable();
@@ -186,6 +185,7 @@ namespace TalneRo.DataAccess
                         }
                     }
                     catch { }
+                    adapter.Transaction = null;
                 }
             }
 
@@ -297,6 +297,7 @@ namespace TalneRo.DataAccess
                         }
                     }
                     catch { }
+                    adapter.Transaction = null;
                 }
             }
 

@@ -81,6 +81,7 @@ namespace DataAccess.Tests
             Assert.Equal(1, dao.GetCountByModelID(asset.Model.ModelID));
 
             Assert.True(dao.CopyAsset(asset, new List<string> { asset.AssetNo + "-copy" }));
+            Assert.NotNull(dao.GetAsset(asset.AssetID));
             Assert.Equal(new List<string> { asset.AssetNo + "-copy" }, new AssetDAO().IsRepeatAssetNo(new List<string> { asset.AssetNo + "-copy" }));
         }
 
