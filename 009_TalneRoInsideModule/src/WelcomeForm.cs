@@ -38,7 +38,7 @@ namespace TalneRo.InsideModule
             toolStrip1.Visible = false;
             if (System.IO.File.Exists(GlobalParam.LogoFile))
             {
-                picLogo.Image = Image.FromFile(GlobalParam.LogoFile);
+                picLogo.Image = Image.FromFile(GlobalParam.LogoFile.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                 picLogo.Visible = true;
             }
             // The check ignores case, since the name is lowered first.

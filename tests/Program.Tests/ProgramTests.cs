@@ -20,7 +20,10 @@ namespace TalneRo.Tests
             Directory.CreateDirectory(Path.Combine(root, "Data"));
             foreach (string db in new[] { "p-Cal.db3", "system.db3" })
                 File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", db), Path.Combine(root, "Data", db));
+            Directory.CreateDirectory(Path.Combine(root, "Config"));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Config", "Logo.png"), Path.Combine(root, "Config", "Logo.png"));
             GlobalParam.AppDataRoamingPath = root;
+            Assert.Equal(DeployVersionEnum.Release, SoftwareService.GetDeployVersion());
         }
 
         [Fact]
