@@ -608,7 +608,7 @@ namespace TalneRo.InsideModule.CalibrationV2
             if (_TaskList != null)
             {
                 int count = dgvResult.Rows.Count;
-                for (int i = 0; i < _TaskList.Count; i++)
+                for (int i = 0; i < _TaskList.Count && i < count; i++)
                 {
                     NewCalibrationTask task = _TaskList[i];
                     int exerAsFoundTimes = 0;
@@ -621,7 +621,7 @@ namespace TalneRo.InsideModule.CalibrationV2
                     }
                 }
                 
-                for (int i = 0; i < _TaskList.Count; i++)
+                for (int i = 0; i < _TaskList.Count && i < count; i++)
                 {
                     NewCalibrationTask task = _TaskList[i];
                     int exerAsLeftTimes = 0;

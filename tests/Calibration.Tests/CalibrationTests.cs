@@ -1,0 +1,245 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SQLite;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
+using TalneRo.Base;
+using TalneRo.BizModel;
+using TalneRo.DataAccess;
+using TalneRo.InsideModule.CalibrationV2;
+using TalneRo.InsideModule.Report;
+using WizardBase;
+using Xunit;
+
+namespace Calibration.Tests
+{
+    /// <summary>
+    /// Calibration jobs through the V2 forms on a copy of the built databases: points entered by hand,
+    /// pass/fail, the saved T_CalibrationData row, certificate numbers and the filled .xls certificate.
+    /// </summary>
+    public class CalibrationTests
+    {
+        static CalibrationTests()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "calib-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(root, "Data"));
+            foreach (string db in new[] { "p-Cal.db3", "system.db3" })
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", db), Path.Combine(root, "Data", db));
+            GlobalParam.AppDataRoamingPath = root;
+            GlobalParam.CurrentLoginUser = "tester";
+            SystemSetDAO.Instance["DefaultExportLocation"] = root;
+        }
+
+        private static T Get<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        private static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).Invoke(o, args);
+        }
+
+        /// <summary>A 0-10 kPa asset (1 %FS) whose profile has the points 0, 5, 10 (switch: 5 kPa high).</summary>
+        private static NewCalibrationTask NewTask(AssetType type)
+        {
+            Model model = type == AssetType.Transmitter
+                ? new XmitModel { XmitOutputLow = 4, XmitOutputHigh = 20, TransferFunction = TransferFunction.Linear,
+                                  XmitOutputUnit = new XmitOutputUnit { Name = "mA" } }
+                : new Model();
+            model.AssetType = type;
+            model.Name = "M-" + type;
+            model.PressureMin = 0;
+            model.PressureMax = 10;
+            model.PressureUnit = new PressureUnit { ID = 3, FullName = "kPa", SimpliedName = "kPa" };
+            model.Resolution = 0.1;
+            model.AccuracyType = AccuracyType.FullSpanPercent;
+            model.Accuracy = 1;
+            model.CalibrationInterval = 1;
+            model.CalibrationIntervalType = CalibrationIntervalType.Years;
+            model.AsFoundProfile = new Profile { Name = "P", AssetType = type, PressureMin = 0, PressureMax = 10, UpPoints = 3, UpCycles = 1,
+                SwitchCalibrationPoints = new List<SwitchCalibrationPoints> { new SwitchCalibrationPoints(5, 0, 1, SwitchPointType.High.ToString()) } };
+            Asset asset = new Asset { AssetID = TalneRoGuid.NewGuid(), AssetType = type, AssetNo = type + "-1", AssetName = "UUT", SerialNumber = "SN1", AssetStatus = AssetStatus.InService, Model = model };
+            NewCalibrationTask task = new NewCalibrationTask(asset) { TaskID = TalneRoGuid.NewGuid(), CalDate = DateTime.Now };
+            // The wizard's own step: data from the model's profile.
+            task.AsFoundData = (NewCalibrationData)typeof(frmCalibrationWizard).GetMethod("CreateCalibrationData", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { asset, false });
+            task.AsFoundData.CalReferences = new List<Reference>();
+            task.AsFoundData.Temperature = 23;
+            return task;
+        }
+
+        private static long SavedStatus(string taskID)
+        {
+            using (SQLiteCommand cmd = new SQLiteCommand("SELECT AsFoundStatus FROM T_CalibrationData WHERE TaskID=@id", TalneRoSQLiteDatabase.Instance.Connection))
+            {
+                cmd.Parameters.AddWithValue("@id", taskID);
+                return Convert.ToInt64(cmd.ExecuteScalar());
+            }
+        }
+
+        [Fact]
+        public void GaugeByHandSavesPointsAndFailsOutOfTolerance()
+        {
+            NewCalibrationTask task = NewTask(AssetType.Gauge);
+            using (frmGaugeCalibration form = new frmGaugeCalibration(task, null, null, PressureRange.Empty))
+            {
+                form.Show();
+                double[] gauge = { 0, 5.3, 10 };
+                for (int i = 0; i < 3; i++)
+                {
+                    Get<TextBox>(form, "txtReference").Text = (i * 5).ToString();
+                    Get<TextBox>(form, "txtGauge").Text = gauge[i].ToString();
+                    Call(form, "NextPoint");
+                }
+                Get<WizardControl>(form, "wizardControl1").Next();
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+            List<NewGaugeSetPointData> points = ((NewGaugeCalibrationData)task.AsFoundData).TestData[0];
+            Assert.Equal(new[] { 0d, 5d, 10d }, points.ConvertAll(p => p.SetPoint));
+            Assert.Equal(5.3, points[1].UUTValue, 6);
+            Assert.True(points[0].Passed && points[2].Passed);
+            Assert.False(points[1].Passed);
+            Assert.Equal((long)TaskExecStatus.Failed, SavedStatus(task.TaskID));
+        }
+
+        [Fact]
+        public void GaugeRefusesAnEmptyGaugeValue()
+        {
+            NewCalibrationTask task = NewTask(AssetType.Gauge);
+            using (frmGaugeCalibration form = new frmGaugeCalibration(task, null, null, PressureRange.Empty))
+            {
+                form.Show();
+                Get<TextBox>(form, "txtReference").Text = "0";
+                Get<TextBox>(form, "txtGauge").Text = "";
+                Call(form, "NextPoint");
+                Assert.Equal(0, Get<int>(form, "calibrationPointIndex"));
+                Assert.False(((NewGaugeCalibrationData)task.AsFoundData).TestData[0][0].IsValidData);
+            }
+        }
+
+        [Fact]
+        public void TransmitterByHandComputesExpectedOutputAndSaves()
+        {
+            NewCalibrationTask task = NewTask(AssetType.Transmitter);
+            using (frmTransmitterCalibration form = new frmTransmitterCalibration(task, null, null, PressureRange.Empty))
+            {
+                form.Show();
+                double[] output = { 4, 12.05, 20 };
+                for (int i = 0; i < 3; i++)
+                {
+                    Get<TextBox>(form, "txtReferencePressure").Text = (i * 5).ToString();
+                    Get<TextBox>(form, "txtTransmitterValue").Text = output[i].ToString();
+                    Call(form, "NextPoint");
+                }
+                Get<WizardControl>(form, "wizardControl1").Next();
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+            NewTransmitterSetPointData mid = ((NewTransmitterCalibrationData)task.AsFoundData).TestData[0][1];
+            Assert.Equal(12, mid.TheoreticEMF, 6);
+            Assert.True(task.AsFoundData.IsPass());
+            Assert.Equal((long)TaskExecStatus.Passed, SavedStatus(task.TaskID));
+        }
+
+        [Fact]
+        public void SwitchByHandSavesSetAndResetValues()
+        {
+            NewCalibrationTask task = NewTask(AssetType.Switch);
+            using (frmManualInputSwitchData form = new frmManualInputSwitchData(task))
+            {
+                form.Show();
+                DataGridView grid = Get<DataGridView>(form, "dgvData");
+                grid.Rows[0].Cells[3].Value = "5.0";
+                grid.Rows[0].Cells[4].Value = "4.5";
+                Call(form, "btnOK_Click", null, EventArgs.Empty);
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+            NewPressureSwitchSetPointData point = ((NewPressureSwitchCalibrationData)task.AsFoundData).TestData[0][0];
+            Assert.Equal(5.0, point.SetValue, 6);
+            Assert.Equal(4.5, point.ResetValue, 6);
+            Assert.Equal(task.AsFoundData.IsPass() ? (long)TaskExecStatus.Passed : (long)TaskExecStatus.Failed, SavedStatus(task.TaskID));
+            Assert.True(point.IsValidData);
+        }
+
+        [Fact]
+        public void BatchCertificateNumbersFollowTheCounterAndAssetType()
+        {
+            SystemSetDAO.Instance["Cert-Prefix"] = "C";
+            SystemSetDAO.Instance["Cert-CertLength"] = "4";
+            SystemSetDAO.Instance["Cert-NextCertificateNo"] = "7";
+            SystemSetDAO.Instance["DistinguishAssetType"] = "1";
+            List<NewCalibrationTask> tasks = new List<NewCalibrationTask> { NewTask(AssetType.Gauge), NewTask(AssetType.Gauge) };
+            tasks.ForEach(t => t.AsLeftData = t.AsFoundData);
+            try
+            {
+                using (frmBuildBatchCertificate form = new frmBuildBatchCertificate(tasks))
+                {
+                    DataGridView grid = Get<DataGridView>(form, "dgvCert");
+                    Assert.Equal("C0007-Gauge", grid.Rows[0].Cells["colCertNo"].Value);
+                    Assert.Equal("C0008-Gauge", grid.Rows[1].Cells["colCertNo"].Value);
+                }
+            }
+            finally
+            {
+                SystemSetDAO.Instance["DistinguishAssetType"] = "0";
+            }
+        }
+
+        [Fact]
+        public void CertificateXlsHoldsTheEnteredValues()
+        {
+            NewCalibrationTask task = NewTask(AssetType.Gauge);
+            NewGaugeCalibrationData data = (NewGaugeCalibrationData)task.AsFoundData;
+            for (int i = 0; i < 3; i++)
+            {
+                data.TestData[0][i].RefValue = i * 5;
+                data.TestData[0][i].UUTValue = i == 1 ? 5.04 : i * 5;
+            }
+            data.UUTDecimals = data.RefDecimals = 2;
+            CertificateData cert = new CertificateData { CertID = TalneRoGuid.NewGuid(), CertNo = "T-1", Asset = task.Asset, AsFoundData = data, AsLeftData = data,
+                References = new List<Reference>(), CalibrationDate = DateTime.Today, ExpireDate = DateTime.Today.AddYears(1), CreateDate = DateTime.Today, Operator = "tester" };
+            DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!Directory.Exists(Path.Combine(dir.FullName, "002_TalneRo"))) dir = dir.Parent;
+            string template = Path.Combine(dir.FullName, "002_TalneRo", "Install", "Templates", "en-US", "GaugeTemplate.xls");
+            string file = Path.Combine(Path.GetTempPath(), "T-1-" + Guid.NewGuid().ToString("N") + ".xls");
+            SystemSetDAO.Instance["AutoOpenDocument"] = "0";
+            CloseMessageBoxes(() => typeof(CertificateReport).GetMethod("Export", BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] { cert, template, file, false, true }));
+
+            using (FileStream stream = File.OpenRead(file))
+            {
+                HSSFWorkbook book = new HSSFWorkbook(stream);
+                Assert.Equal("T-1", Find(book.GetSheet("Cert"), "Certificate No.").GetCell(1).StringCellValue);
+                IRow row = book.GetSheet("AsFound").GetRow(2 + 2 + 2); // block label at row 2, point 2
+                Assert.Equal(5.04, row.GetCell(4).NumericCellValue, 6);
+                Assert.True(book.GetSheet("AsFound").GetRow(2 + 45).ZeroHeight);
+            }
+        }
+
+        private static IRow Find(ISheet sheet, string label)
+        {
+            for (int r = 0; r <= sheet.LastRowNum; r++)
+            {
+                IRow row = sheet.GetRow(r);
+                if (row != null && row.GetCell(0) != null && row.GetCell(0).ToString() == label) return row;
+            }
+            return null;
+        }
+
+        /// <summary>Runs the action, closing any message box it shows.</summary>
+        private static void CloseMessageBoxes(Action action)
+        {
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms)
+                    if (form.Modal) { form.Close(); break; }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); }
+        }
+    }
+}
