@@ -895,8 +895,14 @@ namespace TalneRo.Main {
                       }
                     }
 
-                    // The second wizard receives only the failed tasks, which may be an empty list
-                    // if all passed.
+                    // The second wizard receives only the failed tasks; when all passed there is
+                    // nothing left to calibrate.
+                    if (failedCalTask.Count == 0)
+                    {
+                      isFinishCal = true;
+                    }
+                    else
+                    {
                     frmCalibrationWizard taskListAsLeftCalibration = new frmCalibrationWizard(failedCalTask);
                     if (taskListAsLeftCalibration.ShowDialog() == DialogResult.OK)
                     {
@@ -907,6 +913,7 @@ namespace TalneRo.Main {
                     else
                     {
                       return;
+                    }
                     }
                   }
               }
