@@ -12,6 +12,7 @@ namespace TalneRo.Base
     {
         private Form hostingForm;
         private ToolStrip mergedToolStrip;
+        private Form mergedForm;
 
         public Form HostingForm
         {
@@ -37,12 +38,31 @@ namespace TalneRo.Base
         private void HostingForm_MdiChildActivate(object sender, EventArgs e)
         {
             if (MainToolStrip == null) return;
-            IToolStripMergableForm child = hostingForm.ActiveMdiChild as IToolStripMergableForm;
+            Form active = hostingForm.ActiveMdiChild;
+            if (active != null && (active.IsDisposed || active.Disposing)) active = null;
+            IToolStripMergableForm child = active as IToolStripMergableForm;
             ToolStrip childToolStrip = child == null ? null : child.MergedToolStrip;
             if (childToolStrip == mergedToolStrip) return;
             if (mergedToolStrip != null) ToolStripManager.RevertMerge(MainToolStrip, mergedToolStrip);
+            if (mergedForm != null) mergedForm.FormClosed -= MergedForm_FormClosed;
             mergedToolStrip = childToolStrip;
-            if (mergedToolStrip != null) ToolStripManager.Merge(mergedToolStrip, MainToolStrip);
+            mergedForm = childToolStrip == null ? null : active;
+            if (mergedToolStrip == null) return;
+            ToolStripManager.Merge(mergedToolStrip, MainToolStrip);
+            mergedForm.FormClosed += MergedForm_FormClosed;
+        }
+
+        /// <summary>
+        /// A closed child gives its items back at once, and the child that is active after it
+        /// merges its own.
+        /// </summary>
+        private void MergedForm_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            ((Form)sender).FormClosed -= MergedForm_FormClosed;
+            ToolStripManager.RevertMerge(MainToolStrip, mergedToolStrip);
+            mergedToolStrip = null;
+            mergedForm = null;
+            if (hostingForm.IsHandleCreated) hostingForm.BeginInvoke(new EventHandler(HostingForm_MdiChildActivate), hostingForm, EventArgs.Empty);
         }
     }
 }
