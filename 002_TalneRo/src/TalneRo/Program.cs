@@ -273,7 +273,7 @@ namespace TalneRo
             mainForm.Close();
             string userNameBase64 = Convert.ToBase64String(Encoding.UTF8.GetBytes(userName));
             string pwdBase64 = Convert.ToBase64String(Encoding.UTF8.GetBytes(password));
-            Process.Start(GlobalParam.AppRunPath + "\\" + "TalneRo.exe", userNameBase64 + " " + pwdBase64);
+            Process.Start(Path.Combine(GlobalParam.AppRunPath, "TalneRo.exe"), userNameBase64 + " " + pwdBase64);
         }
 
         static void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)
