@@ -11,6 +11,19 @@ namespace TalneRo.Base
     public class TalneRoFile
     {
         /// <summary>
+        /// Opens a document or folder the way the shell does: through xdg-open off Windows, where
+        /// Process.Start of a non-executable file fails.
+        /// </summary>
+        public static void OpenDocument(string path)
+        {
+            path = path.Replace('\\', Path.DirectorySeparatorChar);
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                System.Diagnostics.Process.Start("xdg-open", "\"" + path + "\"");
+            else
+                System.Diagnostics.Process.Start(path);
+        }
+
+        /// <summary>
         /// Shared static buffer used by GetFiles; concurrent calls would mix their results.
         /// </summary>
         private static ArrayList mList = new ArrayList();

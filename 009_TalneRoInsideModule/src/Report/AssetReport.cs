@@ -104,7 +104,7 @@ namespace TalneRo.InsideModule.Report
 			    if (SystemSetDAO.Instance.CanAutoOpenExportDocument
 			        && File.Exists(fileName))
 			    {
-			        Process.Start(fileName);
+			        TalneRoFile.OpenDocument(fileName);
 			    }
 			    else
 			    {

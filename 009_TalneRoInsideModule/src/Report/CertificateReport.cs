@@ -484,7 +484,7 @@ namespace TalneRo.InsideModule.Report
                     {
                         if (!print)
                         {
-                            System.Diagnostics.Process.Start(exportFile);
+                            TalneRoFile.OpenDocument(exportFile);
                         }
                         else
                         {
@@ -506,7 +506,7 @@ namespace TalneRo.InsideModule.Report
                         }
                         //customer require: export successfully, auto open files
                         if (!SystemSetDAO.Instance["AutoOpenDocument"].Equals("0"))
-                            System.Diagnostics.Process.Start(pdfFile);
+                            TalneRoFile.OpenDocument(pdfFile);
                         else
                             MessageBox.Show(CultureManager.Resources["ExportSucceeded"], CultureManager.Resources["Infomation"], MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }

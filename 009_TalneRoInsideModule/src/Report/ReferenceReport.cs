@@ -68,7 +68,7 @@ namespace TalneRo.InsideModule.Report
                 // success message is shown.
                 if (DataAccess.SystemSetDAO.Instance.CanAutoOpenExportDocument && File.Exists(exportPath))
                 {
-                    Process.Start(exportPath);
+                    TalneRoFile.OpenDocument(exportPath);
                 }
                 else
                 {

@@ -72,7 +72,7 @@ namespace TalneRo.InsideModule.Report
                 // message is shown instead.
                 if (DataAccess.SystemSetDAO.Instance.CanAutoOpenExportDocument && File.Exists(exportPath))
                 {
-                    Process.Start(exportPath);
+                    TalneRoFile.OpenDocument(exportPath);
                 }
                 else
                 {

@@ -123,7 +123,7 @@ namespace TalneRo.InsideModule.Report
                 }
             }
             // Opens the folder in the shell.
-            System.Diagnostics.Process.Start(DocumentFolder);
+            TalneRo.Base.TalneRoFile.OpenDocument(DocumentFolder);
         }
 
         /// <summary>
