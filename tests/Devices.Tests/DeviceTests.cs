@@ -11,7 +11,8 @@ using Xunit;
 
 namespace Devices.Tests
 {
-    /// <summary>Points the program's roaming folder at a copy of the built databases (BandRate is read there).</summary>
+    /// <summary>Points the program's roaming folder at a copy of the built databases (BandRate is read there) and
+    /// loads the edition (device types are looked up by company).</summary>
     static class TestData
     {
         static TestData()
@@ -20,7 +21,9 @@ namespace Devices.Tests
             System.IO.Directory.CreateDirectory(System.IO.Path.Combine(root, "Data"));
             foreach (string db in new[] { "p-Cal.db3", "system.db3" })
                 System.IO.File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", db), System.IO.Path.Combine(root, "Data", db));
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(root, "Config"));
             TalneRo.Base.GlobalParam.AppDataRoamingPath = root;
+            TalneRo.Base.SoftwareService.GetDeployVersion();
         }
 
         public static void Use()
@@ -109,6 +112,7 @@ namespace Devices.Tests
 
         private static void ReadsNameplateAndPressure(IReference device)
         {
+            Assert.NotEqual("", device.ReadDeviceType());
             Assert.NotEqual("", device.ReadDeviceID());
             Assert.False(device.ReadRange().IsEmpty());
             Assert.True(device.SetPressureUnit("kPa"));
@@ -126,23 +130,46 @@ namespace Devices.Tests
             }
         }
 
+        /// <summary>mA and V readings, and (where the class switches to it) the switch state.</summary>
+        private static void MeasuresElectrical(ITransmitterReference device, bool switchState = true)
+        {
+            Assert.True(device.SetMeasureType(MeasureType.I, MeasureTypeUnit.mA));
+            Assert.InRange(double.Parse(device.GetMeasureData().I_Value, System.Globalization.CultureInfo.InvariantCulture), 4, 20);
+            Assert.True(device.SetMeasureType(MeasureType.V, MeasureTypeUnit.V));
+            Assert.InRange(double.Parse(device.GetMeasureData().V_Value, System.Globalization.CultureInfo.InvariantCulture), 1, 5);
+            if (!switchState) return;
+            Assert.True(device.SetMeasureType(MeasureType.S, MeasureTypeUnit.None));
+            Assert.Contains(device.GetMeasureData().S_Value, new[] { "0", "1", "ON", "OFF" });
+        }
+
         [Fact]
-        public void CalibratorMeasuresCurrent()
+        public void CalibratorMeasuresCurrentVoltageAndSwitch()
         {
             using (SimLink link = new SimLink("273"))
             {
                 DigitalPressureCalibrator device = OnSim(link, new DigitalPressureCalibrator());
                 ReadsNameplateAndPressure(device);
-                Assert.True(device.SetMeasureType(MeasureType.I, MeasureTypeUnit.mA));
-                Assert.NotEqual("", device.GetMeasureData().I_Value);
+                MeasuresElectrical(device);
             }
         }
 
-        private static void ControlsPressure(IPressureController device)
+        private static void ControlsPressure(IPressureController device, bool switchState = true)
         {
             ReadsNameplateAndPressure(device);
+            MeasuresElectrical(device, switchState);
             Assert.True(device.SetTargetPressure(new Pressure(200.5, "kPa")));
             Assert.True(device.Vent());
+            // The set-point range is -80..700 kPa: a target above it is refused.
+            bool refused;
+            try
+            {
+                refused = !device.SetTargetPressure(new Pressure(900, "kPa"));
+            }
+            catch (PressureControllerSetPressureException e)
+            {
+                refused = e.ExceptionType == PressureControllerSetPressureException.ControlExceptionType.BeyondSetPointRange;
+            }
+            Assert.True(refused);
         }
 
         [Fact]
@@ -167,7 +194,8 @@ namespace Devices.Tests
                 Environment.SetEnvironmentVariable(USBDevice.PortVariable, link.Path_);
                 Telveria760 device = new Telveria760("11801/760/1");
                 Assert.True(device.Open());
-                ControlsPressure(device);
+                // Telveria760 sends no command for a switch reading (reports false).
+                ControlsPressure(device, false);
                 device.Close();
             }
         }
