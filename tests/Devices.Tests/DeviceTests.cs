@@ -159,17 +159,14 @@ namespace Devices.Tests
             MeasuresElectrical(device, switchState);
             Assert.True(device.SetTargetPressure(new Pressure(200.5, "kPa")));
             Assert.True(device.Vent());
-            // The set-point range is -80..700 kPa: a target above it is refused.
-            bool refused;
-            try
-            {
-                refused = !device.SetTargetPressure(new Pressure(900, "kPa"));
-            }
-            catch (PressureControllerSetPressureException e)
-            {
-                refused = e.ExceptionType == PressureControllerSetPressureException.ControlExceptionType.BeyondSetPointRange;
-            }
-            Assert.True(refused);
+            // The set-point range is -80..700 kPa (-0.8..7 bar): 9 bar is refused by the class's own check
+            // (761 and 780 throw, 760 reads the range in the new unit and reports false).
+            Pressure over = new Pressure(9, "bar");
+            if (device is Telveria760)
+                Assert.False(device.SetTargetPressure(over));
+            else
+                Assert.Equal(PressureControllerSetPressureException.ControlExceptionType.BeyondSetPointRange,
+                    Assert.Throws<PressureControllerSetPressureException>(() => device.SetTargetPressure(over)).ExceptionType);
         }
 
         [Fact]
