@@ -26,12 +26,10 @@ namespace TalneRo.InsideModule.Management
         {
             ComboBox cboManufacturer = new ComboBox();
             cboManufacturer.DropDownStyle = ComboBoxStyle.DropDownList;
-            foreach (TalneRoDataSet.T_ManufacturersRow row in new ManufacturersDAO().GetAllManufacturers())
-            {
-                manufacturers.Add(ManufacturersDAO.ConvertToObject(row));
-                cboManufacturer.Items.Add(row.ManufacturerName);
-            }
             SetField(4, cboManufacturer);
+            LoadManufacturers();
+            // The window is hidden, not closed, while the manufacturers module runs: when it shows again (not mid-edit), reload their names.
+            VisibleChanged += delegate { if (Visible && listBox.Enabled) { LoadManufacturers(); ShowSelected(); } };
             for (int i = 9; i <= 10; i++)
             {
                 DateTimePicker picker = new DateTimePicker();
@@ -69,6 +67,18 @@ namespace TalneRo.InsideModule.Management
                     fields[2].Text = model;
                 }
             };
+        }
+
+        private void LoadManufacturers()
+        {
+            ComboBox cboManufacturer = fields[4] as ComboBox;
+            manufacturers.Clear();
+            cboManufacturer.Items.Clear();
+            foreach (TalneRoDataSet.T_ManufacturersRow row in new ManufacturersDAO().GetAllManufacturers())
+            {
+                manufacturers.Add(ManufacturersDAO.ConvertToObject(row));
+                cboManufacturer.Items.Add(row.ManufacturerName);
+            }
         }
 
         protected override IList LoadItems()
