@@ -45,7 +45,7 @@ namespace TalneRo.InsideModule.Maintainance
             {
                 lvRanges.Columns.Add(titles[i], 125);
                 inputs[i] = new TextBox();
-                inputs[i].SetBounds(15 + i * 105, 250, 95, 24);
+                inputs[i].SetBounds(15 + i * 105, 250, 82, 24);
                 Controls.Add(inputs[i]);
             }
             inputs[0].Text = DataConverter.ToString(min);

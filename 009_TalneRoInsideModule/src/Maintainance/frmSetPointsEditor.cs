@@ -32,7 +32,7 @@ namespace TalneRo.InsideModule.Maintainance
             StartPosition = FormStartPosition.CenterParent;
             ClientSize = new Size(330, 110);
             Label lblUnit = new Label();
-            lblUnit.SetBounds(180, 23, 140, 20);
+            lblUnit.SetBounds(195, 23, 130, 20);
             lblUnit.Text = unitText;
             txtValue.SetBounds(20, 20, 150, 24);
             txtValue.Text = valueText;
