@@ -129,6 +129,26 @@ namespace Maintenance.Tests
             }
         }
 
+        // References shown again after a manufacturer was renamed show and keep the new name.
+        [Fact]
+        public void ReferencesShowRenamedManufacturer()
+        {
+            Manufacturer mfr = new ManufacturersDAO().CreateManufacturer("OldMaker");
+            using (ReferencesForm form = new ReferencesForm())
+            {
+                form.Show();
+                Click(form, "Add");
+                Field(form, 0, "SN-R");
+                ((ComboBox)form.Controls.Find("txt4", true)[0]).SelectedItem = "OldMaker";
+                Assert.True(form.Save());
+                form.Hide();
+                mfr.ManufacturerName = "NewMaker";
+                new ManufacturersDAO().Update(mfr);
+                form.Show();
+                Assert.Equal("NewMaker", form.Controls.Find("txt4", true)[0].Text);
+            }
+        }
+
         // Users: a new user can log in; a repeated name is refused; the logged-in user may not be deleted.
         [Fact]
         public void UsersAddAndRefuseRepeatedName()
