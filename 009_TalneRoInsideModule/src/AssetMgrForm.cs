@@ -366,12 +366,20 @@ namespace TalneRo.InsideModule
             lvAssets.SelectedIndexChanged += new EventHandler(lvAssets_SelectedIndexChanged);
             lvAssets.DoubleClick += new EventHandler(lvAssets_DoubleClick);
             lvAssetInfo = NewListView();
+            lvCalBasic = NewListView();
+            // AssetListViewer and CalibrationBasicListViewer fill three columns: blank, label, value
+            foreach (ListView view in new ListView[] { lvAssetInfo, lvCalBasic })
+            {
+                view.HeaderStyle = ColumnHeaderStyle.None;
+                view.Columns.Add("", 20);
+                view.Columns.Add("", 220);
+                view.Columns.Add("", 320);
+            }
             lvTasks = NewListView();
             lvTasks.MultiSelect = false;
             lvTasks.Columns.Add(CultureManager.Resources["Calibration_Date"], 160);
             lvTasks.Columns.Add(CultureManager.Resources["AssetMgr_GeneralInfo_Operator"], 100);
             lvTasks.SelectedIndexChanged += new EventHandler(lvTasks_SelectedIndexChanged);
-            lvCalBasic = NewListView();
             lvAsFound = NewListView();
             lvAsLeft = NewListView();
 
@@ -383,7 +391,7 @@ namespace TalneRo.InsideModule
                 tab.Controls.Add(page.Value);
                 calTabs.TabPages.Add(tab);
             }
-            SplitContainer calSplit = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 280 };
+            SplitContainer calSplit = new SplitContainer { Size = new Size(1000, 650), SplitterDistance = 280, FixedPanel = FixedPanel.Panel1, Dock = DockStyle.Fill };
             calSplit.Panel1.Controls.Add(lvTasks);
             calSplit.Panel2.Controls.Add(calTabs);
 
@@ -394,12 +402,12 @@ namespace TalneRo.InsideModule
             tabCalibration.Controls.Add(calSplit);
             tabDetails.TabPages.AddRange(new TabPage[] { tabAsset, tabCalibration });
 
-            SplitContainer rightSplit = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal };
+            SplitContainer rightSplit = new SplitContainer { Size = new Size(1000, 650), Orientation = Orientation.Horizontal, SplitterDistance = 280, Dock = DockStyle.Fill };
             rightSplit.Panel1.Controls.Add(lvAssets);
             rightSplit.Panel1.Controls.Add(lblCount);
             rightSplit.Panel2.Controls.Add(tabDetails);
 
-            SplitContainer mainSplit = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 300 };
+            SplitContainer mainSplit = new SplitContainer { Size = new Size(1000, 650), SplitterDistance = 300, FixedPanel = FixedPanel.Panel1, Dock = DockStyle.Fill };
             mainSplit.Panel1.Controls.Add(tvClass);
             mainSplit.Panel1.Controls.Add(search);
             mainSplit.Panel1.Controls.Add(cboSearchMode);

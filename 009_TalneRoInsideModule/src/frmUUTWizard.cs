@@ -199,7 +199,7 @@ namespace TalneRo.InsideModule
             FlowLayoutPanel buttonPanel = new FlowLayoutPanel { AutoSize = true, Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft };
             buttonPanel.Controls.AddRange(new Control[] { btnCancel, btnOK });
 
-            TableLayoutPanel table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, AutoSize = true, Padding = new Padding(10) };
+            TableLayoutPanel table = new TableLayoutPanel { Dock = DockStyle.Top, ColumnCount = 2, AutoSize = true, Padding = new Padding(10) };
             string[] labels = { "Model", "AssetMgr_GeneralInfo_AssetName", "AssetMgr_GeneralInfo_AssetNo", "SN2",
                 "AssetMgr_GeneralInfo_Manufacturer", "AssetMgr_GeneralInfo_Customer", "AssetMgr_GeneralInfo_Location",
                 "AssetMgr_GeneralInfo_AssetStatus", "AssetMgr_GeneralInfo_DueDate" };
