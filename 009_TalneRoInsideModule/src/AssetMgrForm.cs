@@ -29,6 +29,7 @@ namespace TalneRo.InsideModule
         private bool isCustomSearch = false;
         private string uutID = "";
         private string classifyID = "", classifyName = "", assetTypeNo = "", assetTypeName = "";
+        private bool loadingTree = false;
 
         public AssetMgrForm()
         {
@@ -72,11 +73,13 @@ namespace TalneRo.InsideModule
 
         private void LoadClassTree()
         {
+            // Mono selects another node while the tree is rebuilt: that must not change the list
+            loadingTree = true;
             tvClass.Nodes.Clear();
             DataTable classes = AssetDAO.GetClassData(SearchMode);
-            if (classes == null) return;
-            foreach (DataRow row in classes.Rows)
+            for (int i = 0; classes != null && i < classes.Rows.Count; i++)
             {
+                DataRow row = classes.Rows[i];
                 string id = DataConverter.ToString(row["ID"]);
                 TreeNode classNode = tvClass.Nodes[id];
                 if (classNode == null)
@@ -90,6 +93,17 @@ namespace TalneRo.InsideModule
                 typeNode.Tag = ((int)type).ToString();
             }
             tvClass.ExpandAll();
+            // the node the list shows stays selected
+            TreeNode node = tvClass.Nodes[classifyID];
+            if (node != null && assetTypeNo.Length > 0)
+            {
+                foreach (TreeNode typeNode in node.Nodes)
+                {
+                    if (assetTypeNo.Equals(typeNode.Tag)) { node = typeNode; break; }
+                }
+            }
+            tvClass.SelectedNode = node;
+            loadingTree = false;
         }
 
         private void ShowAssets(TalneRoDataSet.T_AssetDataTable assets)
@@ -227,6 +241,7 @@ namespace TalneRo.InsideModule
 
         private void tvClass_AfterSelect(object sender, TreeViewEventArgs e)
         {
+            if (loadingTree) return;
             isCustomSearch = false;
             TreeNode classNode = e.Node.Parent ?? e.Node;
             classifyID = classNode.Tag.ToString();

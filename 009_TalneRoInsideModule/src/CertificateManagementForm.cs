@@ -169,6 +169,8 @@ namespace TalneRo.InsideModule
                 search.Controls.Add(new Label { Text = labels[i].Length == 0 ? "" : CultureManager.Resources[labels[i]], AutoSize = true, Anchor = AnchorStyles.Left }, 0, i);
                 search.Controls.Add(controls[i], 1, i);
             }
+            // an empty last row takes the spare height, so the labels stay beside their fields
+            search.Controls.Add(new Label(), 0, labels.Length);
 
             lblCount = new Label { Dock = DockStyle.Top, AutoSize = true };
             lvCertList = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, GridLines = true, HideSelection = false };

@@ -216,6 +216,8 @@ namespace TalneRo.InsideModule
                 search.Controls.Add(new Label { Text = labels[i].Length == 0 ? "" : CultureManager.Resources[labels[i]], AutoSize = true, Anchor = AnchorStyles.Left }, 0, i + 2);
                 search.Controls.Add(controls[i], 1, i + 2);
             }
+            // an empty last row takes the spare height, so the labels stay beside their fields
+            search.Controls.Add(new Label(), 0, labels.Length + 2);
 
             lblCount = new Label { Dock = DockStyle.Top, AutoSize = true };
             lvAssetList = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, GridLines = true, HideSelection = false, MultiSelect = false };
