@@ -26,6 +26,19 @@ namespace Assets.Tests
             }
         }
 
+        // Writes a table in the given columns below a template's titles, as the list exports do.
+        internal static ISheet WriteAndRead(string template, DataTable table, string[] columns)
+        {
+            NPOIExcelReport report = new NPOIExcelReport();
+            report.InitializeWorkbook(Template(template));
+            report.SetCellValue(table, columns, "Sheet1");
+            string file = Path.GetTempFileName();
+            report.WriteToFile(file);
+            ISheet sheet = ReadBack(file);
+            File.Delete(file);
+            return sheet;
+        }
+
         // The asset list export: header cells and one row per asset below the template's titles,
         // in the columns AssetReport maps.
         [Fact]
