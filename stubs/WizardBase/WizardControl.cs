@@ -1,5 +1,6 @@
 // Stand-in for the third-party WizardBase control (served by no registry): a step container with
-// a header (Title/Subtitle) and Back/Next/Cancel/Help buttons. Next on the last step acts as Finish.
+// Back/Next/Cancel/Help buttons; each step paints its header (Title/Subtitle) across its own top, under
+// the controls the forms place there. Next on the last step acts as Finish.
 using System;
 using System.Collections.ObjectModel;
 using System.Drawing;
@@ -37,11 +38,17 @@ namespace WizardBase
         public Image BindingImage { get; set; }
         public Image Icon { get; set; }
 
-        internal event EventHandler HeaderChanged;
-
         private void OnHeaderChanged()
         {
-            if (HeaderChanged != null) HeaderChanged(this, EventArgs.Empty);
+            Invalidate();
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            e.Graphics.FillRectangle(Brushes.White, 0, 0, Width, 56);
+            e.Graphics.DrawString(title, TitleFont, Brushes.Black, 12, 6);
+            e.Graphics.DrawString(subtitle, SubtitleFont, Brushes.Black, 24, 32);
         }
     }
 
@@ -67,12 +74,8 @@ namespace WizardBase
 
     public class WizardControl : Control
     {
-        private const int HeaderHeight = 56;
         private const int ButtonBarHeight = 44;
 
-        private readonly Panel header = new Panel();
-        private readonly Label lblTitle = new Label();
-        private readonly Label lblSubtitle = new Label();
         private readonly Panel body = new Panel();
         private readonly Panel buttonBar = new Panel();
         private readonly Button btnBack = new Button();
@@ -95,14 +98,6 @@ namespace WizardBase
         {
             steps = new WizardStepCollection(this);
 
-            header.Dock = DockStyle.Top;
-            header.Height = HeaderHeight;
-            header.BackColor = Color.White;
-            lblTitle.SetBounds(12, 6, 700, 24);
-            lblSubtitle.SetBounds(24, 30, 700, 22);
-            header.Controls.Add(lblTitle);
-            header.Controls.Add(lblSubtitle);
-
             buttonBar.Dock = DockStyle.Bottom;
             buttonBar.Height = ButtonBarHeight;
             foreach (Button b in new[] { btnHelp, btnBack, btnNext, btnCancel })
@@ -123,7 +118,6 @@ namespace WizardBase
             body.Dock = DockStyle.Fill;
             Controls.Add(body);
             Controls.Add(buttonBar);
-            Controls.Add(header);
             LayoutButtons();
             UpdateButtons();
         }
@@ -181,7 +175,6 @@ namespace WizardBase
         {
             step.Dock = DockStyle.Fill;
             step.Visible = false;
-            step.HeaderChanged += delegate { if (currentStepIndex >= 0 && steps[currentStepIndex] == step) ShowHeader(step); };
             body.Controls.Add(step);
             if (currentStepIndex < 0) CurrentStepIndex = 0;
             else UpdateButtons();
@@ -191,16 +184,7 @@ namespace WizardBase
         {
             for (int i = 0; i < steps.Count; i++)
                 steps[i].Visible = i == currentStepIndex;
-            ShowHeader(steps[currentStepIndex]);
             UpdateButtons();
-        }
-
-        private void ShowHeader(WizardStep step)
-        {
-            lblTitle.Font = step.TitleFont;
-            lblTitle.Text = step.Title;
-            lblSubtitle.Font = step.SubtitleFont;
-            lblSubtitle.Text = step.Subtitle;
         }
 
         private void UpdateButtons()

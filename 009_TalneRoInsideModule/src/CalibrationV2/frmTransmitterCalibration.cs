@@ -81,8 +81,8 @@ namespace TalneRo.InsideModule.CalibrationV2
             wizardControl1.FinishButtonClick += wizardControl1_FinishButtonClick;
             wizardControl1.CancelButtonClick += wizardControl1_CancelButtonClick;
 
-            lblInfo.SetBounds(20, 10, 740, 20);
-            lblPoint.SetBounds(20, 40, 740, 20);
+            lblInfo.SetBounds(20, 70, 740, 20);
+            lblPoint.SetBounds(20, 100, 740, 20);
             intermediateStep1.Controls.Add(lblInfo);
             intermediateStep1.Controls.Add(lblPoint);
             string[] labels = { CultureManager.Resources["ReferenceValue"], CultureManager.Resources["SV"], CultureManager.Resources["UUTIDLabel"] };
@@ -90,24 +90,24 @@ namespace TalneRo.InsideModule.CalibrationV2
             for (int i = 0; i < 3; i++)
             {
                 Label label = new Label();
-                label.SetBounds(20 + i * 250, 70, 240, 20);
+                label.SetBounds(20 + i * 250, 130, 240, 20);
                 label.Text = labels[i];
-                boxes[i].SetBounds(20 + i * 250, 92, 200, 24);
+                boxes[i].SetBounds(20 + i * 250, 152, 200, 24);
                 intermediateStep1.Controls.Add(label);
                 intermediateStep1.Controls.Add(boxes[i]);
             }
             txtTheoretic.ReadOnly = true;
             txtReferencePressure.TextChanged += delegate { ShowTheoreticValue(); };
             chkManualInput.Text = CultureManager.Resources["Manualinputmode"];
-            chkManualInput.SetBounds(20, 124, 200, 24);
+            chkManualInput.SetBounds(20, 184, 200, 24);
             chkManualInput.CheckedChanged += delegate { txtReferencePressure.ReadOnly = txtTransmitterValue.ReadOnly = !chkManualInput.Checked; };
             btnNextPoint.Text = CultureManager.Resources["NextPoint"];
-            btnNextPoint.SetBounds(640, 122, 120, 28);
+            btnNextPoint.SetBounds(640, 182, 120, 28);
             btnNextPoint.Click += delegate { NextPoint(); };
             intermediateStep1.Controls.Add(chkManualInput);
             intermediateStep1.Controls.Add(btnNextPoint);
 
-            dgvData.SetBounds(20, 160, 740, 300);
+            dgvData.SetBounds(20, 220, 740, 300);
             dgvData.ReadOnly = true;
             dgvData.AllowUserToAddRows = false;
             dgvData.RowHeadersVisible = false;
