@@ -46,8 +46,9 @@ namespace TalneRo.InsideModule
                 foreach (NewSetPointData point in points)
                 {
                     NewPressureSwitchSetPointData sp = point as NewPressureSwitchSetPointData;
+                    NewTransmitterSetPointData xp = point as NewTransmitterSetPointData;
                     dgv.Rows.Add(pass, outer, point.SetPoint,
-                        sp == null ? (object)point.RefValue : "", sp == null ? (object)point.UUTValue : "",
+                        sp == null ? (object)point.RefValue : "", sp == null ? (object)(xp == null ? point.UUTValue : xp.UUTEMF) : "",
                         sp == null ? "" : (object)sp.SetValue, sp == null ? "" : (object)sp.ResetValue,
                         point.IsValidData ? CultureManager.Resources[point.Passed ? "Pass" : "Fail"] : "");
                 }

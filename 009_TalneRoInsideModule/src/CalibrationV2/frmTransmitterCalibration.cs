@@ -85,7 +85,7 @@ namespace TalneRo.InsideModule.CalibrationV2
             lblPoint.SetBounds(20, 100, 740, 20);
             intermediateStep1.Controls.Add(lblInfo);
             intermediateStep1.Controls.Add(lblPoint);
-            string[] labels = { CultureManager.Resources["ReferenceValue"], CultureManager.Resources["SV"], CultureManager.Resources["UUTIDLabel"] };
+            string[] labels = { CultureManager.Resources["ReferenceValue"], CultureManager.Resources["Calculated"], CultureManager.Resources["AssetType_Transmitter"] };
             TextBox[] boxes = { txtReferencePressure, txtTheoretic, txtTransmitterValue };
             for (int i = 0; i < 3; i++)
             {
@@ -112,7 +112,7 @@ namespace TalneRo.InsideModule.CalibrationV2
             dgvData.AllowUserToAddRows = false;
             dgvData.RowHeadersVisible = false;
             dgvData.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-            foreach (string key in new[] { "Cycle", "SetPoint", "ReferenceValue", "SV", "UUTIDLabel", "Deviation", "CalResultPF" })
+            foreach (string key in new[] { "Cycle", "SetPoint", "ReferenceValue", "Calculated", "AssetType_Transmitter", "Deviation", "CalResultPF" })
                 dgvData.Columns.Add(key, CultureManager.Resources[key] ?? key);
             intermediateStep1.Controls.Add(dgvData);
 
