@@ -106,6 +106,28 @@ namespace Calibration.Tests
         }
 
         [Fact]
+        public void GaugeBatchByHandSavesEachGaugesResult()
+        {
+            List<NewCalibrationTask> tasks = new List<NewCalibrationTask> { NewTask(AssetType.Gauge), NewTask(AssetType.Gauge) };
+            using (frmGaugeBatchCalibration form = new frmGaugeBatchCalibration(tasks, null, null, PressureRange.Empty))
+            {
+                form.Show();
+                for (int i = 0; i < 3; i++)
+                {
+                    Get<TextBox>(form, "txtReference").Text = (i * 5).ToString();
+                    ((TextBox)Call(form, "GetGaugeValueControl", 0)).Text = (i * 5).ToString();
+                    ((TextBox)Call(form, "GetGaugeValueControl", 1)).Text = (i == 2 ? 10.3 : i * 5).ToString();
+                    Call(form, "NextPoint");
+                }
+                Get<WizardControl>(form, "wizardControl1").Next();
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+            Assert.Equal(10.3, ((NewGaugeCalibrationData)tasks[1].AsFoundData).TestData[0][2].UUTValue, 6);
+            Assert.Equal((long)TaskExecStatus.Passed, SavedStatus(tasks[0].TaskID));
+            Assert.Equal((long)TaskExecStatus.Failed, SavedStatus(tasks[1].TaskID));
+        }
+
+        [Fact]
         public void GaugeRefusesAnEmptyGaugeValue()
         {
             NewCalibrationTask task = NewTask(AssetType.Gauge);
