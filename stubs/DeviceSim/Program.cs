@@ -206,7 +206,12 @@ namespace DeviceSim
                     return ok;
                 case "MEASURE:SCALAR:PRESSURE1?": return P(Pressure) + "," + UnitName;
                 case "SOURCE:PRESSURE?": return P(_target) + "," + UnitName;
-                case "SOURCE:PRESSURE": return SetTarget(arg) ? null : Fail(-222);
+                case "SOURCE:PRESSURE":
+                    if (!SetTarget(arg)) return Fail(-222);
+                    // The 780 controls as soon as it is given a set point (the program sends no mode
+                    // change to it); the HPC is switched to control mode first.
+                    if (_kind == "780") SetMode("CONTROL");
+                    return null;
                 case "OUTPUT:MODE":
                 case "OUTPUT:PRESSURE:MODE":
                     SetMode(argU.StartsWith("CONT") ? "CONTROL" : argU.StartsWith("VENT") ? "VENT" : "MEASURE");
