@@ -131,13 +131,12 @@ namespace Devices.Tests
         }
 
         /// <summary>mA and V readings, and (where the class switches to it) the switch state.</summary>
-        private static void MeasuresElectrical(ITransmitterReference device, bool switchState = true)
+        private static void MeasuresElectrical(ITransmitterReference device)
         {
             Assert.True(device.SetMeasureType(MeasureType.I, MeasureTypeUnit.mA));
             Assert.InRange(double.Parse(device.GetMeasureData().I_Value, System.Globalization.CultureInfo.InvariantCulture), 4, 20);
             Assert.True(device.SetMeasureType(MeasureType.V, MeasureTypeUnit.V));
             Assert.InRange(double.Parse(device.GetMeasureData().V_Value, System.Globalization.CultureInfo.InvariantCulture), 1, 5);
-            if (!switchState) return;
             Assert.True(device.SetMeasureType(MeasureType.S, MeasureTypeUnit.None));
             Assert.Contains(device.GetMeasureData().S_Value, new[] { "0", "1", "ON", "OFF" });
         }
@@ -153,10 +152,10 @@ namespace Devices.Tests
             }
         }
 
-        private static void ControlsPressure(IPressureController device, bool switchState = true)
+        private static void ControlsPressure(IPressureController device)
         {
             ReadsNameplateAndPressure(device);
-            MeasuresElectrical(device, switchState);
+            MeasuresElectrical(device);
             Assert.True(device.SetTargetPressure(new Pressure(200.5, "kPa")));
             Assert.True(device.Vent());
             // The set-point range is -80..700 kPa (-0.8..7 bar): 9 bar is refused by the class's own check
@@ -191,8 +190,7 @@ namespace Devices.Tests
                 Environment.SetEnvironmentVariable(USBDevice.PortVariable, link.Path_);
                 Telveria760 device = new Telveria760("11801/760/1");
                 Assert.True(device.Open());
-                // Telveria760 sends no command for a switch reading (reports false).
-                ControlsPressure(device, false);
+                ControlsPressure(device);
                 device.Close();
             }
         }

@@ -216,10 +216,8 @@ namespace TalneRo.Machine.Base.Reference
             }
             else if (measureType == BizModel.MeasureType.S)
             {
-                // Switch is recorded, but no command is sent to the device and the method reports
-                // false.
                 getSetType = BizModel.MeasureType.S;
-                return false;
+                response = hpc.SetMeasureItem(Selbera.Comm.Data.HPC.MeasureItem.Switch);
             }
             else
             {
