@@ -16,16 +16,10 @@ namespace Assets.Tests
 {
     public class ScheduleTests
     {
-        private static string root;
-
         // one copy of the built database for the class (the connection is opened once)
         internal static void UseDatabase()
         {
-            if (root != null) return;
-            root = Path.Combine(Path.GetTempPath(), "assets-tests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(root, "Data"));
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "p-Cal.db3"), Path.Combine(root, "Data", "p-Cal.db3"));
-            GlobalParam.AppDataRoamingPath = root;
+            DataAccess.Tests.TestDatabase.Use();
         }
 
         internal static Asset NewAsset(string assetNo, DateTime dueDate)

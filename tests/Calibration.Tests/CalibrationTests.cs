@@ -24,13 +24,7 @@ namespace Calibration.Tests
     {
         static CalibrationTests()
         {
-            string root = Path.Combine(Path.GetTempPath(), "calib-tests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(root, "Data"));
-            foreach (string db in new[] { "p-Cal.db3", "system.db3" })
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", db), Path.Combine(root, "Data", db));
-            GlobalParam.AppDataRoamingPath = root;
-            GlobalParam.CurrentLoginUser = "tester";
-            SystemSetDAO.Instance["DefaultExportLocation"] = root;
+            SystemSetDAO.Instance["DefaultExportLocation"] = DataAccess.Tests.TestDatabase.Use();
         }
 
         private static T Get<T>(object o, string name)

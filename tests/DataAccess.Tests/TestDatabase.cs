@@ -9,7 +9,8 @@ namespace DataAccess.Tests
 {
     /// <summary>
     /// Points the DAO singletons at temporary copies of the built Data/p-Cal.db3 and
-    /// Data/system.db3 (through GlobalParam.AppDataRoamingPath, before their first use).
+    /// Data/system.db3 (through GlobalParam.AppDataRoamingPath, before their first use), with the
+    /// Config folder the program's start lays out. Linked into the other test projects.
     /// </summary>
     public static class TestDatabase
     {
@@ -25,6 +26,7 @@ namespace DataAccess.Tests
                 string built = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
                 File.Copy(Path.Combine(built, "p-Cal.db3"), Path.Combine(data, "p-Cal.db3"));
                 File.Copy(Path.Combine(built, "system.db3"), Path.Combine(data, "system.db3"));
+                Directory.CreateDirectory(Path.Combine(root, "Config"));
                 GlobalParam.AppDataRoamingPath = root;
                 GlobalParam.CurrentLoginUser = "tester";
             }

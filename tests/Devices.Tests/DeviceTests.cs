@@ -7,7 +7,6 @@ using TalneRo.Machine.Base;
 using TalneRo.Machine.Base.Reference;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Devices.Tests
 {
@@ -17,12 +16,7 @@ namespace Devices.Tests
     {
         static TestData()
         {
-            string root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "TalneRoDevices" + Guid.NewGuid().ToString("N"));
-            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(root, "Data"));
-            foreach (string db in new[] { "p-Cal.db3", "system.db3" })
-                System.IO.File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", db), System.IO.Path.Combine(root, "Data", db));
-            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(root, "Config"));
-            TalneRo.Base.GlobalParam.AppDataRoamingPath = root;
+            DataAccess.Tests.TestDatabase.Use();
             TalneRo.Base.SoftwareService.GetDeployVersion();
         }
 

@@ -21,10 +21,7 @@ namespace Maintenance.Tests
     {
         static MaintenanceTests()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "maint-tests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(dir, "Data"));
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "p-Cal.db3"), Path.Combine(dir, "Data", "p-Cal.db3"));
-            GlobalParam.AppDataRoamingPath = dir;
+            DataAccess.Tests.TestDatabase.Use();
             GlobalParam.CurrentLoginUser = "admin";
         }
 

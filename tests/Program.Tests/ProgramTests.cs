@@ -7,7 +7,6 @@ using TalneRo.Base.Module;
 using TalneRo.InsideModule;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace TalneRo.Tests
 {
@@ -16,13 +15,7 @@ namespace TalneRo.Tests
     {
         static ProgramTests()
         {
-            string root = Path.Combine(Path.GetTempPath(), "TalneRoProgram" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(root, "Data"));
-            foreach (string db in new[] { "p-Cal.db3", "system.db3" })
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", db), Path.Combine(root, "Data", db));
-            Directory.CreateDirectory(Path.Combine(root, "Config"));
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Config", "Logo.png"), Path.Combine(root, "Config", "Logo.png"));
-            GlobalParam.AppDataRoamingPath = root;
+            global::DataAccess.Tests.TestDatabase.Use();
             Assert.Equal(DeployVersionEnum.Release, SoftwareService.GetDeployVersion());
         }
 
