@@ -24,7 +24,9 @@ namespace Calibration.Tests
     {
         static CalibrationTests()
         {
-            SystemSetDAO.Instance["DefaultExportLocation"] = DataAccess.Tests.TestDatabase.Use();
+            // The copy is laid out before SystemSetDAO.Instance opens the connection (C# evaluates the left side first).
+            string root = DataAccess.Tests.TestDatabase.Use();
+            SystemSetDAO.Instance["DefaultExportLocation"] = root;
         }
 
         private static T Get<T>(object o, string name)
