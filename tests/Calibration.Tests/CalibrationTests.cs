@@ -11,6 +11,8 @@ using TalneRo.BizModel;
 using TalneRo.DataAccess;
 using TalneRo.InsideModule.CalibrationV2;
 using TalneRo.InsideModule.Report;
+using TalneRo.Machine.Base;
+using Comm.Tests;
 using WizardBase;
 using Xunit;
 
@@ -27,6 +29,8 @@ namespace Calibration.Tests
             // The copy is laid out before SystemSetDAO.Instance opens the connection (C# evaluates the left side first).
             string root = DataAccess.Tests.TestDatabase.Use();
             SystemSetDAO.Instance["DefaultExportLocation"] = root;
+            // As the program's start does: the unit table the reference's decimals are worked out with.
+            PressureCalculator.InitializeUnit(UnitDAO.Instance.GetPressureUnits());
         }
 
         private static T Get<T>(object o, string name)
@@ -39,8 +43,8 @@ namespace Calibration.Tests
             return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).Invoke(o, args);
         }
 
-        /// <summary>A 0-10 kPa asset (1 %FS) whose profile has the points 0, 5, 10 (switch: 5 kPa high).</summary>
-        private static NewCalibrationTask NewTask(AssetType type)
+        /// <summary>A 0-10 kPa asset (1 %FS) whose profile has the points 0, 5, 10 (switch: the given points, or 5 kPa high).</summary>
+        private static NewCalibrationTask NewTask(AssetType type, params SwitchCalibrationPoints[] switchPoints)
         {
             Model model = type == AssetType.Transmitter
                 ? new XmitModel { XmitOutputLow = 4, XmitOutputHigh = 20, TransferFunction = TransferFunction.Linear,
@@ -57,7 +61,8 @@ namespace Calibration.Tests
             model.CalibrationInterval = 1;
             model.CalibrationIntervalType = CalibrationIntervalType.Years;
             model.AsFoundProfile = new Profile { Name = "P", AssetType = type, PressureMin = 0, PressureMax = 10, UpPoints = 3, UpCycles = 1,
-                SwitchCalibrationPoints = new List<SwitchCalibrationPoints> { new SwitchCalibrationPoints(5, 0, 1, SwitchPointType.High.ToString()) } };
+                SwitchCalibrationPoints = switchPoints.Length > 0 ? new List<SwitchCalibrationPoints>(switchPoints)
+                    : new List<SwitchCalibrationPoints> { new SwitchCalibrationPoints(5, 0, 1, SwitchPointType.High.ToString()) } };
             Asset asset = new Asset { AssetID = TalneRoGuid.NewGuid(), AssetType = type, AssetNo = type + "-1", AssetName = "UUT", SerialNumber = "SN1", AssetStatus = AssetStatus.InService, Model = model };
             NewCalibrationTask task = new NewCalibrationTask(asset) { TaskID = TalneRoGuid.NewGuid(), CalDate = DateTime.Now };
             // The wizard's own step: data from the model's profile.
@@ -179,6 +184,56 @@ namespace Calibration.Tests
             Assert.Equal(4.5, point.ResetValue, 6);
             Assert.Equal(task.AsFoundData.IsPass() ? (long)TaskExecStatus.Passed : (long)TaskExecStatus.Failed, SavedStatus(task.TaskID));
             Assert.True(point.IsValidData);
+        }
+
+        /// <summary>Pumps the form's messages until the condition holds (the reference thread reports through Invoke).</summary>
+        private static void WaitFor(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!condition() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            Assert.True(condition());
+        }
+
+        [Fact]
+        public void SwitchThroughReferenceSetsHighOnRisingAndLowOnFallingPressure()
+        {
+            // The 273 stand-in's contact closes at 450 kPa; each point starts from vent, the pressure is raised past it and lowered.
+            NewCalibrationTask task = NewTask(AssetType.Switch, new SwitchCalibrationPoints(5, 0, 1, SwitchPointType.High.ToString()),
+                new SwitchCalibrationPoints(5, 0, 1, SwitchPointType.Low.ToString()));
+            using (SimLink link = new SimLink("273"))
+            {
+                DigitalPressureCalibrator reference = new DigitalPressureCalibrator();
+                reference.SetMachinePort(link.Path_);
+                reference.SetMachineAddress(255);
+                Assert.True(reference.Open());
+                CloseMessageBoxes(() =>
+                {
+                    using (frmSwitchCalibration form = new frmSwitchCalibration(task, new Reference { SerialNumber = "R1" }, reference, reference.ReadRange()))
+                    {
+                        form.Show();
+                        TextBox contact = Get<TextBox>(form, "txtSwitch");
+                        for (int point = 0; point < 2; point++)
+                        {
+                            if (point == 1) Call(form, "btnNextPoint_Click", null, EventArgs.Empty);
+                            lock (DeviceSim.Instrument.Line) DeviceSim.Instrument.Line[0] = 0;
+                            WaitFor(() => !Get<bool>(form, "statusRecord") && contact.Text == "0");
+                            lock (DeviceSim.Instrument.Line) DeviceSim.Instrument.Line[0] = 470;
+                            WaitFor(() => contact.Text == "1");
+                            lock (DeviceSim.Instrument.Line) DeviceSim.Instrument.Line[0] = 440;
+                            WaitFor(() => contact.Text == "0");
+                        }
+                        Get<WizardControl>(form, "wizardControl1").Next();
+                        Assert.Equal(DialogResult.OK, form.DialogResult);
+                    }
+                });
+            }
+            List<List<NewPressureSwitchSetPointData>> points = ((NewPressureSwitchCalibrationData)task.AsFoundData).TestData;
+            Assert.Equal(new[] { 470d, 440d }, new[] { points[0][0].SetValue, points[0][0].ResetValue });
+            Assert.Equal(new[] { 440d, 470d }, new[] { points[1][0].SetValue, points[1][0].ResetValue });
         }
 
         [Fact]

@@ -608,11 +608,11 @@ namespace TalneRo.InsideModule.Calibration
             {
                 // Nothing is recorded unless the poll saw a state transition. Both indexes must
                 // already point at a started point and cycle; at -1 the collection lookup throws.
-                if (calibrationData._SwitchSetPointDataCollection[calibrationPointIndex][calibrationCycleIndex].Type == SwitchPointType.High.ToString())
+                if (calibrationData._SwitchSetPointDataCollection[calibrationPointIndex][calibrationCycleIndex].Type == SwitchPointType.Low.ToString())
                 {
                     // Set and reset are told apart by comparing the new switch state with the
-                    // state captured at the first poll after NextPoint. For an Sp point, returning
-                    // to that original state records the set value. The Rt branch below records
+                    // state captured at the first poll after NextPoint. For a Low point, returning
+                    // to that original state records the set value. The High branch below records
                     // the same comparison the other way round.
                     if (originalSwitchStatus == sValue) // set
                     {
@@ -628,7 +628,7 @@ namespace TalneRo.InsideModule.Calibration
                         dgvCalibrationData.Rows[5].Cells[0].Value = CultureManager.Resources["Switch_Row_Reset"] + " -(" + originalSwitchStatus + " to " + sValue + ")";
                     }
                 }
-                else if (calibrationData._SwitchSetPointDataCollection[calibrationPointIndex][calibrationCycleIndex].Type == SwitchPointType.Low.ToString())
+                else if (calibrationData._SwitchSetPointDataCollection[calibrationPointIndex][calibrationCycleIndex].Type == SwitchPointType.High.ToString())
                 {
                     if (originalSwitchStatus == sValue) // reset
                     {

@@ -310,10 +310,11 @@ namespace TalneRo.InsideModule.CalibrationV2
         }
 
         /// <summary>
-        /// Records the reference pressure only on a switch transition. For a SET point, a
-        /// transition back to originalSwitchStatus is stored as the Set value and any other
-        /// transition as the Reset value. For a RESET point the mapping is reversed. Grid columns
-        /// are offset by one because column 0 holds the row titles.
+        /// Records the reference pressure only on a switch transition. Every point starts from
+        /// vent, so for a Low point (it acts on falling pressure) a transition back to
+        /// originalSwitchStatus is stored as the Set value and any other transition as the Reset
+        /// value. For a High point the mapping is reversed. Grid columns are offset by one because
+        /// column 0 holds the row titles.
         /// </summary>
         public void SetValueToCalibrationData(string sValue)
         {
@@ -326,7 +327,7 @@ namespace TalneRo.InsideModule.CalibrationV2
             referenceValue = DataConverter.RoundDouble(referenceValue, _SetDecimals);
             if (switchStatusChanged)
             {
-                if (calibrationData.TestData[calibrationPointIndex][calibrationCycleIndex].Type == SwitchPointType.High.ToString())
+                if (calibrationData.TestData[calibrationPointIndex][calibrationCycleIndex].Type == SwitchPointType.Low.ToString())
                 {
                     if (originalSwitchStatus == sValue)
                     {
@@ -341,7 +342,7 @@ namespace TalneRo.InsideModule.CalibrationV2
                         dgvCalibrationData.Rows[5].Cells[0].Value = CultureManager.Resources["Switch_Row_Reset"] + "  (" + originalSwitchStatus + " to " + sValue + ")";
                     }
                 }
-                else if (calibrationData.TestData[calibrationPointIndex][calibrationCycleIndex].Type == SwitchPointType.Low.ToString())
+                else if (calibrationData.TestData[calibrationPointIndex][calibrationCycleIndex].Type == SwitchPointType.High.ToString())
                 {
                     if (originalSwitchStatus == sValue)
                     {
