@@ -1,6 +1,7 @@
 // Stand-in for the third-party WizardBase control (served by no registry): a step container with
 // Back/Next/Cancel/Help buttons; each step paints its header (Title/Subtitle) across its own top, under
-// the controls the forms place there. Next on the last step acts as Finish.
+// the controls the forms place there, and the form grows until its steps' controls fit above the buttons.
+// Next on the last step acts as Finish.
 using System;
 using System.Collections.ObjectModel;
 using System.Drawing;
@@ -123,6 +124,28 @@ namespace WizardBase
         }
 
         public WizardStepCollection WizardSteps { get { return steps; } }
+
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            Form form = Parent as Form;
+            if (form != null) form.Load += delegate { FitSteps(form); };
+        }
+
+        /// <summary>
+        /// Grows the form until the page area above the button bar holds every step's controls (a form's layout,
+        /// scaled to this machine's font, can reach below a button bar that keeps its own height). The wizard fills
+        /// the form, whose client area is already scaled when it loads.
+        /// </summary>
+        private void FitSteps(Form form)
+        {
+            int bottom = 0;
+            foreach (WizardStep step in steps)
+                foreach (Control c in step.Controls)
+                    bottom = Math.Max(bottom, c.Bottom);
+            int missing = bottom + 8 - (form.ClientSize.Height - buttonBar.Height);
+            if (missing > 0) form.ClientSize = new Size(form.ClientSize.Width, form.ClientSize.Height + missing);
+        }
 
         public int CurrentStepIndex
         {
