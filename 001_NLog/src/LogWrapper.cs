@@ -117,12 +117,10 @@ namespace NLog
                     return;
                 }
 
-                ClearExpireDays(days);
-
                 LoggingConfiguration config = new LoggingConfiguration();
                 if (type == OutputType.Database)
                 {
-                    if (!System.IO.File.Exists(@"Data/Logs.dat"))
+                    if (!System.IO.File.Exists(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "Data", "Logs.dat")))
                     {
                         CreateLogDB();
                     }
@@ -201,6 +199,11 @@ namespace NLog
                 // Every call goes through this one named logger.
                 logger = LogManager.GetLogger("SELVENOLogger");
                 enable = true;
+                try
+                {
+                    ClearExpireDays(days);
+                }
+                catch { }
             }
             catch
             {
@@ -390,11 +393,12 @@ namespace NLog
                 byte[] buffer = new byte[length];
 
                 _imageStream.Read(buffer, 0, length);
-                if (!Directory.Exists("Data"))
+                string dataDir = Path.Combine(Path.GetDirectoryName(_assembly.Location), "Data");
+                if (!Directory.Exists(dataDir))
                 {
-                    Directory.CreateDirectory("Data");
+                    Directory.CreateDirectory(dataDir);
                 }
-                using (FileStream rs = new FileStream(@"Data/Logs.dat", FileMode.Create))
+                using (FileStream rs = new FileStream(Path.Combine(dataDir, "Logs.dat"), FileMode.Create))
                 {
                     rs.Write(buffer, 0, buffer.Length);
                 }

@@ -23,13 +23,17 @@ namespace TalneRo.Tests
         public void LogWrapperWritesErrorsToItsLogFile()
         {
             string company = "TalneRoTest" + Guid.NewGuid().ToString("N");
+            string logs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), company, "Product", "Logs");
+            string expired = Path.Combine(Directory.CreateDirectory(logs).FullName, "Debug_2000-01-01.log");
+            File.WriteAllText(expired, "");
             LogWrapper.Initialize(LogWrapper.OutputType.File, false, 30, company, "Product", NLog.LogLevel.Info);
             LogWrapper.Exception(new InvalidOperationException("logged by the test"));
             LogManager.Flush();
-            string logs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), company, "Product", "Logs");
             string text = File.ReadAllText(Directory.GetFiles(logs, "Error_*.log")[0]);
+            bool expiredKept = File.Exists(expired);
             Directory.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), company), true);
             Assert.Contains("logged by the test", text);
+            Assert.False(expiredKept);   // older than the 30 days kept
         }
 
         [Fact]
