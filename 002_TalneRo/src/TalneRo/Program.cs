@@ -157,10 +157,12 @@ namespace TalneRo
             //检查数据库恢复缓存文件是否存在，存在拷贝到数据库文件存储位置
             if (System.IO.File.Exists(GlobalParam.RecoveringDBFile))
             {
+                bool copied = false;
                 try
                 {
                     TalneRoFile.RemoveFileReadOnly(GlobalParam.RecoveringDBFile);
                     System.IO.File.Copy(GlobalParam.RecoveringDBFile, GlobalParam.TalneRoDBFile, true);
+                    copied = true;
                 }
                 catch (Exception ex)
                 {
@@ -168,7 +170,7 @@ namespace TalneRo
                 }
                 finally
                 {
-                    try { System.IO.File.Delete(GlobalParam.RecoveringDBFile); }
+                    try { if (copied) System.IO.File.Delete(GlobalParam.RecoveringDBFile); }
                     catch { }
                 }
             }
@@ -355,7 +357,8 @@ namespace TalneRo
             System.IO.File.Copy(GlobalParam.AppRunPath + "\\Data\\system.db3", GlobalParam.AppDataRoamingPath + "\\Data\\system.db3", true);
             if (System.IO.File.Exists(Application.StartupPath + "\\Config\\AutoPressureController.ini"))
                 System.IO.File.Copy(Application.StartupPath + "\\Config\\AutoPressureController.ini", GlobalParam.AppDataRoamingPath + "\\Config\\AutoPressureController.ini", true);
-            if (System.IO.File.Exists(Application.StartupPath + "\\Config\\parameter.ini"))
+            if (System.IO.File.Exists(Application.StartupPath + "\\Config\\parameter.ini")
+                && !System.IO.File.Exists(GlobalParam.AppDataRoamingPath + "\\Config\\parameter.ini"))
                 System.IO.File.Copy(Application.StartupPath + "\\Config\\parameter.ini", GlobalParam.AppDataRoamingPath + "\\Config\\parameter.ini");
         }
     }
