@@ -113,9 +113,9 @@ namespace TalneRo.Base
         {
             decimal v = 0;
 
-            // Without NumberStyles.Float, Decimal.TryParse rejects exponent text such as "1E-06",
-            // so such input comes back as 0.
-            if (Decimal.TryParse(gValue, out v))
+            // AllowExponent lets Decimal.TryParse accept exponent text such as "1E-06";
+            // unparsable input comes back as 0.
+            if (Decimal.TryParse(gValue, NumberStyles.Number | NumberStyles.AllowExponent, CultureInfo.CurrentCulture, out v))
             {
                 return v;
             }
