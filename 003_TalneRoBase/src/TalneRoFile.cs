@@ -238,8 +238,8 @@ namespace TalneRo.Base
             }
             catch (Exception e)
             {
-                // If the log file could not be opened, sw is null here and this line throws.
-                sw.WriteLine(e.Message + '\n');
+                // If the log file could not be opened, sw is null here and nothing is logged.
+                sw?.WriteLine(e.Message + '\n');
                 // Rollback deletes every file already copied, including new files that had no
                 // earlier version.
                 foreach (string s in sTargetFile)
@@ -263,11 +263,11 @@ namespace TalneRo.Base
                     }
                 }
 
-                sw.WriteLine("====================================\n");
-                sw.WriteLine("============Upgrade End===============\n");
-                sw.WriteLine("====================================\n\n\n");
-                sw.Flush();
-                sw.Close();
+                sw?.WriteLine("====================================\n");
+                sw?.WriteLine("============Upgrade End===============\n");
+                sw?.WriteLine("====================================\n\n\n");
+                sw?.Flush();
+                sw?.Close();
                 sw = null;
 
                 return false;
