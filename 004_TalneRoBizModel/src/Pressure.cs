@@ -63,12 +63,16 @@ namespace TalneRo.BizModel
         {
             // Converts p2 into p1's unit and compares exact doubles. A blank unit on either side
             // always makes the two unequal.
+            if (string.IsNullOrEmpty(p1._unit) || string.IsNullOrEmpty(p2.Unit))
+                return false;
             double value = PressureCalculator.TransferUnit(p2.P, p2.Unit, p1.Unit);
             return (p1._p == value) && (p1._unit != "") && (p2.Unit != "");
         }
 
         public static bool operator !=(Pressure p1, Pressure p2)
         {
+            if (string.IsNullOrEmpty(p1._unit) || string.IsNullOrEmpty(p2.Unit))
+                return true;
             double value = PressureCalculator.TransferUnit(p2.P, p2.Unit, p1.Unit);
             // This is the exact negation of ==, including the rule for blank units.
             return (p1._p != value) || (p1._unit == "") || (p2.Unit == "");
