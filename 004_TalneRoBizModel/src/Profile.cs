@@ -309,7 +309,7 @@ namespace TalneRo.BizModel
             {
                 if (i >= retValue.Count)
                     retValue.Add(new List<SwitchCalibrationPoints>());
-                for (int j = 0; j < UpCycles; j++)
+                for (int j = 0; j < (oneCycle ? 1 : UpCycles); j++)
                 {
                     retValue[i].Add(SwitchCalibrationPoints[i]);
                 }
