@@ -143,10 +143,15 @@ namespace TalneRo.DataAccess.DBUpdate
                             }
                         }
                         // The version update goes through the connection without the transaction;
-                        // if it changes no rows, the script's transaction is left uncommitted.
+                        // if it changes no rows, the script's transaction is rolled back and the update fails.
                         if (UpdateDBVersion(conn, lastFileVerion))
                         {
                             transaction.Commit();
+                        }
+                        else
+                        {
+                            transaction.Rollback();
+                            return false;
                         }
                     }
 
