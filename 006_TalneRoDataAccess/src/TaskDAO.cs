@@ -48,8 +48,8 @@ namespace TalneRo.DataAccess
                 try
                 {
                     trans = conn.BeginTransaction();
-                    // The transaction is rolled back only when the inner delete reports failure;
-                    // otherwise the finally block commits it.
+                    // The transaction is rolled back when the inner delete reports failure or an
+                    // exception is thrown; otherwise the finally block commits it.
                     if (!Delete(task, trans))
                     {
                         toCommit = false;
@@ -59,6 +59,8 @@ namespace TalneRo.DataAccess
                 catch (Exception ex)
                 {
                     LogWrapper.Exception(ex);
+                    toCommit = false;
+                    return false;
                 }
                 finally
                 {
