@@ -570,7 +570,7 @@ namespace TalneRo.Controls
                     // the old objects stay, and WndProc stops drawing when the theme is None.
                     if (value == Theme.Blue)
                     {
-                        xWindowDC = Graphics.FromHdc(Win32API.GetWindowDC(this.Handle));
+                        AcquireWindowDC();
                         this.mThemeStyle.FrameColor = Color.FromArgb(88, 134, 218);
                         this.mThemeStyle.FrameShadowColor = Color.FromArgb(228, 228, 228);
 
@@ -586,7 +586,7 @@ namespace TalneRo.Controls
                     }
                     else if (value == Theme.Orange)
                     {
-                        xWindowDC = Graphics.FromHdc(Win32API.GetWindowDC(this.Handle));
+                        AcquireWindowDC();
                         this.mThemeStyle.FrameColor = Color.FromArgb(244, 142, 60);
                         this.mThemeStyle.FrameShadowColor = Color.FromArgb(228, 228, 228);
 
@@ -812,7 +812,7 @@ namespace TalneRo.Controls
                 // Reading Handle creates the window handle if it does not exist yet. The DC is
                 // taken from the whole window, so the frame can be drawn at (0,0) of the outer
                 // border.
-                xWindowDC = Graphics.FromHdc(Win32API.GetWindowDC(this.Handle));
+                AcquireWindowDC();
                 Size bb = SystemInformation.MenuButtonSize;
 
                 // The button area is anchored to the right edge using the system menu button
@@ -857,6 +857,7 @@ namespace TalneRo.Controls
         {
             if (disposing)
             {
+                ReleaseWindowDC();
                 if (_Bitmap != null)
                 {
                     _Bitmap.Dispose();
@@ -1090,6 +1091,30 @@ namespace TalneRo.Controls
         private Rectangle _DropDownRectangle1;
         private Rectangle _DropDownRectangle2;
         private Graphics xWindowDC;
+        private IntPtr xWindowHdc = IntPtr.Zero;
+        private IntPtr xWindowHwnd = IntPtr.Zero;
+
+        private void AcquireWindowDC()
+        {
+            ReleaseWindowDC();
+            xWindowHwnd = this.Handle;
+            xWindowHdc = Win32API.GetWindowDC(xWindowHwnd);
+            xWindowDC = Graphics.FromHdc(xWindowHdc);
+        }
+
+        private void ReleaseWindowDC()
+        {
+            if (xWindowDC != null)
+            {
+                xWindowDC.Dispose();
+                xWindowDC = null;
+            }
+            if (xWindowHdc != IntPtr.Zero)
+            {
+                Win32API.ReleaseDC(xWindowHwnd, xWindowHdc);
+                xWindowHdc = IntPtr.Zero;
+            }
+        }
 
         private System.ComponentModel.Container components = null;
         #endregion

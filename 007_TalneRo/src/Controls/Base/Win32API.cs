@@ -21,5 +21,9 @@ namespace TalneRo.Controls.Base
                 throw new PlatformNotSupportedException("GetWindowDC");
             return NativeGetWindowDC(hWnd);
         }
+
+        /// <summary>Releases a DC that GetWindowDC handed out for hWnd.</summary>
+        [DllImport("user32.dll")]
+        public static extern int ReleaseDC(IntPtr hWnd, IntPtr hDC);
     }
 }
