@@ -298,7 +298,7 @@ namespace TalneRo.Controls
                 {
                     // The window DC is re-acquired after a resize so the themed border is drawn on
                     // a DC that matches the new window size.
-                    xWindowDC = Graphics.FromHdc(Win32API.GetWindowDC(this.Handle));
+                    AcquireWindowDC();
                 }
                 // The parent repaints so the 3D frame drawn on it follows the new size or
                 // position.
@@ -321,6 +321,7 @@ namespace TalneRo.Controls
         {
             if (disposing)
             {
+                ReleaseWindowDC();
                 if (components != null)
                 {
                     // Cleanup runs only when components was created, which happens only through
@@ -352,6 +353,30 @@ namespace TalneRo.Controls
         private bool _CTRL_Flag = false;
         private bool _EnterSendTabKey = false;
         private Graphics xWindowDC;
+        private IntPtr xWindowHdc = IntPtr.Zero;
+        private IntPtr xWindowHwnd = IntPtr.Zero;
+
+        private void AcquireWindowDC()
+        {
+            ReleaseWindowDC();
+            xWindowHwnd = this.Handle;
+            xWindowHdc = Win32API.GetWindowDC(xWindowHwnd);
+            xWindowDC = Graphics.FromHdc(xWindowHdc);
+        }
+
+        private void ReleaseWindowDC()
+        {
+            if (xWindowDC != null)
+            {
+                xWindowDC.Dispose();
+                xWindowDC = null;
+            }
+            if (xWindowHdc != IntPtr.Zero)
+            {
+                Win32API.ReleaseDC(xWindowHwnd, xWindowHdc);
+                xWindowHdc = IntPtr.Zero;
+            }
+        }
         #endregion
         #region ISelvenoControl Members
 
@@ -1048,7 +1073,7 @@ namespace TalneRo.Controls
                     {
                         // The window DC covers the non-client area, so the border can be drawn
                         // over the Fixed3D edge. The pens are rebuilt from the theme colours.
-                        xWindowDC = Graphics.FromHdc(Win32API.GetWindowDC(this.Handle));
+                        AcquireWindowDC();
                         mThemeStyle.FrameColor = Color.FromArgb(88, 134, 218);
                         mThemeStyle.FrameShadowColor = Color.FromArgb(228, 228, 228);
                         this.BorderStyle = BorderStyle.Fixed3D;
@@ -1057,7 +1082,7 @@ namespace TalneRo.Controls
                     }
                     else if (value == Theme.Orange)
                     {
-                        xWindowDC = Graphics.FromHdc(Win32API.GetWindowDC(this.Handle));
+                        AcquireWindowDC();
                         mThemeStyle.FrameColor = Color.FromArgb(244, 142, 60);
                         mThemeStyle.FrameShadowColor = Color.FromArgb(228, 228, 228);
                         _Pen1 = new Pen(mThemeStyle.FrameColor, 0);
@@ -1316,7 +1341,7 @@ namespace TalneRo.Controls
                     // Attaching the handler again without detaching first adds a second
                     // subscription. Callers pair this with DelParent_Paint, as the Visible setter
                     // does.
-                    xWindowDC = Graphics.FromHdc(Win32API.GetWindowDC(this.Handle));
+                    AcquireWindowDC();
                     mGDI.GDIGraphics = Graphics.FromHwnd(this.Handle);
                     this.Parent.Paint += new PaintEventHandler(Parent_Paint);
                     this.Parent.Invalidate(new Rectangle(this.Left - PainLeft - 5, this.Top - PainRight - 5, this.Width + 2 * PainLeft + 10, this.Height + 2 * PainRight + 10));
