@@ -316,9 +316,9 @@ namespace TalneRo.InsideModule.Calibration
 
                                 string deviceType = machine.ReadDeviceType();
                                 string deviceID = machine.ReadDeviceID();
-                                // referenceRange is a field, so after the loop it holds the range
-                                // of the last device read, not the one the user selects.
-                                // StartCalibration uses it for _STDDecimals.
+                                // referenceRange is a field. The selected device's range is taken
+                                // again from its row before StartCalibration uses it for
+                                // _STDDecimals.
                                 referenceRange = machine.ReadRange();
                                 if (string.IsNullOrEmpty(deviceType) || string.IsNullOrEmpty(deviceID) || referenceRange.IsEmpty())
                                     continue;
@@ -345,6 +345,7 @@ namespace TalneRo.InsideModule.Calibration
                                 dgvRow.Cells.Add(dgvImageCell);
                                 DataGridViewTextBoxCell dgvTextCell = new DataGridViewTextBoxCell();
                                 dgvTextCell.Value = deviceType;
+                                dgvTextCell.Tag = machine;
                                 dgvRow.Cells.Add(dgvTextCell);
                                 dgvTextCell = new DataGridViewTextBoxCell();
                                 dgvTextCell.Value = deviceID;
@@ -393,10 +394,10 @@ namespace TalneRo.InsideModule.Calibration
         private void EditReference(int rowIndex)
         {
             Reference reference = this.dgvReferences.Rows[rowIndex].Tag as Reference;
-            string snOfReference = this.dgvReferences[1, rowIndex].Value.ToString();
-            string model = this.dgvReferences[2, rowIndex].Value.ToString();
+            string snOfReference = this.dgvReferences[2, rowIndex].Value.ToString();
+            string model = this.dgvReferences[1, rowIndex].Value.ToString();
             PressureRange refRange = (PressureRange)this.dgvReferences[3, rowIndex].Value;
-            ReferencesForm frmRef = new ReferencesForm(reference, model, snOfReference, refRange);
+            ReferencesForm frmRef = new ReferencesForm(reference, snOfReference, model, refRange);
             frmRef.ShowDialog();
 
             //Update dgvReferences
@@ -1048,10 +1049,10 @@ namespace TalneRo.InsideModule.Calibration
                         args.Cancel = true;
                         break;
                     }
-                    // The grid rows line up one-to-one with ioCommList only if no device was
-                    // skipped during the scan. A device skipped for missing identity shifts the
-                    // indexes.
-                    ioReference = this.ioCommList[this.dgvReferences.SelectedRows[0].Index];
+                    // The device and its range are taken from the selected row itself, so devices
+                    // skipped during the scan do not affect the choice.
+                    ioReference = this.dgvReferences.SelectedRows[0].Cells[1].Tag as IReference;
+                    referenceRange = (PressureRange)this.dgvReferences.SelectedRows[0].Cells[3].Value;
                     sender.CurrentStepIndex = GetWizardStepIndex(sender, StepCalibration);
                     wizardControl1.NextButtonEnabled = false;
                     StartCalibration();
