@@ -309,6 +309,7 @@ namespace TalneRo.InsideModule.Calibration
                                 row.Cells.Add(imgCell);
                                 DataGridViewTextBoxCell cell = new DataGridViewTextBoxCell();
                                 cell.Value = deviceType;
+                                cell.Tag = refer;
                                 row.Cells.Add(cell);
                                 DataGridViewTextBoxCell cell2 = new DataGridViewTextBoxCell();
                                 cell2.Value = deviceSN;
@@ -390,13 +391,15 @@ namespace TalneRo.InsideModule.Calibration
 
         private void dgvReferences_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
+            if (e.RowIndex < 0)
+                return;
             EditReference(e.RowIndex);
         }
 
         private void dgvReferences_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             // Column 4 is the Add/Edit link column.
-            if (e.ColumnIndex == 4)
+            if (e.ColumnIndex == 4 && e.RowIndex >= 0)
             {
                 EditReference(e.RowIndex);
             }
@@ -625,6 +628,7 @@ namespace TalneRo.InsideModule.Calibration
                     {
                         dgvCalibrationData.Rows[5].Cells[calibrationCycleIndex + 1].Value = referenceValue;
                         calibrationData._SwitchSetPointDataCollection[calibrationPointIndex][calibrationCycleIndex].ResetValue = referenceValue;
+                        calibrationData._SwitchSetPointDataCollection[calibrationPointIndex][calibrationCycleIndex].SetValue = double.NaN;
                         dgvCalibrationData.Rows[5].Cells[0].Value = CultureManager.Resources["Switch_Row_Reset"] + " -(" + originalSwitchStatus + " to " + sValue + ")";
                     }
                 }
@@ -641,6 +645,7 @@ namespace TalneRo.InsideModule.Calibration
                     {
                         dgvCalibrationData.Rows[4].Cells[calibrationCycleIndex + 1].Value = referenceValue;
                         calibrationData._SwitchSetPointDataCollection[calibrationPointIndex][calibrationCycleIndex].SetValue = referenceValue;
+                        calibrationData._SwitchSetPointDataCollection[calibrationPointIndex][calibrationCycleIndex].ResetValue = double.NaN;
                         dgvCalibrationData.Rows[4].Cells[0].Value = CultureManager.Resources["Switch_Row_Set"] + "      -(" + originalSwitchStatus + " to " + sValue + ")";
                     }
                 }
@@ -971,7 +976,8 @@ namespace TalneRo.InsideModule.Calibration
                         }
 
                         /// Initial Reference
-                        ioReference = ioCommList[dgvReferences.SelectedRows[0].Index] as ITransmitterReference;
+                        ioReference = dgvReferences.SelectedRows[0].Cells[1].Tag as ITransmitterReference;
+                        this.referenceRange = (PressureRange)dgvReferences.SelectedRows[0].Cells[3].Value;
                         if (!ioReference.SetMeasureType(MeasureType.S, MeasureTypeUnit.None))
                         {
                             MessageBox.Show(CultureManager.Resources["Calibration_SetMeasureTypeErrorPrompt"], CultureManager.Resources["Infomation"], MessageBoxButtons.OK, MessageBoxIcon.Information);
