@@ -298,6 +298,7 @@ namespace TalneRo.InsideModule.Calibration {
 								row.Cells.Add(cell);
 								DataGridViewTextBoxCell cell2 = new DataGridViewTextBoxCell();
 								cell2.Value = deviceType;
+								cell2.Tag = comm;
 								row.Cells.Add(cell2);
 								DataGridViewTextBoxCell cell3 = new DataGridViewTextBoxCell();
 								cell3.Value = deviceID;
@@ -370,10 +371,12 @@ namespace TalneRo.InsideModule.Calibration {
 		}
 
 		private void dgvReferences_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e) {
+			if(e.RowIndex < 0)
+				return;
 			EditReference(e.RowIndex);
 		}
 		private void dgvReferences_CellContentClick(object sender, DataGridViewCellEventArgs e) {
-			if(e.ColumnIndex == 4) {
+			if(e.ColumnIndex == 4 && e.RowIndex >= 0) {
 				EditReference(e.RowIndex);
 			}
 		}
@@ -1043,9 +1046,10 @@ namespace TalneRo.InsideModule.Calibration {
                                 args.Cancel = true;
                             }
                             else {
-                                // The selected row's position is used as an index into ioCommList,
-                                // so the grid rows and that list must line up one to one.
-                                ioReference = ioCommList[dgvReferences.SelectedRows[0].Index] as ITransmitterReference;
+                                // The selected row's device type cell carries the device that
+                                // the row was built from.
+                                ioReference = dgvReferences.SelectedRows[0].Cells[1].Tag as ITransmitterReference;
+                                referenceRange = (PressureRange)dgvReferences.SelectedRows[0].Cells[3].Value;
                                 // An output type of N cannot be measured. The step stays where it
                                 // is without showing a message.
                                 if(model.XmitOutputUnit.MeasureType == MeasureType.None || model.XmitOutputUnit.Value == MeasureTypeUnit.None)
