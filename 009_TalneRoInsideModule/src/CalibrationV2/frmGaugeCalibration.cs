@@ -34,11 +34,11 @@ namespace TalneRo.InsideModule.CalibrationV2
 
         /// <summary>
         /// These two flags are the only handshake with the reference thread. The UI clears the
-        /// running flag, and the thread sets the stopped flag when its loop ends. They are plain
-        /// bools, not volatile and not locked.
+        /// running flag, and the thread sets the stopped flag when its loop ends. They are
+        /// volatile bools, not locked.
         /// </summary>
-        bool _ReferenceThreadRunningFlag = false;
-        bool _ReferenceThreadStoppedFlag = true;
+        volatile bool _ReferenceThreadRunningFlag = false;
+        volatile bool _ReferenceThreadStoppedFlag = true;
         /// <summary>
         /// This thread polls the reference instrument every 150 ms. It pushes each reading into
         /// txtReference through Invoke, so it must be stopped before the form closes or the
@@ -176,10 +176,10 @@ namespace TalneRo.InsideModule.CalibrationV2
         /// </summary>
         private void RunReferenceThread()
         {
+            _ReferenceThreadRunningFlag = true;
+            _ReferenceThreadStoppedFlag = false;
             referenceThread = new Thread(() =>
             {
-                _ReferenceThreadRunningFlag = true;
-                _ReferenceThreadStoppedFlag = false;
 
                 while (true)
                 {
