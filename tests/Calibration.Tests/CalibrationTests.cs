@@ -237,6 +237,44 @@ namespace Calibration.Tests
         }
 
         [Fact]
+        public void SwitchMeasuresACycleSteppedBackToAgain()
+        {
+            NewCalibrationTask task = NewTask(AssetType.Switch);
+            task.Asset.Model.AsFoundProfile.UpCycles = 2;
+            NewPressureSwitchCalibrationData data = (NewPressureSwitchCalibrationData)task.AsFoundData;
+            data.InitializeSetPoints(task.Asset.Model.AsFoundProfile.GetSwitchSetPoint(false));
+            using (SimLink link = new SimLink("273"))
+            {
+                DigitalPressureCalibrator reference = new DigitalPressureCalibrator();
+                reference.SetMachinePort(link.Path_);
+                reference.SetMachineAddress(255);
+                Assert.True(reference.Open());
+                CloseMessageBoxes(() =>
+                {
+                    using (frmSwitchCalibration form = new frmSwitchCalibration(task, new Reference { SerialNumber = "R1" }, reference, reference.ReadRange()))
+                    {
+                        form.Show();
+                        TextBox contact = Get<TextBox>(form, "txtSwitch");
+                        Action<double, string> pressure = (kPa, state) =>
+                        {
+                            lock (DeviceSim.Instrument.Line) DeviceSim.Instrument.Line[0] = kPa;
+                            WaitFor(() => !Get<bool>(form, "statusRecord") && contact.Text == state);
+                        };
+                        pressure(0, "0");
+                        pressure(470, "1");
+                        pressure(440, "0");
+                        Assert.Equal(1, Get<int>(form, "calibrationCycleIndex"));
+                        Call(form, "btnPreviousCycle_Click", null, EventArgs.Empty);
+                        pressure(480, "1");
+                        Assert.Equal(0, Get<int>(form, "calibrationCycleIndex"));   // the first cycle waits for its new Reset
+                        pressure(430, "0");
+                    }
+                });
+            }
+            Assert.Equal(new[] { 480d, 430d }, new[] { data.TestData[0][0].SetValue, data.TestData[0][0].ResetValue });
+        }
+
+        [Fact]
         public void BatchCertificateNumbersFollowTheCounterAndAssetType()
         {
             SystemSetDAO.Instance["Cert-Prefix"] = "C";

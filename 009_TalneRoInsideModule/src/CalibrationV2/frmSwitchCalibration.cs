@@ -339,6 +339,7 @@ namespace TalneRo.InsideModule.CalibrationV2
                     {
                         dgvCalibrationData.Rows[5].Cells[calibrationCycleIndex + 1].Value = referenceValue + " " + calibrationData.Asset.Model.PressureUnit.FullName;
                         calibrationData.TestData[calibrationPointIndex][calibrationCycleIndex].ResetValue = referenceValue;
+                        calibrationData.TestData[calibrationPointIndex][calibrationCycleIndex].SetValue = double.NaN;
                         dgvCalibrationData.Rows[5].Cells[0].Value = CultureManager.Resources["Switch_Row_Reset"] + "  (" + originalSwitchStatus + " to " + sValue + ")";
                     }
                 }
@@ -354,6 +355,7 @@ namespace TalneRo.InsideModule.CalibrationV2
                     {
                         dgvCalibrationData.Rows[4].Cells[calibrationCycleIndex + 1].Value = referenceValue + " " + calibrationData.Asset.Model.PressureUnit.FullName;
                         calibrationData.TestData[calibrationPointIndex][calibrationCycleIndex].SetValue = referenceValue;
+                        calibrationData.TestData[calibrationPointIndex][calibrationCycleIndex].ResetValue = double.NaN;
                         dgvCalibrationData.Rows[4].Cells[0].Value = CultureManager.Resources["Switch_Row_Set"] + "       (" + originalSwitchStatus + " to " + sValue + ")";
 
                     }
@@ -458,8 +460,8 @@ namespace TalneRo.InsideModule.CalibrationV2
             dgvCalibrationData.Rows[5].Cells[0].Value = CultureManager.Resources["Switch_Row_Reset"];
             calibrationPointIndex++;
             SetDataGridViewColunm();
-            // A point whose cycles are all already valid is only displayed. NextCycle is not
-            // started, and the cycle and point buttons stay as they were.
+            // A point whose cycles are all already valid starts at its first cycle, with Next
+            // Point or the wizard's Next enabled straight away.
             bool b = VerifyCurrentSetPointData();
             if (b == false)
             {
@@ -469,6 +471,19 @@ namespace TalneRo.InsideModule.CalibrationV2
                 wizardControl1.NextButtonEnabled = false;
                 wizardControl1.CancelButtonEnabled = true;
                 NextCycle();
+            }
+            else
+            {
+                NextCycle();
+                if (calibrationPointIndex + 1 < calibrationData.TestData.Count)
+                {
+                    SetGlassButtonEnable(btnNextPoint, true);
+                }
+                else
+                {
+                    wizardControl1.CancelButtonEnabled = false;
+                    wizardControl1.NextButtonEnabled = true;
+                }
             }
             lblPointInfo.Text = CultureManager.Resources["Calibration_PointInfo"] + " " + (calibrationPointIndex + 1) + "/" + calibrationData.TestData.Count;
         }
