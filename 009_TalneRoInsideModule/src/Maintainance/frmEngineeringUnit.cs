@@ -117,13 +117,19 @@ namespace TalneRo.InsideModule.Maintainance
 
         private void frmPressureUnit_Load(object sender, EventArgs e)
         {
-            InitData();
+            try
+            {
+                InitData();
+            }
+            finally
+            {
+                loadFlag = true;
+            }
         }
 
         private void frmPressureUnit_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Closing is blocked until InitData has finished, so a failed load leaves the form
-            // unclosable.
+            // Closing is blocked until the load attempt has finished, whether or not it succeeded.
             if (!loadFlag) e.Cancel = true;
         }
 
