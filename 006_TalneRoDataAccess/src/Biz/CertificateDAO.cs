@@ -147,10 +147,10 @@ namespace TalneRo.DataAccess.Biz
               if (data == null||data.Count==0) return null;
               MemoryStream stream = new MemoryStream(data[0].CertData);
              CertificateData cert= SerializerFactory.BinaryDeserialize(typeof(CertificateData), stream) as CertificateData;
-              // Both data sets are run through DataMapping after deserialization, before the
+              // Each data set present is run through DataMapping after deserialization, before the
               // certificate is returned.
-              cert.AsFoundData.DataMapping();
-              cert.AsLeftData.DataMapping();
+              if (cert.AsFoundData != null) cert.AsFoundData.DataMapping();
+              if (cert.AsLeftData != null) cert.AsLeftData.DataMapping();
               return cert;
           }
           public bool Delete(List<string> idList)

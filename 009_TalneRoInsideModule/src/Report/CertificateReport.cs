@@ -320,7 +320,7 @@ namespace TalneRo.InsideModule.Report
                 data.Add("AsLeft_ExerciseTimes", new NPOIValue(string.Format(cert.AsLeftData.myExerciseCount + " " + CultureManager.Resources["Times"])));
                 // The total is the sum of both exercise counts. For example, 3 as-found plus 2
                 // as-left gives "5 Times".
-                int exerciseCouneTotal = cert.AsFoundData.myExerciseCount + cert.AsLeftData.myExerciseCount;
+                int exerciseCouneTotal = (cert.AsFoundData != null ? cert.AsFoundData.myExerciseCount : 0) + cert.AsLeftData.myExerciseCount;
                 data.Add("AsTotal_ExerciseTimes", new NPOIValue(string.Format(exerciseCouneTotal + " " + CultureManager.Resources["Times"])));
                 ShowCalibrationData(data, cert.AsLeftData, true);
             }
@@ -383,7 +383,7 @@ namespace TalneRo.InsideModule.Report
             string[] sheets = new string[] { "AsFound", "AsLeft" };
             string[] sheetPrefixs = new string[] { "AF", "AL" };
             int[] cycleCounts = new int[] { afCount, alCount };
-            Profile[] profiles = new Profile[] { cert.AsFoundData.CalProfile, cert.AsLeftData.CalProfile };
+            Profile[] profiles = new Profile[] { cert.AsFoundData != null ? cert.AsFoundData.CalProfile : null, cert.AsLeftData != null ? cert.AsLeftData.CalProfile : null };
             NPOIExcelReport excelreport = new NPOIExcelReport();
             excelreport.InitializeWorkbook(templateFile);
             // The "Cert" sheet is filled before the cycle and SV label keys are added. The
