@@ -66,7 +66,7 @@ namespace TalneRo.InsideModule
             if (hpc != null)
                 hpc.Close();
             hpc = null;
-            foreach (Selbera.IO.USB.DeviceProperties device in HPCBase.GetAllOnlineUSBDevices())
+            foreach (Selbera.IO.USB.DeviceProperties device in HPCBase.GetAllOnlineUSBDevices() ?? new List<Selbera.IO.USB.DeviceProperties>())
             {
                 HPC candidate = new HPC((ushort)device.VID, (ushort)device.PID, device.DeviceLocation);
                 if (candidate.Open())

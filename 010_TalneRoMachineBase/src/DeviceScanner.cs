@@ -102,7 +102,7 @@ namespace TalneRo.Machine.Base
             {
                 ShowDriveForm();
             }
-            foreach (Selbera.IO.USB.DeviceProperties deviceProperty in deviceProperties)
+            foreach (Selbera.IO.USB.DeviceProperties deviceProperty in deviceProperties ?? new List<Selbera.IO.USB.DeviceProperties>())
             {
                 //获取类型
                 Selbera.Comm.Devices.HPC device = new HPC((ushort)deviceProperty.VID, (ushort)deviceProperty.PID, deviceProperty.DeviceLocation);
@@ -186,7 +186,7 @@ namespace TalneRo.Machine.Base
             {
                 ShowDriveForm();
             }
-            foreach (Selbera.IO.USB.DeviceProperties deviceProperty in deviceProperties)
+            foreach (Selbera.IO.USB.DeviceProperties deviceProperty in deviceProperties ?? new List<Selbera.IO.USB.DeviceProperties>())
             {
                 //获取类型
                 Selbera.Comm.Devices.HPC device = new HPC((ushort)deviceProperty.VID, (ushort)deviceProperty.PID, deviceProperty.DeviceLocation);
