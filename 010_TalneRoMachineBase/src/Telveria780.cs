@@ -626,9 +626,9 @@ namespace TalneRo.Machine.Base
             double p = double.NaN;
             if (!DataConverter.ICStringToDouble(resultPs[0], out p))
                 return false;
-            // This is an exact double comparison with no tolerance, so any rounding in the device
-            // echo makes the call return false.
-            if (p != pressure.P)
+            // The echoed set point may differ by an absolute 1e-6 plus a relative 1e-4, so
+            // rounding in the device echo is tolerated.
+            if (Math.Abs(pressure.P - p) > 0.000001 + Math.Abs(pressure.P * 0.0001))
                 return false;
 
             return true;
@@ -685,7 +685,7 @@ namespace TalneRo.Machine.Base
             else
                 return false;
 
-            CmdInfo cmdInfo = new CmdInfo(Address, string.Format("DIAGnostic:UNIT:PRESsure {0};:SOURce:PRESsure:SLEW {1};:SOURce:PRESsure:SLEW?;:SOURce:PRESsure:SLEW:TYPE Custom;:SOURce:PRESsure:SLEW:TYPE?", unit.ToUpper(), slewrate.ToString()), 400, 3, "");
+            CmdInfo cmdInfo = new CmdInfo(Address, string.Format("DIAGnostic:UNIT:PRESsure {0};:SOURce:PRESsure:SLEW {1};:SOURce:PRESsure:SLEW?;:SOURce:PRESsure:SLEW:TYPE Custom;:SOURce:PRESsure:SLEW:TYPE?", unit.ToUpper(), DataConverter.DoubleToICString(slewrate)), 400, 3, "");
 
             string result = this.SendCMD(cmdInfo);
             result = result.Replace("\0", "").Replace("\n", "").Replace("\r", "");
@@ -759,7 +759,7 @@ namespace TalneRo.Machine.Base
             else
                 return false;
 
-            CmdInfo cmdInfo = new CmdInfo(Address, string.Format("SENSe:PRESsure:MODE {0};:OUTPut:PRESsure:MODE?", setValue), 400, 2, "");
+            CmdInfo cmdInfo = new CmdInfo(Address, string.Format("SENSe:PRESsure:MODE {0};:SENSe:PRESsure:MODE?", setValue), 400, 2, "");
 
             string result = this.SendCMD(cmdInfo);
             result = result.Replace("\0", "").Replace("\n", "").Replace("\r", "");
@@ -768,7 +768,8 @@ namespace TalneRo.Machine.Base
             // absolute changes the limits the device reports.
             _RatedRanges = new PressureRange[] { PressureRange.Empty };
             _SetPointRange = PressureRange.Empty;
-            return true;
+            string readBack = result.ToUpper();
+            return readBack.Length >= 3 && setValue.StartsWith(readBack);
         }
 
         /// <summary>
