@@ -78,7 +78,7 @@ namespace Selbera.Comm.Data.HPC
             }
             str = UnitIDConverter.UnitStringDictionary[this._atmos.Unit];
             // Gives value,unit,year,month,day. Month and day are not zero padded.
-            return $"{this._atmos.Value},{str},{this._calDate.Year},{this._calDate.Month},{this._calDate.Day}";
+            return FormattableString.Invariant($"{this._atmos.Value},{str},{this._calDate.Year},{this._calDate.Month},{this._calDate.Day}");
         }
 
         public bool Equals(BarometerCalData obj)
@@ -98,7 +98,7 @@ namespace Selbera.Comm.Data.HPC
         }
 
         public override int GetHashCode() => 
-            base.GetHashCode();
+            this._calDate.Date.GetHashCode();
 
         /// <summary>
         /// Both operands must be non-null. An empty record is never equal to anything, even itself.
