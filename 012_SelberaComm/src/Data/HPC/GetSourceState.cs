@@ -33,7 +33,7 @@ namespace Selbera.Comm.Data.HPC
             // At least six fields are needed. With fewer, the six rail properties stay unchanged.
             if (collection.Count<string>() > 5)
             {
-                for (int i = 0; i < collection.Count<string>(); i++)
+                for (int i = 0; i < list.Count; i++)
                 {
                     if (int.TryParse(collection[i], out result))
                     {
