@@ -2,6 +2,7 @@ namespace Selbera.Comm.Data.HPC
 {
     using System;
     using System.Collections.Generic;
+    using System.Globalization;
 
     /// <summary>
     /// A struct that holds List references, so copies share the same lists.
@@ -96,7 +97,7 @@ namespace Selbera.Comm.Data.HPC
             }
             // DataType is not written. Item appears by its enum name, and the date is unpadded
             // year, month, day.
-            return $"{this._item},{this._calPoints[0]},{this._calPoints[1]},{this._calPoints[2]},{this._actuals[0]},{this._actuals[1]},{this._actuals[2]},{this._calDate.Year},{this._calDate.Month},{this._calDate.Day}";
+            return string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5},{6},{7},{8},{9}", this._item, this._calPoints[0], this._calPoints[1], this._calPoints[2], this._actuals[0], this._actuals[1], this._actuals[2], this._calDate.Year, this._calDate.Month, this._calDate.Day);
         }
 
         public bool Equals(MultimeterCalData obj)
@@ -116,7 +117,7 @@ namespace Selbera.Comm.Data.HPC
         }
 
         public override int GetHashCode() => 
-            base.GetHashCode();
+            (this._item.GetHashCode() * 397) ^ this._calPointCount ^ this._calDate.Date.GetHashCode();
 
         /// <summary>
         /// An empty value is never equal to anything. DataType is not compared, and CalDate is
