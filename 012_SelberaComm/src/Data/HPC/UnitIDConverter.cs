@@ -13,17 +13,21 @@ namespace Selbera.Comm.Data.HPC
     {
         private static Dictionary<Unit, string> _UnitStringDictionary;
         private static Dictionary<Unit, int> _UnitCodeDictionary;
+        private static volatile bool _UnitStringReady;
+        private static volatile bool _UnitCodeReady;
         private static object _lock = new object();
 
         public static Dictionary<Unit, string> UnitStringDictionary
         {
             get
             {
-                if (_UnitStringDictionary == null)
+                if (!_UnitStringReady)
                 {
                     try
                     {
                         Monitor.Enter(_lock);
+                        if (_UnitStringReady)
+                            return _UnitStringDictionary;
                         // Each unit may be added only once; Dictionary.Add throws
                         // ArgumentException on a repeated key.
                         _UnitStringDictionary = new Dictionary<Unit, string>();
@@ -61,6 +65,7 @@ namespace Selbera.Comm.Data.HPC
                         _UnitStringDictionary.Add(PressureUnit.atm, "atm");
                         _UnitStringDictionary.Add(PressureUnit.lb_ft2, "lb//ft2");
                         _UnitStringDictionary.Add(PressureUnit.tsi, "tsi");
+                        _UnitStringReady = true;
 
                     }
                     finally
@@ -91,12 +96,14 @@ namespace Selbera.Comm.Data.HPC
         {
             get
             {
-                if (_UnitCodeDictionary == null)
+                if (!_UnitCodeReady)
                 {
                     try
                     {
                         Monitor.Enter(_lock);
                  
+                        if (_UnitCodeReady)
+                            return _UnitCodeDictionary;
                         _UnitCodeDictionary = new Dictionary<Unit, int>();
                         // Codes run 0 to 12 and 101 to 113. The values 11 and 104 do not appear.
                         _UnitCodeDictionary.Add(PressureUnit.Pa, 0);
@@ -129,6 +136,7 @@ namespace Selbera.Comm.Data.HPC
                         _UnitCodeDictionary.Add(PressureUnit.atm, 111);
                         _UnitCodeDictionary.Add(PressureUnit.lb_ft2, 112);
                         _UnitCodeDictionary.Add(PressureUnit.tsi, 113);
+                        _UnitCodeReady = true;
 
                     }
                     finally
