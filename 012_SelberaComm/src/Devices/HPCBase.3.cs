@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Globalization;
 using System.IO.Ports;
 using Selbera.Comm.Core;
 using System.Diagnostics;
@@ -879,7 +880,8 @@ namespace Selbera.Comm.Devices
             // This sends the lower bound first, then the upper bound. For example, 10 and 90
             // produce "SWITch:PARameter 10,90".
             string cmd = string.Format(
-                  "{0}{1},{2}"
+                  CultureInfo.InvariantCulture
+                , "{0}{1},{2}"
                 , "SWITch:PARameter ", pressureRangeDown, pressureRangeUp
             );
             return OnExecuteCheckError(cmd);
@@ -1632,7 +1634,8 @@ namespace Selbera.Comm.Devices
             // The value is sent exactly as given, without converting units, so callers convert to
             // mA first. The mode is sent as its integer value.
             string cmd = string.Format(
-                  "OUTPut:CURRent:SOURce {0},{1}"
+                  CultureInfo.InvariantCulture
+                , "OUTPut:CURRent:SOURce {0},{1}"
                 , value.Value, (int)sourceMode
             );
             return OnExecuteCheckError(cmd);
@@ -1743,8 +1746,8 @@ namespace Selbera.Comm.Devices
                 "CALibration:ElECtricity:DATA {0},{1},{2},{3},\"{4}\",\"{5}\",{6},{7},{8}"
                 , Convert.ToInt32(dataType), Convert.ToInt32(calItem), unit.Value
                 , calPointsList.Count
-                , string.Join(",", (from i in calPointsList select i.ToString()).ToArray())
-                , string.Join(",", (from i in actuallyPointsList select i.ToString()).ToArray())
+                , string.Join(",", (from i in calPointsList select i.ToString(CultureInfo.InvariantCulture)).ToArray())
+                , string.Join(",", (from i in actuallyPointsList select i.ToString(CultureInfo.InvariantCulture)).ToArray())
                 , SysDateTime.Now.Year, SysDateTime.Now.Month, SysDateTime.Now.Day
             );
             return OnExecuteCheckError(cmd);
