@@ -128,6 +128,11 @@ namespace TalneRo.InsideModule
                 text += "\n" + channel.ChannelName + ": " + channel.Lrv + " ~ " + channel.Urv + " " + (channel.ChannelUnit != null ? channel.ChannelUnit.Name : "");
             lblInfo.Text = text;
             float[] samples = hpc.GetDataLoggerDatas(id, record.DataLength);
+            if (samples == null)
+            {
+                MessageBox.Show(CultureManager.Resources["DLToolkit_ReadFailed"], CultureManager.Resources["Error"], MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             lvSamples.BeginUpdate();
             for (int i = 0; i < samples.Length; i++)
                 lvSamples.Items.Add(new ListViewItem(new string[] { (i + 1).ToString(), samples[i].ToString() }));

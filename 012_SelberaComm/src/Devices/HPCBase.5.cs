@@ -1107,9 +1107,11 @@ namespace Selbera.Comm.Devices
                 // Start advances by 700 per chunk and is sent as a byte offset into the record
                 // file.
                 string request = "DATALOGGER:DATA? " + guid.ToString() + "," + start + ",700";
-                // The Result is used without checking IsCorrect, so this method returns a plain
-                // array instead of an iResponse.
-                float[] result = OnExecute<float[]>(handler, request).Result;
+                // A chunk that fails or comes back empty makes this method return null instead of
+                // a partial array.
+                var response = OnExecute<float[]>(handler, request);
+                if (!response.IsCorrect || response.Result == null) return null;
+                float[] result = response.Result;
                 // Each 700-byte chunk decodes to 175 floats, so chunk i lands at float offset i *
                 // 175. With two chunks the offsets are 0 and 175.
                 Array.Copy(result, 0, whole_data, i * 175, result.Length);
@@ -1120,7 +1122,9 @@ namespace Selbera.Comm.Devices
             if(serial > 0)
             {
                 string request = "DATALOGGER:DATA? " + guid.ToString() + "," + start + "," + serial;
-                float[] result = OnExecute<float[]>(handler, request).Result;
+                var response = OnExecute<float[]>(handler, request);
+                if (!response.IsCorrect || response.Result == null) return null;
+                float[] result = response.Result;
                 // The remainder lands right after the full chunks. In the 1500 example that is
                 // float offset 350, filling slots 350 to 374.
                 Array.Copy(result, 0, whole_data, timesRequire * 175, result.Length);
