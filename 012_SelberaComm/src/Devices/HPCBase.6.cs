@@ -478,6 +478,7 @@ namespace Selbera.Comm.Devices
             {
                 iResult result = base.Execute(new iSCPICommand(this.CmdPostfixs, base.CommInstance.Settings.Encoding, cmd));
                 iResults.Add(result);
+                err = new iErrorCode();
                 // NUL, CR and LF are removed before the reply is split on ';'. The first field is
                 // expected to be numeric.
                 results = result.GetResultString().Replace("\0", "").Replace("\r", "").Replace("\n", "").Split(new char[] { ';' });
@@ -533,16 +534,18 @@ namespace Selbera.Comm.Devices
                     if (remainLen < 0)
                         remainLen = 0;
 
-                    // The whole 2048-byte buffer is encoded, not just readLen bytes. The CRC below
-                    // is taken over the same buffer, so the two always agree.
-                    string base64String = Convert.ToBase64String(sendData);
+                    // Only the readLen bytes read into the buffer are encoded. The CRC below
+                    // is taken over the same bytes, so the two always agree.
+                    byte[] block = new byte[readLen];
+                    Array.Copy(sendData, block, readLen);
+                    string base64String = Convert.ToBase64String(block);
 
                     //crc校验
                     CRCEntity crc = new CRCEntity(CRCCoding.CRC_CCITT);
 
                     // A CRC-CCITT over the bytes is sent after the base64 text so the device can
                     // check each block.
-                    ushort crcVal = crc.SumCcitt(sendData);
+                    ushort crcVal = crc.SumCcitt(block);
 
                     string cmd = "MMEMory:FILE:ECHO \"" + fileSavePath + "\"," + base64String + "," + crcVal.ToString();
                     // The first block gets a 1500 ms policy and every later block gets 1000 ms.
