@@ -204,8 +204,8 @@ namespace Selbera.Comm.Devices
         }
 
         // The module object is built once, and its class is chosen from EPMType_A at that moment.
-        // If detection fails on first access, a plain ConSTBaseDevice is cached and kept even
-        // after the type becomes known later.
+        // If detection fails, a plain ConSTBaseDevice is returned without being cached, so a later
+        // access detects the type again.
         public ConSTBaseDevice FW_EPM_A
         {
             get
@@ -226,7 +226,12 @@ namespace Selbera.Comm.Devices
                             else if (this.EPMType_A == PressureModuleType.DPS100)
                                 _EPM_A = new DPS100(this.CommInstance);
                             else
-                                _EPM_A = new ConSTBaseDevice(this.CommInstance);
+                            {
+                                ConSTBaseDevice device = new ConSTBaseDevice(this.CommInstance);
+                                device.Prefix = "DIAGnostic:FW:PRESsure:MODule ";
+                                device.Address = 0x82;//130
+                                return device;
+                            }
 
                             // All external module commands share this prefix. Which module is
                             // targeted is set only by Address, 0x82 for A and 0x83 for B, so
@@ -274,7 +279,7 @@ namespace Selbera.Comm.Devices
         }
 
         // This mirrors FW_EPM_A and is fixed to address 0x83. The chosen class depends on
-        // EPMType_B at first access and is never rebuilt.
+        // EPMType_B and is never rebuilt once a known type is cached.
         public ConSTBaseDevice FW_EPM_B
         {
             get
@@ -292,7 +297,12 @@ namespace Selbera.Comm.Devices
                             else if (this.EPMType_B == PressureModuleType.DPS100)
                                 _EPM_B = new DPS100(this.CommInstance);
                             else
-                                _EPM_B = new ConSTBaseDevice(this.CommInstance);
+                            {
+                                ConSTBaseDevice device = new ConSTBaseDevice(this.CommInstance);
+                                device.Prefix = "DIAGnostic:FW:PRESsure:MODule ";
+                                device.Address = 0x83;//131
+                                return device;
+                            }
 
                             _EPM_B.Prefix = "DIAGnostic:FW:PRESsure:MODule ";
                             _EPM_B.Address = 0x83;//131
