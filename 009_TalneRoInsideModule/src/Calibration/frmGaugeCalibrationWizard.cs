@@ -57,8 +57,8 @@ namespace TalneRo.InsideModule.Calibration
 
         #region Private
         private bool isDectectingReference = false;
-        private bool _ReferenceThreadRunningFlag = false;//reference thread switch
-        private bool _ReferenceThreadStoppedFlag = true;//reference thread running state
+        private volatile bool _ReferenceThreadRunningFlag = false;//reference thread switch
+        private volatile bool _ReferenceThreadStoppedFlag = true;//reference thread running state
         private bool _IsAsFoundCal = true;
         private CalibrationTask task = null;
         private GaugeCalibrationData calibrationData = null;
@@ -496,10 +496,10 @@ namespace TalneRo.InsideModule.Calibration
         {
             // Polls the reference every 150 ms until _ReferenceThreadRunningFlag is cleared. It
             // then sets the stopped flag that StopReferenceThread waits on.
+            _ReferenceThreadRunningFlag = true;
+            _ReferenceThreadStoppedFlag = false;
             referenceThread = new Thread(new ThreadStart(delegate
             {
-                _ReferenceThreadRunningFlag = true;
-                _ReferenceThreadStoppedFlag = false;
                 while (true)
                 {
                     if (!_ReferenceThreadRunningFlag)

@@ -34,8 +34,8 @@ namespace TalneRo.InsideModule.Calibration
 
         private bool isDectectingReference = false;
 
-        private bool _ReferenceThreadRunningFlag = false;
-        private bool _ReferenceThreadStoppedFlag = true;
+        private volatile bool _ReferenceThreadRunningFlag = false;
+        private volatile bool _ReferenceThreadStoppedFlag = true;
         private bool _IsAsFoundCal = true;
         public bool IsAsFoundCal
         {
@@ -481,10 +481,10 @@ namespace TalneRo.InsideModule.Calibration
         }
         private void RunReferenceThread()
         {
+            _ReferenceThreadRunningFlag = true;
+            _ReferenceThreadStoppedFlag = false;
             referenceThread = new Thread(delegate()
             {
-                _ReferenceThreadRunningFlag = true;
-                _ReferenceThreadStoppedFlag = false;
                 while (true)
                 {
                     // The loop ends only through this flag. StopReferenceThread clears it and then

@@ -19,8 +19,8 @@ using WizardBase;
 namespace TalneRo.InsideModule.Calibration {
     public partial class frmTransmitterCalibrationWizard : Form {
 		private bool isDectectingReference = false;
-		private bool _ReferenceThreadRunningFlag = false;
-		private bool _ReferenceThreadStoppedFlag = true;
+		private volatile bool _ReferenceThreadRunningFlag = false;
+		private volatile bool _ReferenceThreadStoppedFlag = true;
 
         private bool _IsAsFoundCal = true;
 
@@ -430,10 +430,10 @@ namespace TalneRo.InsideModule.Calibration {
 		private void RunReferenceThread() {
 			// This thread polls the reference about every 200 ms until _ReferenceThreadRunningFlag
 			// is cleared. Every UI update goes through Invoke.
+			_ReferenceThreadRunningFlag = true;
+			_ReferenceThreadStoppedFlag = false;
 			referenceThread = new Thread(new ThreadStart(() => {
 				System.Threading.ThreadStart clearAction = null;
-				_ReferenceThreadRunningFlag = true;
-				_ReferenceThreadStoppedFlag = false;
 				while(true) {
 					System.Threading.ThreadStart action = null;
 

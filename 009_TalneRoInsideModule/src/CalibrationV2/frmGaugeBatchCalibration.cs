@@ -25,8 +25,8 @@ namespace TalneRo.InsideModule.CalibrationV2
         private List<NewCalibrationTask> _TaskList;
         private List<NewGaugeCalibrationData> calibrationDataList;
 
-        private bool _ReferenceThreadRunningFlag = false;
-        private bool _ReferenceThreadStoppedFlag = true;
+        private volatile bool _ReferenceThreadRunningFlag = false;
+        private volatile bool _ReferenceThreadStoppedFlag = true;
         private int calibrationCycleIndex = -1;
         private int calibrationPointIndex = -1;
 
@@ -230,13 +230,12 @@ namespace TalneRo.InsideModule.CalibrationV2
         /// </summary>
         private void RunReferenceThread()
         {
+            _ReferenceThreadRunningFlag = true;
+            _ReferenceThreadStoppedFlag = false;
             referenceThread = new Thread(new ThreadStart(
                 () =>
                 {
-                    // The flags are set inside the thread. StopReferenceThread waits on the
-                    // stopped flag until this loop exits.
-                    _ReferenceThreadRunningFlag = true;
-                    _ReferenceThreadStoppedFlag = false;
+                    // StopReferenceThread waits on the stopped flag until this loop exits.
                     while (true)
                     {
                         if (!_ReferenceThreadRunningFlag)

@@ -19,8 +19,8 @@ namespace TalneRo.InsideModule.CalibrationV2
     public partial class frmSwitchCalibration : Form
     {
         private PressureRange referenceRange;
-        private bool _ReferenceThreadRunningFlag = false;
-        private bool _ReferenceThreadStoppedFlag = true;
+        private volatile bool _ReferenceThreadRunningFlag = false;
+        private volatile bool _ReferenceThreadStoppedFlag = true;
         private NewPressureSwitchCalibrationData calibrationData;
         private int calibrationCycleIndex = -1;
         private int calibrationPointIndex = -1;
@@ -159,10 +159,10 @@ namespace TalneRo.InsideModule.CalibrationV2
             // thread. The loop exits only when _ReferenceThreadRunningFlag is cleared, and
             // _ReferenceThreadStoppedFlag is raised afterwards so StopReferenceThread knows it has
             // finished.
+            _ReferenceThreadRunningFlag = true;
+            _ReferenceThreadStoppedFlag = false;
             referenceThread = new Thread(new ThreadStart(() =>
             {
-                _ReferenceThreadRunningFlag = true;
-                _ReferenceThreadStoppedFlag = false;
                 while (true)
                 {
                     if (_ReferenceThreadRunningFlag == false)
