@@ -1163,7 +1163,7 @@ namespace TalneRo.InsideModule
         {
             // Default-mode points are generated, so only custom points can be edited by
             // double-click.
-            if (rbtnCustomMode.Checked)
+            if (rbtnCustomMode.Checked && e.RowIndex >= 0)
             {
                 btnEdit_Click(null, null);
             }
