@@ -14,8 +14,8 @@ namespace Assets.Tests
         private static string Template(string name)
         {
             DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!Directory.Exists(Path.Combine(dir.FullName, "002_TalneRo"))) dir = dir.Parent;
-            return Path.Combine(dir.FullName, "002_TalneRo", "Install", "Templates", "en-US", name);
+            while (!Directory.Exists(Path.Combine(dir.FullName, "TalneRo"))) dir = dir.Parent;
+            return Path.Combine(dir.FullName, "TalneRo", "Install", "Templates", "en-US", name);
         }
 
         private static ISheet ReadBack(string file)

@@ -312,8 +312,8 @@ namespace Calibration.Tests
             CertificateData cert = new CertificateData { CertID = TalneRoGuid.NewGuid(), CertNo = "T-1", Asset = task.Asset, AsFoundData = data, AsLeftData = data,
                 References = new List<Reference>(), CalibrationDate = DateTime.Today, ExpireDate = DateTime.Today.AddYears(1), CreateDate = DateTime.Today, Operator = "tester" };
             DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!Directory.Exists(Path.Combine(dir.FullName, "002_TalneRo"))) dir = dir.Parent;
-            string template = Path.Combine(dir.FullName, "002_TalneRo", "Install", "Templates", "en-US", "GaugeTemplate.xls");
+            while (!Directory.Exists(Path.Combine(dir.FullName, "TalneRo"))) dir = dir.Parent;
+            string template = Path.Combine(dir.FullName, "TalneRo", "Install", "Templates", "en-US", "GaugeTemplate.xls");
             string file = Path.Combine(Path.GetTempPath(), "T-1-" + Guid.NewGuid().ToString("N") + ".xls");
             SystemSetDAO.Instance["AutoOpenDocument"] = "0";
             CloseMessageBoxes(() => typeof(CertificateReport).GetMethod("Export", BindingFlags.NonPublic | BindingFlags.Static)
