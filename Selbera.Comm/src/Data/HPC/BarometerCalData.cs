@@ -83,8 +83,7 @@ namespace Selbera.Comm.Data.HPC
 
         public bool Equals(BarometerCalData obj)
         {
-            BarometerCalData data = obj;
-            return (data == this);
+            return (obj == this);
         }
 
         public override bool Equals(object obj)

@@ -102,8 +102,7 @@ namespace Selbera.Comm.Data.HPC
 
         public bool Equals(MultimeterCalData obj)
         {
-            MultimeterCalData data = obj;
-            return (data == this);
+            return (obj == this);
         }
 
         public override bool Equals(object obj)
@@ -136,12 +135,12 @@ namespace Selbera.Comm.Data.HPC
                 // 10.0 gives a limit of 0.001001, so 10.0009 matches and 10.002 does not. The
                 // limit scales with left, so swapping the operands can change the result.
                 result = ((left.Item == right.Item) && (left.CalPointCount == right.CalPointCount)) && 
-                         (Math.Abs((double) (left.CalPoints[0] - right.CalPoints[0])) < (1E-06 + Math.Abs((double) (left.CalPoints[0] * 0.0001)))) && 
-                         (Math.Abs((double) (left.CalPoints[1] - right.CalPoints[1])) < (1E-06 + Math.Abs((double) (left.CalPoints[1] * 0.0001)))) && 
-                         (Math.Abs((double) (left.CalPoints[2] - right.CalPoints[2])) < (1E-06 + Math.Abs((double) (left.CalPoints[2] * 0.0001)))) && 
-                         (Math.Abs((double) (left.Actuals[0] - right.Actuals[0])) < (1E-06 + Math.Abs((double) (left.Actuals[0] * 0.0001)))) && 
-                         (Math.Abs((double) (left.Actuals[1] - right.Actuals[1])) < (1E-06 + Math.Abs((double) (left.Actuals[1] * 0.0001)))) && 
-                         (Math.Abs((double) (left.Actuals[2] - right.Actuals[2])) < (1E-06 + Math.Abs((double) (left.Actuals[2] * 0.0001)))) && 
+                         (Math.Abs(left.CalPoints[0] - right.CalPoints[0]) < (1E-06 + Math.Abs(left.CalPoints[0] * 0.0001))) && 
+                         (Math.Abs(left.CalPoints[1] - right.CalPoints[1]) < (1E-06 + Math.Abs(left.CalPoints[1] * 0.0001))) && 
+                         (Math.Abs(left.CalPoints[2] - right.CalPoints[2]) < (1E-06 + Math.Abs(left.CalPoints[2] * 0.0001))) && 
+                         (Math.Abs(left.Actuals[0] - right.Actuals[0]) < (1E-06 + Math.Abs(left.Actuals[0] * 0.0001))) && 
+                         (Math.Abs(left.Actuals[1] - right.Actuals[1]) < (1E-06 + Math.Abs(left.Actuals[1] * 0.0001))) && 
+                         (Math.Abs(left.Actuals[2] - right.Actuals[2]) < (1E-06 + Math.Abs(left.Actuals[2] * 0.0001))) && 
                          (left.CalDate.Date == right.CalDate.Date);
             }
             return result;
