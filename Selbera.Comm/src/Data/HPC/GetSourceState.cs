@@ -2,7 +2,6 @@ namespace Selbera.Comm.Data.HPC
 {
     using System;
     using System.Collections.Generic;
-    using System.Linq;
 
     [Serializable]
     public class GetSourceState
@@ -25,13 +24,13 @@ namespace Selbera.Comm.Data.HPC
         public void AnalyseSourceState(string[] value)
         {
             int num = 0;
-            int result = -2147483648;
+            int result = int.MinValue;
             string[] collection = value[0].Split(new char[] { ',' });
             // The list holds copies of the current states. Fields that do not parse therefore keep
             // the previous state.
             List<PowerState> list = new List<PowerState> { this.Power10VResult, this.Power8_8VResult, this.Power8VResult, this.Power5VResult, this.PowerNegative5VResult, this.Power3_3VResult };
             // At least six fields are needed. With fewer, the six rail properties stay unchanged.
-            if (collection.Count<string>() > 5)
+            if (collection.Length > 5)
             {
                 for (int i = 0; i < list.Count; i++)
                 {
@@ -62,14 +61,14 @@ namespace Selbera.Comm.Data.HPC
             // The overall result is Normal only when all six rails are Normal. For example,
             // "0,0,0,0,1,0" sets -5V and SourcePowerResult to Abnormal. A short reply is judged on
             // the previous states.
-            for (int j = 0; j < list.Count<PowerState>(); j++)
+            for (int j = 0; j < list.Count; j++)
             {
                 if (list[j] == PowerState.Normal)
                 {
                     num++;
                 }
             }
-            if (num == list.Count<PowerState>())
+            if (num == list.Count)
             {
                 this.SourcePowerResult = PowerState.Normal;
             }
