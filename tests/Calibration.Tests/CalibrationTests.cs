@@ -198,12 +198,12 @@ namespace Calibration.Tests
             Assert.True(condition());
         }
 
-        [Fact]
-        public void SwitchThroughReferenceSetsHighOnRisingAndLowOnFallingPressure()
+        /// <summary>
+        /// Runs frmSwitchCalibration on the 273 stand-in (its contact closes at 450 kPa). The action's pressure(kPa, state)
+        /// sets the pressure and waits until the form has taken its first reading and shows that contact state.
+        /// </summary>
+        private static void SwitchThroughReference(NewCalibrationTask task, Action<frmSwitchCalibration, Action<double, string>> run)
         {
-            // The 273 stand-in's contact closes at 450 kPa; each point starts from vent, the pressure is raised past it and lowered.
-            NewCalibrationTask task = NewTask(AssetType.Switch, new SwitchCalibrationPoints(5, 0, 1, SwitchPointType.High.ToString()),
-                new SwitchCalibrationPoints(5, 0, 1, SwitchPointType.Low.ToString()));
             using (SimLink link = new SimLink("273"))
             {
                 DigitalPressureCalibrator reference = new DigitalPressureCalibrator();
@@ -216,21 +216,34 @@ namespace Calibration.Tests
                     {
                         form.Show();
                         TextBox contact = Get<TextBox>(form, "txtSwitch");
-                        for (int point = 0; point < 2; point++)
+                        run(form, (kPa, state) =>
                         {
-                            if (point == 1) Call(form, "btnNextPoint_Click", null, EventArgs.Empty);
-                            lock (DeviceSim.Instrument.Line) DeviceSim.Instrument.Line[0] = 0;
-                            WaitFor(() => !Get<bool>(form, "statusRecord") && contact.Text == "0");
-                            lock (DeviceSim.Instrument.Line) DeviceSim.Instrument.Line[0] = 470;
-                            WaitFor(() => contact.Text == "1");
-                            lock (DeviceSim.Instrument.Line) DeviceSim.Instrument.Line[0] = 440;
-                            WaitFor(() => contact.Text == "0");
-                        }
-                        Get<WizardControl>(form, "wizardControl1").Next();
-                        Assert.Equal(DialogResult.OK, form.DialogResult);
+                            lock (DeviceSim.Instrument.Line) DeviceSim.Instrument.Line[0] = kPa;
+                            WaitFor(() => !Get<bool>(form, "statusRecord") && contact.Text == state);
+                        });
                     }
                 });
             }
+        }
+
+        [Fact]
+        public void SwitchThroughReferenceSetsHighOnRisingAndLowOnFallingPressure()
+        {
+            // Each point starts from vent, the pressure is raised past the contact and lowered.
+            NewCalibrationTask task = NewTask(AssetType.Switch, new SwitchCalibrationPoints(5, 0, 1, SwitchPointType.High.ToString()),
+                new SwitchCalibrationPoints(5, 0, 1, SwitchPointType.Low.ToString()));
+            SwitchThroughReference(task, (form, pressure) =>
+            {
+                for (int point = 0; point < 2; point++)
+                {
+                    if (point == 1) Call(form, "btnNextPoint_Click", null, EventArgs.Empty);
+                    pressure(0, "0");
+                    pressure(470, "1");
+                    pressure(440, "0");
+                }
+                Get<WizardControl>(form, "wizardControl1").Next();
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            });
             List<List<NewPressureSwitchSetPointData>> points = ((NewPressureSwitchCalibrationData)task.AsFoundData).TestData;
             Assert.Equal(new[] { 470d, 440d }, new[] { points[0][0].SetValue, points[0][0].ResetValue });
             Assert.Equal(new[] { 440d, 470d }, new[] { points[1][0].SetValue, points[1][0].ResetValue });
@@ -243,34 +256,17 @@ namespace Calibration.Tests
             task.Asset.Model.AsFoundProfile.UpCycles = 2;
             NewPressureSwitchCalibrationData data = (NewPressureSwitchCalibrationData)task.AsFoundData;
             data.InitializeSetPoints(task.Asset.Model.AsFoundProfile.GetSwitchSetPoint(false));
-            using (SimLink link = new SimLink("273"))
+            SwitchThroughReference(task, (form, pressure) =>
             {
-                DigitalPressureCalibrator reference = new DigitalPressureCalibrator();
-                reference.SetMachinePort(link.Path_);
-                reference.SetMachineAddress(255);
-                Assert.True(reference.Open());
-                CloseMessageBoxes(() =>
-                {
-                    using (frmSwitchCalibration form = new frmSwitchCalibration(task, new Reference { SerialNumber = "R1" }, reference, reference.ReadRange()))
-                    {
-                        form.Show();
-                        TextBox contact = Get<TextBox>(form, "txtSwitch");
-                        Action<double, string> pressure = (kPa, state) =>
-                        {
-                            lock (DeviceSim.Instrument.Line) DeviceSim.Instrument.Line[0] = kPa;
-                            WaitFor(() => !Get<bool>(form, "statusRecord") && contact.Text == state);
-                        };
-                        pressure(0, "0");
-                        pressure(470, "1");
-                        pressure(440, "0");
-                        Assert.Equal(1, Get<int>(form, "calibrationCycleIndex"));
-                        Call(form, "btnPreviousCycle_Click", null, EventArgs.Empty);
-                        pressure(480, "1");
-                        Assert.Equal(0, Get<int>(form, "calibrationCycleIndex"));   // the first cycle waits for its new Reset
-                        pressure(430, "0");
-                    }
-                });
-            }
+                pressure(0, "0");
+                pressure(470, "1");
+                pressure(440, "0");
+                Assert.Equal(1, Get<int>(form, "calibrationCycleIndex"));
+                Call(form, "btnPreviousCycle_Click", null, EventArgs.Empty);
+                pressure(480, "1");
+                Assert.Equal(0, Get<int>(form, "calibrationCycleIndex"));   // the first cycle waits for its new Reset
+                pressure(430, "0");
+            });
             Assert.Equal(new[] { 480d, 430d }, new[] { data.TestData[0][0].SetValue, data.TestData[0][0].ResetValue });
         }
 
