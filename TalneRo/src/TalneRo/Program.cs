@@ -16,6 +16,12 @@ namespace TalneRo
     static class Program
     {
         /// <summary>
+        /// Carries the Base64 password of a restart to the new process, whose command line holds
+        /// only the user name.
+        /// </summary>
+        private const string RestartPasswordVariable = "TALNERO_RESTART_PASSWORD";
+
+        /// <summary>
         /// 应用程序的主入口点。
         /// </summary>
         [STAThread]
@@ -227,13 +233,14 @@ namespace TalneRo
                                 string userName = "";
                                 string pwd = "";
                                 bool success = false;
-                                if (args.Length >= 2)
+                                if (args.Length >= 1)
                                 {
                                     userName = Encoding.UTF8.GetString(Convert.FromBase64String(args[0]));
-                                    pwd = Encoding.UTF8.GetString(Convert.FromBase64String(args[1]));
+                                    pwd = Encoding.UTF8.GetString(Convert.FromBase64String(Environment.GetEnvironmentVariable(RestartPasswordVariable) ?? ""));
+                                    Environment.SetEnvironmentVariable(RestartPasswordVariable, null);
                                     UserDAO dao = new UserDAO();
                                     DataAccess.TalneRoDataSet.T_UsersRow user = dao.GetUser(userName);
-                                    if (user != null)
+                                    if (user != null && dao.IsValidUser(userName, pwd))
                                     {
                                         GlobalParam.CurrentLoginUser = userName;
                                         GlobalParam.IsAdministrator = user.IsAdmin > 0 ? true : false;
@@ -275,7 +282,10 @@ namespace TalneRo
             mainForm.Close();
             string userNameBase64 = Convert.ToBase64String(Encoding.UTF8.GetBytes(userName));
             string pwdBase64 = Convert.ToBase64String(Encoding.UTF8.GetBytes(password));
-            Process.Start(Path.Combine(GlobalParam.AppRunPath, "TalneRo.exe"), userNameBase64 + " " + pwdBase64);
+            ProcessStartInfo restart = new ProcessStartInfo(Path.Combine(GlobalParam.AppRunPath, "TalneRo.exe"), userNameBase64);
+            restart.UseShellExecute = false;
+            restart.EnvironmentVariables[RestartPasswordVariable] = pwdBase64;
+            Process.Start(restart);
         }
 
         static void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)
