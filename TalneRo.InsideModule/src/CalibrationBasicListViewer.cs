@@ -244,9 +244,8 @@ namespace TalneRo.InsideModule
             }
             else
             {
-                // Unlike the as-found branch, the profile here is read without a null check.
                 valueList = new List<string>() { EnumHelper.GetEnumDescriptionWithResx(typeof(CalibrationTaskStatus), task.AsLeftData.IsPass()?CalibrationTaskStatus.Passed.ToString():CalibrationTaskStatus.NoPassed.ToString()),
-                task.AsLeftData.CalProfile.Name,
+                task.AsLeftData.CalProfile != null?task.AsLeftData.CalProfile.Name:"",
                 task.AsLeftData.ExecuteDate.ToString(GlobalParam.DateTimeFormat),
                 task.AsLeftData.Operator,
                 task.AsLeftData.myExerciseCount.ToString()+" "+ CultureManager.Resources["Times"]};

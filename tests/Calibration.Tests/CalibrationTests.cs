@@ -9,6 +9,7 @@ using NPOI.SS.UserModel;
 using TalneRo.Base;
 using TalneRo.BizModel;
 using TalneRo.DataAccess;
+using TalneRo.InsideModule;
 using TalneRo.InsideModule.CalibrationV2;
 using TalneRo.InsideModule.Report;
 using TalneRo.Machine.Base;
@@ -287,10 +288,46 @@ namespace Calibration.Tests
                     Assert.Equal("C0007-Gauge", grid.Rows[0].Cells["colCertNo"].Value);
                     Assert.Equal("C0008-Gauge", grid.Rows[1].Cells["colCertNo"].Value);
                 }
+                using (frmBuildBatchCertificate form = new frmBuildBatchCertificate(tasks[0]))
+                    Assert.Equal("C0007-Gauge", Get<DataGridView>(form, "dgvCert").Rows[0].Cells["colCertNo"].Value);
             }
             finally
             {
                 SystemSetDAO.Instance["DistinguishAssetType"] = "0";
+            }
+        }
+
+        /// <summary>
+        /// A passing as-left run without a reference list or profile: the asset view shows it, and
+        /// the certificate dialog moves the asset's due date only when the certificate is saved.
+        /// </summary>
+        [Fact]
+        public void AsLeftRunIsShownAndItsCertificateMovesTheDueDate()
+        {
+            NewCalibrationTask task = NewTask(AssetType.Gauge);
+            NewGaugeCalibrationData asLeft = (NewGaugeCalibrationData)NewTask(AssetType.Gauge).AsFoundData;
+            for (int i = 0; i < 3; i++)
+                asLeft.TestData[0][i].RefValue = asLeft.TestData[0][i].UUTValue = i * 5;
+            asLeft.Asset = task.Asset;
+            asLeft.CalReferences = null;
+            asLeft.CalProfile = null;
+            task.AsLeftData = asLeft;
+            CalibrationBasicListViewer.Show(new ListView(), task);
+
+            DateTime due = new DateTime(2001, 1, 1);
+            task.Asset.DueDate = due;
+            task.Asset.Model.ModelID = "M1";
+            task.Asset.Manufacturer = new Manufacturer { ManufacturerID = GlobalParam.Unknown };
+            task.Asset.Customer = new Customer { CustomerID = GlobalParam.Unknown };
+            task.Asset.Location = new Location { ID = GlobalParam.Unknown };
+            Assert.True(new AssetDAO().Update(task.Asset));
+            using (frmBuildCertificate form = new frmBuildCertificate(task)) { }
+            Assert.Equal(due, new AssetDAO().GetAsset(task.Asset.AssetID).DueDate);
+            using (frmBuildCertificate form = new frmBuildCertificate(task))
+            {
+                Call(form, "BuildCertificate");
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                Assert.Equal(form.Certificate.ExpireDate.Date, new AssetDAO().GetAsset(task.Asset.AssetID).DueDate.Date);
             }
         }
 

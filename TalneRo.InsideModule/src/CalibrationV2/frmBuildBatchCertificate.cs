@@ -109,6 +109,7 @@ namespace TalneRo.InsideModule.CalibrationV2
         {
             InitializeComponent();
             _task = task;
+            _TaskList = new List<NewCalibrationTask>() { task };
 
             SetLangugage();
             InitCertificateInfo();
@@ -242,7 +243,7 @@ namespace TalneRo.InsideModule.CalibrationV2
 
                 referenceDecimalDigits = _TaskList[0].AsLeftData.RefDecimals;
 
-                foreach (Reference reference in _TaskList[0].AsLeftData.CalReferences)
+                foreach (Reference reference in _TaskList[0].AsLeftData.CalReferences ?? new List<Reference>())
                 {
                     Reference refer = reference;
                     bool isFind = true;

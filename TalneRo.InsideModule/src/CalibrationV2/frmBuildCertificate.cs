@@ -21,6 +21,7 @@ namespace TalneRo.InsideModule.CalibrationV2
         private int referenceDecimalDigits = 0;
         private int originalExerTimesAsFound = 0;
         private int originalExerTimesAsLeft = 0;
+        private bool updateDueDate = false;
         private System.ComponentModel.IContainer components = null;
         /// <summary>
         /// 获取建立的证书信息
@@ -151,7 +152,7 @@ namespace TalneRo.InsideModule.CalibrationV2
                 txtALAtomsphericPressure.Text = _task.AsLeftData.AtmosphericPressure.ToString();
                 // When both data sets exist, the as-left decimal count replaces the as-found one.
                 referenceDecimalDigits = _task.AsLeftData.RefDecimals;
-                foreach (Reference tempReference in _task.AsLeftData.CalReferences)
+                foreach (Reference tempReference in _task.AsLeftData.CalReferences ?? new List<Reference>())
                 {
                     Reference aReference = tempReference;
                     bool flag = true;
@@ -172,14 +173,9 @@ namespace TalneRo.InsideModule.CalibrationV2
 
             // 考虑是否需要更新到期时间
             string v = Utilities.ReadINIValue(GlobalParam.AppDataRoamingPath + "\\Config\\parameter.ini", "UpdateDueDate", "ModelNumber");
-            // The asset due date is written as soon as the dialog opens when the as-left result
-            // passes or the "UpdateDueDate" entry in parameter.ini is "1", before any certificate
-            // is saved.
-            if (_task.AsLeftData.IsPass() || v == "1")
-            {
-                AssetDAO assetDAO = new AssetDAO();
-                assetDAO.UpdateDueDate(_task.Asset.AssetID, dtExpirationDate.Value);
-            }
+            // The asset due date is written once the certificate is saved, when the as-left result
+            // passes or the "UpdateDueDate" entry in parameter.ini is "1".
+            updateDueDate = _task.AsLeftData.IsPass() || v == "1";
              
         }
 
@@ -329,6 +325,8 @@ namespace TalneRo.InsideModule.CalibrationV2
                     assetDAO.UpdateDueDate(cert.Asset.AssetID, cert.ExpireDate);
 
                 }
+                if (updateDueDate)
+                    new AssetDAO().UpdateDueDate(cert.Asset.AssetID, cert.ExpireDate);
                 // Setting DialogResult closes the modal form; on failure it stays open so the user
                 // can retry.
                 this.DialogResult = DialogResult.OK;
