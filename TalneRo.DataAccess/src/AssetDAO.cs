@@ -168,8 +168,7 @@ namespace TalneRo.DataAccess
                 }
                 finally
                 {
-                    // Errors raised while committing or rolling back are swallowed, so the caller
-                    // is not told about them.
+                    // A commit that throws makes the result false.
                     try
                     {
                         if (bResult)
@@ -184,13 +183,13 @@ namespace TalneRo.DataAccess
                             }
                         }
                     }
-                    catch { }
+                    catch { bResult = false; }
                     adapter.Transaction = null;
                 }
             }
 
             // Reached only when no exception was thrown.
-            return true;
+            return bResult;
         }
 
 
@@ -296,12 +295,12 @@ namespace TalneRo.DataAccess
                             }
                         }
                     }
-                    catch { }
+                    catch { bResult = false; }
                     adapter.Transaction = null;
                 }
             }
 
-            return true;
+            return bResult;
         }
 
         /// <summary>

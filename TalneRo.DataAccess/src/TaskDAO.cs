@@ -76,11 +76,12 @@ namespace TalneRo.DataAccess
                     }
                     catch
                     {
+                        toCommit = false;
                     }
                 }
             }
 
-            return true;
+            return toCommit;
         }
 
         /// <summary>

@@ -135,6 +135,7 @@ namespace TalneRo.DataAccess.Biz
                       }
                       catch
                       {
+                          isOk = false;
                       }
                   }
               }

@@ -81,8 +81,7 @@ namespace TalneRo.DataAccess.Biz
                 {
                     try
                     {
-                        // Errors from commit or rollback are swallowed, so the result reflects
-                        // only the writes, not whether the commit itself went through.
+                        // A commit that throws leaves nothing saved, so the result is false.
                         if (success)
                             trans.Commit();
                         else
@@ -91,7 +90,7 @@ namespace TalneRo.DataAccess.Biz
                                 trans.Rollback();
                         }
                     }
-                    catch{}
+                    catch { success = false; }
                 }
             }
             return success;
@@ -311,7 +310,7 @@ namespace TalneRo.DataAccess.Biz
                                 trans.Rollback();
                         }
                     }
-                    catch { }
+                    catch { success = false; }
                 }
             }
             return success;
