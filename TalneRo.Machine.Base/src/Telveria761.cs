@@ -1077,14 +1077,17 @@ namespace TalneRo.Machine.Base
                 {
                     cmd = new CmdInfo(this.Address, ":R:OALLCTRLDATA", 400, 2, ":OALLCTRLDATA:");
                     string value = this.SendCMD(cmd);
+                    // As in GetPressureControllerLiveData, the long form carries the flag in field
+                    // 7 and the short form in field 5.
+                    int flagIndex = value.Split(':').Length > 9 ? 7 : 5;
                     value = this.ResolveMessage(value, cmd.JudgeValue, 0, 8);
                     string[] values = value.Split(':');
                     if (values.Length < 8)
                         return false;
-                    // Field 7 of OALLCTRLDATA is the same flag that GetPressureControllerLiveData
-                    // reads as RangeChangingState. "0" means the switch has finished, so the
-                    // method returns only once the controller reports it is settled.
-                    if (values[7] == "0")
+                    // The flag is the one GetPressureControllerLiveData reads as
+                    // RangeChangingState. "0" means the switch has finished, so the method returns
+                    // only once the controller reports it is settled.
+                    if (values[flagIndex] == "0")
                         return true;
                     if (timeoutCount++ < 20)
                     {

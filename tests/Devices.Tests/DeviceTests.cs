@@ -185,6 +185,10 @@ namespace Devices.Tests
                 Telveria760 device = new Telveria760("11801/760/1");
                 Assert.True(device.Open());
                 ControlsPressure(device);
+                // With the link gone a read fails and gives the empty result, not values made up from defaults.
+                link.Dispose();
+                Assert.Equal(MeasureData.empty, device.GetMeasureData());
+                Assert.Same(PressureControllerMeasureValue.Empty, device.GetPressureControllerLiveData());
                 device.Close();
             }
         }

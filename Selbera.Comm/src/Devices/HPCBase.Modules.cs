@@ -162,11 +162,11 @@ namespace Selbera.Comm.Devices
             iResponse res;
             string arg = string.Empty;
 
-            // Unlock first asks whether the keyboard is locked; a correct answer there means it is
-            // already locked, yet that answer is returned without sending the unlock command.
+            // Unlock first asks whether the keyboard is already unlocked; a correct answer there is
+            // returned without sending the unlock command.
             if (state == OpenCloseState.Open)//解锁
             {
-                res = IsKeyboardLocked();
+                res = IsKeyboardUnlocked();
                 if (res.IsCorrect)
                     return res;
                 else
@@ -177,9 +177,9 @@ namespace Selbera.Comm.Devices
             }
             else if (state == OpenCloseState.Close) //锁定
             {
-                // Lock first asks whether the keyboard is unlocked; when that query succeeds the
-                // method returns before sending "1".
-                res = IsKeyboardUnlocked();
+                // Lock first asks whether the keyboard is already locked; when that query succeeds
+                // the method returns before sending "1".
+                res = IsKeyboardLocked();
                 if (res.IsCorrect)
                     return res;
                 else
@@ -625,12 +625,11 @@ namespace Selbera.Comm.Devices
                 return new iResponse(new List<iResult>(), iErrorCode.Fault4000);
             string cmd = "UNIT:PRESsure " + unitID.ToString();
 
-            // The control range is written through the same CALCulate limit commands as the
-            // setting range, then the limit check is switched on; the SOURce limits read by
-            // GetPressureControlRange are not written here.
-            string cmd2 = "CALCulate:PRESsure:LIMit:LOWer " +
+            // The control range is written to the SOURce limits that GetPressureControlRange
+            // reads, then the limit check is switched on.
+            string cmd2 = "SOURce:PRESsure:LIMit:LOWer " +
                 DataConverter.DoubleToICString(range.LowerValue);
-            string cmd3 = "CALCulate:PRESsure:LIMit:UPPer " +
+            string cmd3 = "SOURce:PRESsure:LIMit:UPPer " +
                 DataConverter.DoubleToICString(range.UpperValue);
             // Enabling the limit state last means the check starts only after both new limits are
             // in place.

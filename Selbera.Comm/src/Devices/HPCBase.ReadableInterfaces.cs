@@ -478,12 +478,12 @@ namespace Selbera.Comm.Devices
 			string tempValue = returnValue[0].ToUpper();
 			if (tempValue.Equals("CONTROL"))
 			{
-				result = PressureControlMode.Measure_1;
+				result = PressureControlMode.Control_0;
 				return true;
 			}
 			else if (tempValue.Equals("MEASURE"))
 			{
-				result = PressureControlMode.Control_0;
+				result = PressureControlMode.Measure_1;
 				return true;
 			}
 			else if (tempValue.Equals("VENT"))

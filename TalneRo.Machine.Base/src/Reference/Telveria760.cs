@@ -230,9 +230,8 @@ namespace TalneRo.Machine.Base.Reference
         }
 
         /// <summary>
-        /// Builds one snapshot from a single all-data read. If that read fails, the
-        /// default-constructed data object is used, so the values come from its defaults rather
-        /// than from the device.
+        /// Builds one snapshot from a single all-data read. If that read fails, MeasureData.empty
+        /// is returned.
         /// </summary>
         public BizModel.MeasureData GetMeasureData()
         {
@@ -252,6 +251,8 @@ namespace TalneRo.Machine.Base.Reference
             { 
                 response=someData.Result ; 
             }
+            else
+                return BizModel.MeasureData.empty;
 
             presureValue=response.CurrentPressure.Value.ToString();
             presureunit=response.CurrentPressure.Unit.Display;
@@ -450,8 +451,8 @@ namespace TalneRo.Machine.Base.Reference
         }
 
         /// <summary>
-        /// As in GetMeasureData, a failed read falls back to a default-constructed data object, and
-        /// the result is built from its defaults.
+        /// As in GetMeasureData, a failed read gives an empty result
+        /// (PressureControllerMeasureValue.Empty).
         /// </summary>
         public BizModel.PressureControllerMeasureValue GetPressureControllerLiveData()
         {
@@ -461,6 +462,8 @@ namespace TalneRo.Machine.Base.Reference
             {
                 liveData = response.Result;
             }
+            else
+                return BizModel.PressureControllerMeasureValue.Empty;
             BizModel.PressureControlMode controlMode=PressuerControlModelTurn(liveData.ControlMode);
             BizModel.Pressure targetPresure=PressureTurn (liveData.TargetPressure);
             BizModel.Pressure currentPressure=PressureTurn (liveData.CurrentPressure);

@@ -12,11 +12,8 @@ namespace Selbera.Comm.Devices.HPCTask
     {
         public DIInstrumentPressureDialGauge() { }
 
-        /// <summary>
-        /// This constructor sets Category to PressureIPConverter, not a dial-gauge category.
-        /// </summary>
         public DIInstrumentPressureDialGauge(Guid id, TaskCreationFlags createFlag, string deviceId, string sn, string location, string notes, float accuracy, DIDeviceIO inputInfo, DIDeviceIO outputInfo, DateTime createTime, DateTime updateTime, XferFunTypes xferFunType, float[] points, DIPressureType pType, float scaleDivision)
-            : base(id, InstrumentCategory.PressureIPConverter, createFlag, deviceId, sn, location, notes, accuracy, inputInfo, outputInfo, createTime, updateTime, xferFunType, points, pType)
+            : base(id, InstrumentCategory.PressureDialGauge, createFlag, deviceId, sn, location, notes, accuracy, inputInfo, outputInfo, createTime, updateTime, xferFunType, points, pType)
         {
             this.ScaleDivision = scaleDivision;
         }
