@@ -30,7 +30,7 @@ namespace TalneRo.Base
         {
             get
             {
-                return DataPath + "\\Data\\p-Cal.db3";
+                return DataPath + "\\p-Cal.db3";
             }
         }
     }

@@ -20,14 +20,13 @@ namespace TalneRo.BizModel
         /// </summary>
         private static void InitializeUnit()
         {
-            // The lock only guards the creation check. The first caller to see null goes on to
-            // fill the table.
+            // The lock covers the creation check and the filling, so no caller reads a partly
+            // filled table.
             lock (locker)
             {
                 if (mUnit != null)
                     return;
                 mUnit = new Hashtable();
-            }
             #region 初始化系统单位
             //1个千帕斯卡(kPa)相当于国际单位制中的1,000帕斯卡(Pa)
             //1个兆帕(MPa)相当于国际单位制中的1,000,000帕(Pa)
@@ -75,6 +74,7 @@ namespace TalneRo.BizModel
             mUnit.Add("inh20@60°f", 1000000m / 4019.87174070196000m);
             mUnit.Add("fth20@60°f", 1000000m / 334.989311680276000m);
             #endregion
+            }
         }
 
         /// <summary>

@@ -58,5 +58,27 @@ namespace VistaTalnero.Tests
       using (Form1 form = new Form1())
         Assert.Equal(new[] { "out", "a " }, (string[]) Call(form, "check_value", "1+a"));
     }
+
+    // The bottom-right menu item with an emptied box shows "0", as the centre position does.
+    [Fact]
+    public void BottomRightShowsZeroForAnEmptyBox()
+    {
+      // Showing the form runs its Load handler; an exception there fails the test instead of opening a dialog.
+      System.Threading.ThreadExceptionEventHandler rethrow = (sender, e) => { throw e.Exception; };
+      Application.ThreadException += rethrow;
+      try
+      {
+        using (Form1 form = new Form1())
+        {
+          Box(form).Text = "";
+          Call(form, "画面右下ToolStripMenuItem_Click", null, System.EventArgs.Empty);
+          Assert.Equal("0", Box(form).Text);
+        }
+      }
+      finally
+      {
+        Application.ThreadException -= rethrow;
+      }
+    }
   }
 }

@@ -264,6 +264,8 @@ namespace vista_Talnero
       this.DesktopBounds = rectangle;
       this.Visible = true;
       this.TopMost = true;
+      if (this.textBox1.Text == "")
+        this.textBox1.Text = "0";
       if (this.textBox1.Text == "0")
         this.textBox1.SelectionStart = this.textBox1.Text.Length;
       else
