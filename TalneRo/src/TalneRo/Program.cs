@@ -233,11 +233,12 @@ namespace TalneRo
                                 string userName = "";
                                 string pwd = "";
                                 bool success = false;
-                                if (args.Length >= 1)
+                                string pwdBase64 = Environment.GetEnvironmentVariable(RestartPasswordVariable);
+                                Environment.SetEnvironmentVariable(RestartPasswordVariable, null);
+                                if (args.Length >= 1 && pwdBase64 != null)
                                 {
                                     userName = Encoding.UTF8.GetString(Convert.FromBase64String(args[0]));
-                                    pwd = Encoding.UTF8.GetString(Convert.FromBase64String(Environment.GetEnvironmentVariable(RestartPasswordVariable) ?? ""));
-                                    Environment.SetEnvironmentVariable(RestartPasswordVariable, null);
+                                    pwd = Encoding.UTF8.GetString(Convert.FromBase64String(pwdBase64));
                                     UserDAO dao = new UserDAO();
                                     DataAccess.TalneRoDataSet.T_UsersRow user = dao.GetUser(userName);
                                     if (user != null && dao.IsValidUser(userName, pwd))
