@@ -128,6 +128,7 @@ namespace TalneRo.BizModel
         public static void SetCustomUnitCoefficientBaseKPA(string unitName,decimal coefficient)
         {
             // The coefficient is given per kPa and stored as pascals, so 0.5 is stored as 500.
+            InitializeUnit();
             string tmp = unitName.ToLower();
             if (mUnit.ContainsKey(tmp))
             {
@@ -173,6 +174,7 @@ namespace TalneRo.BizModel
         /// <returns>可适配的压力单位集合</returns>
         public static Dictionary<string, int> GetCanLoadUnits(double[] range, string meterUnit)
         {
+            InitializeUnit();
             double min = range[0];
             double max = range[1];
             // Uses the larger magnitude so that ranges below zero are sized by their widest end.

@@ -292,6 +292,11 @@ namespace DataAccess.Tests
             Assert.Equal("10", Scalar("SELECT Value FROM T_SystemSet WHERE ID=31").ToString());
             Assert.Equal(2L, Scalar("SELECT COUNT(*) FROM T_Update9"));
             Assert.Equal("压力", Scalar("SELECT Name FROM T_Update9 WHERE ID=10"));
+
+            // A database name with an underscore leaves no number after the first one: a failed update, not a throw.
+            File.WriteAllText(Path.Combine(dir, "p_Cal_11.sql"), "");
+            Assert.False(DBUpdateService.ScriptUpdate(TalneRoSQLiteDatabase.Instance.Connection, "p_Cal", dir));
+            File.Delete(Path.Combine(dir, "p_Cal_11.sql"));
         }
 
         [Fact]

@@ -95,9 +95,8 @@ namespace Selbera.Comm.Devices
 
         public iResponse SetSystemDateTime(System.DateTime dateTime)
         {
-            // DateTime.ToString() uses the current culture, so the text sent depends on the host's
-            // regional settings.
-            string cmd = "SYSTem:RTC \"" + dateTime.ToString() + "\"";
+            // Sent as year/month/day and 24-hour time whatever the host's regional settings.
+            string cmd = "SYSTem:RTC \"" + dateTime.ToString("yyyy/M/d H:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "\"";
             return OnExecuteCheckError(cmd);
         }
 
@@ -112,11 +111,10 @@ namespace Selbera.Comm.Devices
             // outside the one-second window.
             SetSystemDateTime(time);
             iResponse<System.DateTime> res = GetSystemDateTime();
-            // Passes only when the clock read back is ahead of the host clock by more than zero
-            // and less than one second, so a reading equal to or behind the local time fails even
-            // if the set worked.
-            if ((res.Result - System.DateTime.Now) < System.TimeSpan.FromSeconds(1)
-                && (res.Result - System.DateTime.Now) > System.TimeSpan.FromSeconds(0))
+            // Passes when the clock read back is within one second of the time written; the
+            // device keeps whole seconds, so the reading may be behind it by a fraction.
+            if ((res.Result - time) < System.TimeSpan.FromSeconds(1)
+                && (res.Result - time) > System.TimeSpan.FromSeconds(-1))
             {
                 return true;
             }

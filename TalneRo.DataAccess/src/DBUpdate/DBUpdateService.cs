@@ -16,16 +16,24 @@ namespace TalneRo.DataAccess.DBUpdate
         static string DBVersionTableName = "T_SystemSet";
 
         /// <summary>
-        /// Returns true when no upgrade is needed or all pending scripts ran.
+        /// Returns true when no upgrade is needed or all pending scripts ran; false when a script
+        /// file's version is not a number.
         /// </summary>
         public static bool ScriptUpdate(IDbConnection conn, string dbName, string tartgetPath)
         {
-            if (!IsNeedUpdate(conn, dbName, tartgetPath))
+            try
             {
-                return true;
-            }
+                if (!IsNeedUpdate(conn, dbName, tartgetPath))
+                {
+                    return true;
+                }
 
-            return StartUpdate(conn, dbName, tartgetPath);
+                return StartUpdate(conn, dbName, tartgetPath);
+            }
+            catch (FormatException)
+            {
+                return false;
+            }
         }
 
         private static bool IsNeedUpdate(IDbConnection conn, string dbName, string targetPath)
@@ -36,8 +44,8 @@ namespace TalneRo.DataAccess.DBUpdate
 
             if (conn == null) return false;
 
-            // The file name must have text after the first underscore; otherwise the version is
-            // empty and Convert.ToInt32 throws.
+            // The file name must have a number after the first underscore; otherwise
+            // Convert.ToInt32 throws and ScriptUpdate reports the update as failed.
             string pattern = string.Format("{0}*.sql", dbName);
 
             FileInfo[] files = diDb.GetFiles(pattern, SearchOption.TopDirectoryOnly);
